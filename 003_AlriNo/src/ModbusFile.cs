@@ -1,0 +1,89 @@
+using System;
+using System.Text;
+using USB_VCP_V2;
+using log4net;
+
+namespace AlriNo
+{
+    /// <summary>
+    /// Reads and writes parameter sets as INI files: model info in one section, values keyed by
+    /// four-digit hex address.
+    /// </summary>
+    public class ModbusFile
+    {
+        readonly ILog logger;
+
+        const string SECTION_INFO = "Info";
+        const string SECTION_PARAM = "Parameter";
+        const string KEY_MODEL = "Model";
+        const string KEY_VERSION = "Version";
+        const string KEY_DATE = "Date";
+
+        public ModbusFile()
+        {
+            logger = LogManager.GetLogger("UI");
+        }
+
+        public static bool VerifyFile(string sfilepathname, DeviceManager device)
+        {
+            if (!System.IO.File.Exists(sfilepathname))
+                return false;
+
+            IniFile f = new IniFile(sfilepathname);
+            string model = f.GetString(SECTION_INFO, KEY_MODEL);
+
+            // The file stores the long model name, so a prefix match against the short name
+            // accepts it.
+            if(!model.StartsWith(device.GetModelShortName()))
+                return false;
+
+            return true;
+        }
+
+        /// <summary>
+        /// Writes each parameter found in the file straight to the device; missing or non-numeric
+        /// entries are skipped.
+        /// </summary>
+        public static bool LoadFile(string sfilepathname, DeviceManager device, VCPComm_V2 comm)
+        {
+            IniFile f = new IniFile(sfilepathname);
+            string str;
+            int value;
+            foreach (Register reg in device.Registers)
+            {
+                if (reg.Description.Category == RegDescription.CATEGORY.PARAMETER || reg.Description.Category == RegDescription.CATEGORY.USERPARAM)
+                {
+                    str = f.GetString(SECTION_PARAM, reg.Description.Address.ToString("X4"));
+                    if (str.Length > 0 && int.TryParse(str, out value))
+                    {
+                        // Stops at the first failed write, leaving earlier registers already
+                        // changed on the device.
+                        if (!reg.WriteValue(comm, value))
+                            return false;
+                    }
+                }
+            }
+
+            return true;
+        }
+
+        public static bool SavetoFile(string sfilepathname, DeviceManager device)
+        {
+            IniFile f = new IniFile(sfilepathname);
+            f.SetString(SECTION_INFO, KEY_MODEL, device.GetModelLongName());
+            f.SetString(SECTION_INFO, KEY_VERSION, device.GetVersionString());
+            f.SetString(SECTION_INFO, KEY_DATE, DateTime.Now.ToString());
+
+            foreach (Register reg in device.Registers)
+            {
+                if (reg.Description.Category == RegDescription.CATEGORY.PARAMETER || reg.Description.Category == RegDescription.CATEGORY.USERPARAM)
+                {
+                    // Saves the cached value, so registers never read are written as 0.
+                    f.SetValue(SECTION_PARAM, reg.Description.Address.ToString("X4"), reg.Value);
+                }
+            }
+            return true;
+        }
+
+    }
+}

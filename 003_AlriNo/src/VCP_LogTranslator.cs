@@ -1,0 +1,35 @@
+/*
+ * Formats device log messages by putting each one's translated time in square brackets in front of
+ * it and writing the result back onto the packet; both error-code translations always return an
+ * empty string.
+ */
+using USB_VCP_V2;
+
+namespace AlriNo
+{
+    public class VCP_LogTranslator
+    {
+        //  생성자
+        public VCP_LogTranslator()
+        {
+        }
+
+        //  메세지 트렌슬레이션
+        public void TranslateMessage(PACKET_V2_LOGMSG logpacket)
+        {
+            logpacket.TranslatedMessage     =   string.Format("[{0}] {1}", logpacket.TranslatedTime, logpacket.Message);
+        }
+
+        //  에러코드   트렌슬레이션
+        public string   TranslateErrorCode(int errorcode)
+        {
+            return  "";
+        }
+
+        //  에러코드   트렌슬레이션
+        public string   TranslateErrorCodeMessage(int errorcode)
+        {
+            return  "";
+        }
+    }
+}

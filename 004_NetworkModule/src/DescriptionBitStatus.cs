@@ -1,0 +1,36 @@
+/*
+ * Reads the Bit elements of a block into pairs of bit number and trimmed-text name, then sorts
+ * them by bit number, so the list order does not depend on the XML order.
+ */
+using System;
+using System.Collections.Generic;
+using System.Xml;
+
+namespace NetworkModule
+{
+    public class DescriptionBitStatus : DescriptionBase
+    {
+        public List<BITITEM_INFO> BitStatus = new List<BITITEM_INFO>();
+
+        public DescriptionBitStatus(XmlNode node, string lang)
+        {
+            XmlNodeList nodes = node.SelectNodes("Bit");
+            List<BITITEM_INFO> info = new List<BITITEM_INFO>();
+
+            foreach (XmlNode node2 in nodes)
+            {
+                uint no;
+                // A missing or unparsable no attribute gives bit 0.
+                DescriptionBase.GetAttributeUnsignedInteger(node2, "no", false, out no);
+                info.Add(new BITITEM_INFO { BitNo = (Byte)no, Name = node2.InnerText.Trim() });
+            }
+
+            info.Sort(delegate (BITITEM_INFO a, BITITEM_INFO b)
+           {
+               return a.BitNo.CompareTo(b.BitNo);
+           });
+
+            BitStatus = info;
+        }
+    }
+}

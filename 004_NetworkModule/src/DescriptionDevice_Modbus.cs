@@ -1,0 +1,131 @@
+/*
+ * Parses one device description XML into two sections: the Modbus register table and the SPEED
+ * parameter list, each with a map from category number to name. Load first calls base.Load, then
+ * rewinds the stream and parses it again as an XmlDocument. The register table is read before the
+ * parameter list. A parse error, or a section with no Parameter or Category elements, makes Load
+ * return false. bLoaded becomes true only when both sections succeed.
+ */
+#region Using directives
+
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Xml;
+
+#endregion
+
+namespace NetworkModule
+{
+    public class DescriptionDevice_Modbus : DescriptionDevice
+    {
+        #region Properties
+        public List<DescriptionRegister> Registers { get; protected set; }
+        public Dictionary<int, string> RegisterCategory { get; protected set; }
+
+        public DescriptionRegister[] Parameters { get; protected set; }
+        public Dictionary<int, string> ParamCategory { get; protected set; }
+        #endregion
+
+        public DescriptionDevice_Modbus()
+        {
+        }
+
+        public override bool Load(Stream stream, String language, DEVICE_IDENTITY deviceidentity, String filename)
+        {
+            if (base.Load(stream, language, deviceidentity, filename) == false)
+                return false;
+
+            XmlDocument doc = new XmlDocument();
+            try {
+                // Rewinds so parsing starts from the first byte, wherever earlier reads of the
+                // same stream left it.
+                stream.Position = 0;
+                doc.Load(stream);
+            }
+            catch (Exception) {
+                return false;
+            }
+
+            if (LoadRegisterTable(doc, language) == false)
+                return false;
+
+            if (LoadParameterList(doc, language) == false)
+                return false;
+
+            bLoaded = true;
+            return true;
+        }
+
+        private bool LoadRegisterTable(XmlDocument doc, string language)
+        {
+            List<DescriptionRegister> list = new List<DescriptionRegister>();
+            Dictionary<int, string> dict = new Dictionary<int, string>();
+
+            // Each Parameter element becomes one DescriptionRegister, in document order. An empty
+            // table fails the whole load before categories are read.
+            XmlNodeList registerNodes = doc.SelectNodes("/ModelDesc/Model/VCP/ModbusRegister/RegisterTable/Parameter");
+            if ((registerNodes == null) || (registerNodes.Count <= 0))
+                return false;
+
+            foreach (XmlNode node in registerNodes) {
+                DescriptionRegister dr = new DescriptionRegister(node, language);
+                list.Add(dr);
+            }
+
+            XmlNodeList categoryNodes = doc.SelectNodes("/ModelDesc/Model/VCP/ModbusRegister/RegisterTable/Category");
+            if ((categoryNodes == null) || (categoryNodes.Count <= 0))
+                return false;
+
+            foreach (XmlNode node in categoryNodes) {
+                // int.Parse throws on a missing or non-numeric "no" attribute, and Dictionary.Add
+                // throws on a repeated number. Neither is caught, so both escape Load instead of
+                // returning false.
+                int no = int.Parse(node.Attributes["no"].Value);
+                string name;
+                DescriptionBase.GetElementStringWithLang(node, "Name", language, false, out name);
+
+                dict.Add(no, name);
+            }
+
+            // Assigned only after both loops finish, so a failed call leaves the previous values
+            // in place. If the parameter list fails later, these new values stay assigned while
+            // bLoaded stays unset.
+            Registers       = list;
+            RegisterCategory = dict;
+            return true;
+        }
+
+        private bool LoadParameterList(XmlDocument doc, string language)
+        {
+            List<DescriptionRegister> list = new List<DescriptionRegister>();
+            Dictionary<int, string> dict = new Dictionary<int, string>();
+
+            XmlNodeList registerNodes = doc.SelectNodes("/ModelDesc/Model/Function/SPEED/ParameterList/Parameter");
+            if ((registerNodes == null) || (registerNodes.Count <= 0))
+                return false;
+
+            foreach (XmlNode node in registerNodes) {
+                DescriptionRegister dr = new DescriptionRegister(node, language);
+                list.Add(dr);
+            }
+
+            XmlNodeList categoryNodes = doc.SelectNodes("/ModelDesc/Model/Function/SPEED/ParameterList/Category");
+            if ((categoryNodes == null) || (categoryNodes.Count <= 0))
+                return false;
+
+            foreach (XmlNode node in categoryNodes) {
+                int no = int.Parse(node.Attributes["no"].Value);
+                string name;
+                DescriptionBase.GetElementStringWithLang(node, "Name", language, false, out name);
+
+                dict.Add(no, name);
+            }
+
+            // The parameter list is exposed as an array, while the register table stays a List.
+            Parameters      = list.ToArray();
+            ParamCategory   = dict;
+            return true;
+        }
+
+    }
+}
