@@ -20,7 +20,7 @@ namespace USB_VCP_V2
 {
     /// <summary>
     /// Adds the version-2 command set on top of VCPComm, whose inherited members supply the raw
-    /// frame I/O (SendAPacket, RecvAPacket), IsConnected, the packet counters, the RECVDATA_ codes
+    /// frame I/O (SendAPacket, RecvAPacket), IsConnected, the packet counters, the VCPRECV_ codes
     /// and both loggers used below.
     /// </summary>
     public class VCPComm_V2 : VCPComm
@@ -28,7 +28,7 @@ namespace USB_VCP_V2
         #region RawSendRecv
         /// <summary>
         /// Raised with this as sender and null arguments when a send fails or a receive returns
-        /// RECVDATA_INTERRUPTED. It is raised from inside m_objCommLock, so handlers run while the
+        /// VCPRECV_DISCONNECT. It is raised from inside m_objCommLock, so handlers run while the
         /// lock is held.
         /// </summary>
         public event EventHandler CommDisconnected;
@@ -65,12 +65,12 @@ namespace USB_VCP_V2
         private bool _SendPacket(PACKET_V2_BASE packetSend)
         {
             m_latestSendTime = DateTime.Now;
-            return SendAPacket(packetSend.FrameBuffer, (uint)packetSend.FrameSize);
+            return SendAPacket(packetSend.FrameBuffer, packetSend.FrameSize);
         }
 
         /// <summary>
         /// Reads frames until one has Command equal to resp_cmd, or until the deadline passes. A
-        /// match returns its length with packetRecv set. RECVDATA_INTERRUPTED returns at once.
+        /// match returns its length with packetRecv set. VCPRECV_DISCONNECT returns at once.
         /// Otherwise the result of the last read is returned with packetRecv null; that value can
         /// be positive when the last frame was the wrong one, so callers must test packetRecv, not
         /// the return value, to know whether the reply came.
@@ -110,7 +110,7 @@ namespace USB_VCP_V2
                 PACKET_V2_BASE recvpacket = new PACKET_V2_BASE();
 
                 // A positive result is the frame length, zero means nothing arrived, and a
-                // negative result is one of the RECVDATA_ codes handled in the else branch.
+                // negative result is one of the VCPRECV_ codes handled in the else branch.
                 recvlen = RecvAPacket(recvpacket.FrameBuffer, waittime);
                 if (recvlen > 0)
                 {
@@ -198,7 +198,7 @@ namespace USB_VCP_V2
                 {
                     // An interrupted read ends the wait at once, with no timeout warning. Callers
                     // treat this code as a lost connection.
-                    if (recvlen == RECVDATA_INTERRUPTED)
+                    if (recvlen == VCPRECV_DISCONNECT)
                         return recvlen;
                     else if (recvlen < 0)
                     {
@@ -207,16 +207,16 @@ namespace USB_VCP_V2
                         bufferMsg = String.Format("RECV() >> Recv Error {0}", recvlen);
                         switch (recvlen)
                         {
-                            case RECVDATA_NOISE_DETECTED:
+                            case VCPRECV_GARBAGE:
                                 bufferMsg += " - Gabage received";
                                 break;
-                            case RECVDATA_TIMEOUT_LENGTH:
+                            case VCPRECV_TO_LENGTH:
                                 bufferMsg += " - Receive Timeout: Length";
                                 break;
-                            case RECVDATA_INVALID_LENGTH:
+                            case VCPRECV_LENGTH_ERR:
                                 bufferMsg += " - Incorrect or not supported Length";
                                 break;
-                            case RECVDATA_TIMEOUT_DATA:
+                            case VCPRECV_TO_DATA:
                                 bufferMsg += " - Receive Timeout: Frame Data";
                                 break;
                         }
@@ -285,13 +285,13 @@ namespace USB_VCP_V2
                     // command methods print PacketNumber in their own logs after the call returns.
                     PacketNumber++;
 
-                    // A failed send is mapped to RECVDATA_INTERRUPTED, so it gets the same
+                    // A failed send is mapped to VCPRECV_DISCONNECT, so it gets the same
                     // disconnect handling as an interrupted receive.
                     if (_SendPacket(packetSend))
                     {
                         // A non-negative result ends the loop, whether a reply arrived or the wait
-                        // simply timed out. A negative code greater than RECVDATA_INTERRUPTED
-                        // starts another full wait with a fresh deadline. RECVDATA_INTERRUPTED,
+                        // simply timed out. A negative code greater than VCPRECV_DISCONNECT
+                        // starts another full wait with a fresh deadline. VCPRECV_DISCONNECT,
                         // and any code not greater than it, ends the loop.
                         do
                         {
@@ -299,10 +299,10 @@ namespace USB_VCP_V2
 
                             if (recvlen >= 0)
                                 break;
-                        } while (recvlen > RECVDATA_INTERRUPTED);
+                        } while (recvlen > VCPRECV_DISCONNECT);
                     }
                     else
-                        recvlen = RECVDATA_INTERRUPTED;
+                        recvlen = VCPRECV_DISCONNECT;
 
                     // Cleared before the lock is released, so later drains do not blame their
                     // frames on a request that has finished.
@@ -311,7 +311,7 @@ namespace USB_VCP_V2
 
                 // The disconnect event fires once per failed exchange, after the request state has
                 // been cleared and still inside the lock.
-                if (recvlen == RECVDATA_INTERRUPTED)
+                if (recvlen == VCPRECV_DISCONNECT)
                 {
                     if (CommDisconnected != null) CommDisconnected(this, null);
                 }
@@ -348,15 +348,15 @@ namespace USB_VCP_V2
 
                             if (recvlen >= 0)
                                 break;
-                        } while (recvlen > RECVDATA_INTERRUPTED);
+                        } while (recvlen > VCPRECV_DISCONNECT);
                     }
                     else
-                        recvlen = RECVDATA_INTERRUPTED;
+                        recvlen = VCPRECV_DISCONNECT;
 
                     m_latestSendPacket = null;
                 }
 
-                if (recvlen == RECVDATA_INTERRUPTED)
+                if (recvlen == VCPRECV_DISCONNECT)
                 {
                     if (CommDisconnected != null) CommDisconnected(this, null);
                 }
@@ -418,7 +418,7 @@ namespace USB_VCP_V2
                     } while (recvlen > 0);
                 }
                 // When not connected, recvlen stays 0, so no event is raised.
-                if (recvlen == RECVDATA_INTERRUPTED)
+                if (recvlen == VCPRECV_DISCONNECT)
                 {
                     if (CommDisconnected != null) CommDisconnected(this, null);
                 }
@@ -490,31 +490,31 @@ namespace USB_VCP_V2
             // failed query, gives an empty name.
             switch (nNetworkType)
             {
-                case (uint)PAM_NetworkType.PlusR:
+                case (uint)VCP_NETWORK_TYPE.RS485:
                     devinfo.sNetworkName = "Plus-R";
                     break;
-                case (uint)PAM_NetworkType.PlusE:
+                case (uint)VCP_NETWORK_TYPE.Ethernet:
                     devinfo.sNetworkName = "Plus-E";
                     break;
-                case (uint)PAM_NetworkType.Modbus_RTU:
+                case (uint)VCP_NETWORK_TYPE.ModbusRTU:
                     devinfo.sNetworkName = "ModbusRTU";
                     break;
-                case (uint)PAM_NetworkType.Modbus_TCP:
+                case (uint)VCP_NETWORK_TYPE.ModbusTCP:
                     devinfo.sNetworkName = "ModbusTCP";
                     break;
-                case (uint)PAM_NetworkType.CC_Link:
+                case (uint)VCP_NETWORK_TYPE.CCLink:
                     devinfo.sNetworkName = "CC-Link";
                     break;
-                case (uint)PAM_NetworkType.EtherCAT:
+                case (uint)VCP_NETWORK_TYPE.EtherCAT:
                     devinfo.sNetworkName = "EtherCAT";
                     break;
-                case (uint)PAM_NetworkType.PROFINET:
+                case (uint)VCP_NETWORK_TYPE.PROFINET:
                     devinfo.sNetworkName = "PROFINET";
                     break;
-                case (uint)PAM_NetworkType.EtherNetIP:
+                case (uint)VCP_NETWORK_TYPE.EthernetIP:
                     devinfo.sNetworkName = "Ethernet/IP";
                     break;
-                case (uint)PAM_NetworkType.CCLinkIE:
+                case (uint)VCP_NETWORK_TYPE.CCLinkTSN:
                     devinfo.sNetworkName = "CC-Link IE TSN";
                     break;
                 default:

@@ -5,7 +5,7 @@
  */
 using USB_VCP_V2;
 
-namespace AlriNo
+namespace NetworkModule
 {
     public class VCP_LogTranslator
     {

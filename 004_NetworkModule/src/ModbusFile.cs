@@ -3,7 +3,7 @@ using System.Text;
 using USB_VCP_V2;
 using log4net;
 
-namespace AlriNo
+namespace NetworkModule
 {
     /// <summary>
     /// Reads and writes parameter sets as INI files: model info in one section, values keyed by

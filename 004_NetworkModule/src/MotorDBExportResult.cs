@@ -1,4 +1,4 @@
-namespace AlriNo
+namespace NetworkModule
 {
     /// <summary>
     /// Zero means success; each nonzero value names the failing stage.
