@@ -3,7 +3,7 @@
  * kinds, load state and file-load results, value and comment formats, scaling, live status codes
  * and when a written setting takes effect. Three structs describe bits, IO pins and status items,
  * and IEditableItem is the contract each parameter meets. An item keeps a temporary Value read
- * from or written to the device over a VCPComm_V2 link, with Loaded, Modified and
+ * from or written to the device, with Loaded, Modified and
  * SameWithDefaultValue reporting that value's state.
  */
 using System;
@@ -59,7 +59,7 @@ namespace NetworkModule
     /// Used to display dialog warning user about network type
     /// before writing data to device
     /// </summary>
-    public enum NETWORKTYPE
+    public enum NETWORK_TYPE
     {
         /// <summary>
         /// network type is unknown
@@ -127,7 +127,7 @@ namespace NetworkModule
     /// <summary>
     /// type of value
     /// </summary>
-    public enum VALUETYPE { INT, UINT, HEX, BOOL, FLOAT, STRING }
+    public enum VALUE_TYPE { INT, UINT, HEX, BOOL, FLOAT, STRING, FLOAT10, FLOAT100, STRUCT }
 
     /// <summary>
     /// type of comment
@@ -160,7 +160,7 @@ namespace NetworkModule
         DIVIDE
     }
 
-    public enum POSITIONITEM_CODE
+    public enum POSITION_STATUS_IDX
     {
         /// <summary>
         /// Every code has 0x0001 in the upper 16 bits and a running index in the lower 16, for
@@ -173,7 +173,7 @@ namespace NetworkModule
         CONVEYER_SPEED = 0x00010004,
         LOAD_FACTOR = 0x00010005,
         TEMPERATURE = 0x00010006,
-        OPDATA_NO = 0x00010007,
+        OPERATION_NUMBER = 0x00010007,
         ANALOG_VOLTAGE = 0x00010008,
         ANALOG_SPEED = 0x00010009,
         ANALOG_TORQUE = 0x0001000A,
@@ -201,6 +201,31 @@ namespace NetworkModule
         /// <summary> After turn off and on the power. </summary>
         AFTER_POWEROFF
     }
+
+    /// <summary>
+    /// Direction of a process-data object: Tx is sent by the drive, Rx is received by it.
+    /// </summary>
+    public enum ECAT_TXRX { None, Tx, Rx }
+
+    /// <summary>
+    /// Outcome of a firmware update, handed back in the worker's e.Result.
+    /// </summary>
+    public enum FWUPDATE_RESULT
+    {
+        RESULT_SUCCESS,
+        RESULT_SUCCESS_REBOOT,
+        RESULT_ERR_COMM,
+        RESULT_ERR_RECONNECT,
+        RESULT_ERR_JUMP_BOOTROM,
+        RESULT_ERR_NOT_ERASED,
+        RESULT_ERR_FILEACCESS
+    }
+
+    /// <summary>
+    /// Flags the boot ROM answers while the firmware area is erased.
+    /// </summary>
+    public enum SBOOT_FLAG_COMPLETE { NOT_COMPLETED, COMPLETED }
+    public enum SBOOT_FLAG_ERASE { NOT_ERASED, ERASED }
 
     #endregion Enums
 
@@ -251,7 +276,7 @@ namespace NetworkModule
     public struct POSITIONITEM_INFO
     {
         public int Code;
-        public VALUETYPE ValueType;
+        public VALUE_TYPE ValueType;
         public string Name;
         public string Unit;
     }
@@ -293,12 +318,6 @@ namespace NetworkModule
         bool Modified { get; }
         bool SameWithDefaultValue { get; }
 
-        //return true if connected and read successfully
-        bool ReadValue(USB_VCP_V2.VCPComm_V2 comm, bool bPrintLog = false);
-
-        //return true if connected and write successfully
-        bool WriteValue(USB_VCP_V2.VCPComm_V2 comm, int newvalue);
-
         string Comment();
 
         string ConvertToComment(int value);
@@ -314,8 +333,8 @@ namespace NetworkModule
         void ClearModified();
 
         /// <summary>
-        /// IsInRange takes an int, like WriteValue and DefaultValue, so a value can be checked
-        /// before WriteValue is called.
+        /// IsInRange takes an int, like Value and DefaultValue, so a value can be checked
+        /// before it is written.
         /// </summary>
         bool IsInRange(int value);
     }

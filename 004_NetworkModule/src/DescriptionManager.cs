@@ -82,6 +82,9 @@ namespace NetworkModule
                         if (desc_id != null && desc_id.Verify(device_id)) {
                             list.Add(new MODELDESCSTREAM() { identity = desc_id, name = file, filestream = stream });
                         }
+                        else {
+                            stream.Close();
+                        }
                     }
                 }
             }
@@ -108,6 +111,8 @@ namespace NetworkModule
                     return 1;
                 } );
 
+                // The candidates not chosen are closed, so a later lookup can open them again.
+                for (int i = 1; i < list.Count; i++) list[i].filestream.Close();
                 descfilename = list[0].name;
                 return list[0].filestream;
             }

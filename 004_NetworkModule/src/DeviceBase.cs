@@ -158,15 +158,15 @@ namespace NetworkModule
                         // not listed here is still queued but not echoed.
                         switch (packet.Level)
                         {
-                        case LOGLEVEL.LOGLEVE_SYSTEM:
+                        case LOGLEVEL.LOGLEVEL_SYSTEM:
                             m_UILogger.InfoFormat("LOG-SYS {0}", packet.TranslatedMessage); break;
-                        case LOGLEVEL.LOGLEVE_CRITICAL:
+                        case LOGLEVEL.LOGLEVEL_CRITICAL:
                             m_UILogger.ErrorFormat("LOG-CRT {0}", packet.TranslatedMessage); break;
-                        case LOGLEVEL.LOGLEVE_WARNING:
+                        case LOGLEVEL.LOGLEVEL_WARNING:
                             m_UILogger.WarnFormat("LOG-WRN {0}", packet.TranslatedMessage); break;
-                        case LOGLEVEL.LOGLEVE_DEBUG:
+                        case LOGLEVEL.LOGLEVEL_DEBUG:
                             m_UILogger.DebugFormat("LOG-DBG {0}", packet.TranslatedMessage); break;
-                        case LOGLEVEL.LOGLEVE_TRACE:
+                        case LOGLEVEL.LOGLEVEL_TRACE:
                             m_UILogger.DebugFormat("LOG-TRC {0}", packet.TranslatedMessage); break;
                         }
                     }
@@ -180,7 +180,7 @@ namespace NetworkModule
         public void UpdateTimeReference(bool bInitUpdate)
         {
             TimeSpan current = default(TimeSpan), life = default(TimeSpan);
-            if (Comm.Command_RequestCurrentTime(ref current, ref life))
+            if (Comm.Command_RequestCurrentTime(out current, out life))
             {
                 // With true the reference is always replaced and the boot time is logged. Boot
                 // time is now minus lifetime, e.g. now 12:00:00 with a lifetime of 2 hours gives
@@ -329,7 +329,7 @@ namespace NetworkModule
             bool ret;
             uint value;
 
-            ret = Comm.Command_RequestCurrentTime(ref current, ref life);
+            ret = Comm.Command_RequestCurrentTime(out current, out life);
             m_UILogger.DebugFormat("RequestCurrentTime(Current={0}, Lifetime={1}); return {2}", current.ToString(@"hh\:mm\:ss\.fff"), life.ToString(@"hh\:mm\:ss"), ret);
             if (ret)
             {
@@ -344,7 +344,7 @@ namespace NetworkModule
             m_UILogger.DebugFormat("GetDeviceInfo(ROM_TYPE, {0}/0x{0:X8}); return {1}", value, ret);
             // Falls back to RUN_ROM when the query fails or returns uint.MaxValue, so a device
             // that cannot report its ROM type is treated as running normal firmware.
-            ROMType = ret && value != uint.MaxValue ? (byte)value : (byte)PACKET_V2_COMM.ROM_TYPE.RUN_ROM;
+            ROMType = ret && value != uint.MaxValue ? (byte)value : (byte)VCP_ROM_TYPE.RUNROM;
             ret = Comm.Command_GetDeviceInfo(PACKET_V2_COMM.INFO_TYPE.HW_VERSION, out value);
             m_UILogger.DebugFormat("GetDeviceInfo(HW_VERSION, {0}/0x{0:X8}); return {1}", value, ret);
             // On failure the array is empty rather than null, and the version string then keeps
@@ -399,7 +399,7 @@ namespace NetworkModule
             if (Comm.IsConnected)
             {
                 uint product;
-                Comm.Command_GetDeviceInfo(PACKET_V2_COMM.INFO_TYPE.PRODUCT_NO, out product);
+                Comm.Command_GetDeviceInfo(PACKET_V2_COMM.INFO_TYPE.MODEL_TYPE, out product);
                 ProductCode = product;
             }
             return ProductCode;
@@ -541,11 +541,11 @@ namespace NetworkModule
             // Compares ignoring case under the current culture. Any other string, such as "trace",
             // sends no command, and a null level throws on Equals.
             if (level.Equals("CRITICAL", StringComparison.CurrentCultureIgnoreCase))
-                Comm.Command_SetLogLevel(LOGLEVEL.LOGLEVE_CRITICAL);
+                Comm.Command_SetLogLevel(LOGLEVEL.LOGLEVEL_CRITICAL);
             else if (level.Equals("WARNING", StringComparison.CurrentCultureIgnoreCase))
-                Comm.Command_SetLogLevel(LOGLEVEL.LOGLEVE_WARNING);
+                Comm.Command_SetLogLevel(LOGLEVEL.LOGLEVEL_WARNING);
             else if (level.Equals("DEBUG", StringComparison.CurrentCultureIgnoreCase))
-                Comm.Command_SetLogLevel(LOGLEVEL.LOGLEVE_DEBUG);
+                Comm.Command_SetLogLevel(LOGLEVEL.LOGLEVEL_DEBUG);
         }
 
         #region Firmware update
@@ -608,7 +608,7 @@ namespace NetworkModule
             }
             // Stops if the device did not come back in BOOT_ROM, because the erase and write steps
             // follow only from there.
-            if (rom_type != (byte)PACKET_V2_COMM.ROM_TYPE.BOOT_ROM)
+            if (rom_type != (byte)VCP_ROM_TYPE.BOOTROM)
             {
                 e.Result = FWUPDATE_RESULT.RESULT_ERR_JUMP_BOOTROM;
                 return;
@@ -628,7 +628,7 @@ namespace NetworkModule
             byte complete = 0;
             for (int i = 0; i < 10; i++)
             {
-                if(!Comm.Command_Firmware_IsEraseDone(ref complete))
+                if(!Comm.Command_Firmware_IsEraseDone(out complete))
                 {
                     e.Result = FWUPDATE_RESULT.RESULT_ERR_COMM;
                     return;
@@ -732,7 +732,7 @@ namespace NetworkModule
             }
             // A device that did not come back in RUN_ROM still counts as success, but with
             // RESULT_SUCCESS_REBOOT instead of RESULT_SUCCESS.
-            if (result_ROMType == (byte)PACKET_V2_COMM.ROM_TYPE.RUN_ROM)
+            if (result_ROMType == (byte)VCP_ROM_TYPE.RUNROM)
                 e.Result = FWUPDATE_RESULT.RESULT_SUCCESS;
             else
                 e.Result = FWUPDATE_RESULT.RESULT_SUCCESS_REBOOT;
@@ -768,7 +768,7 @@ namespace NetworkModule
             byte complete = 0;
             for (int i = 0; i < 10; i++)
             {
-                if (!Comm.Command_Firmware_IsEraseDone(ref complete))
+                if (!Comm.Command_Firmware_IsEraseDone(out complete))
                 {
                     e.Result = FWUPDATE_RESULT.RESULT_ERR_COMM;
                     return;

@@ -139,14 +139,18 @@ namespace NetworkModule
             // Messages are read from subindex 6 up to that value. For example, a value of 10 reads
             // subindices 6 through 10. The "< 0xff" bound matters because the byte counter i could
             // never exceed 255, so the loop would not end.
+            var list = new List<DIAGNOSIS_MESSAGE>();
             if (obj_nRecord.Value > 5 && obj_nRecord.Value < 0xff)
             {
                 for (byte i = 6; i <= obj_nRecord.Value; i++)
                 {
                     var log = FindECATObject(0x10F3, i);
-                    ReadEtherCATObjectValue(log);
+                    // A message needs at least its code, flags, text id and time stamp (16 bytes).
+                    if (ReadEtherCATObjectValue(log) && log.BufferValue != null && log.BufferValue.Length >= 16)
+                        list.Add(new DIAGNOSIS_MESSAGE(log.BufferValue));
                 }
             }
+            DiagnosisHistoryList = list;
             return true;
         }
         #endregion Error code History

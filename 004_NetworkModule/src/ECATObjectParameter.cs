@@ -15,6 +15,8 @@ namespace NetworkModule
     {
         #region - Initializtion -
 
+        private readonly DescriptionECATObject m_Description;
+
         public ECATObjectParameter(ECATObject obj)
         {
             Object = obj;

@@ -24,7 +24,7 @@ namespace NetworkModule
             logger = LogManager.GetLogger("UI");
         }
 
-        public static bool VerifyFile(string sfilepathname, DeviceManager device)
+        public static bool VerifyFile(string sfilepathname, DeviceSPEED_Modbus device)
         {
             if (!System.IO.File.Exists(sfilepathname))
                 return false;
@@ -34,7 +34,7 @@ namespace NetworkModule
 
             // The file stores the long model name, so a prefix match against the short name
             // accepts it.
-            if(!model.StartsWith(device.GetModelShortName()))
+            if(!model.StartsWith(device.DeviceDescription.DeviceInformation.ModelName))
                 return false;
 
             return true;
@@ -44,43 +44,37 @@ namespace NetworkModule
         /// Writes each parameter found in the file straight to the device; missing or non-numeric
         /// entries are skipped.
         /// </summary>
-        public static bool LoadFile(string sfilepathname, DeviceManager device, VCPComm_V2 comm)
+        public static bool LoadFile(string sfilepathname, DeviceSPEED_Modbus device)
         {
             IniFile f = new IniFile(sfilepathname);
             string str;
             int value;
-            foreach (Register reg in device.Registers)
+            foreach (IEditableItem reg in device.ParameterList)
             {
-                if (reg.Description.Category == RegDescription.CATEGORY.PARAMETER || reg.Description.Category == RegDescription.CATEGORY.USERPARAM)
+                str = f.GetString(SECTION_PARAM, reg.Address.ToString("X4"));
+                if (str.Length > 0 && int.TryParse(str, out value))
                 {
-                    str = f.GetString(SECTION_PARAM, reg.Description.Address.ToString("X4"));
-                    if (str.Length > 0 && int.TryParse(str, out value))
-                    {
-                        // Stops at the first failed write, leaving earlier registers already
-                        // changed on the device.
-                        if (!reg.WriteValue(comm, value))
-                            return false;
-                    }
+                    // Stops at the first failed write, leaving earlier registers already
+                    // changed on the device.
+                    if (!device.WriteParameterValue(reg, value))
+                        return false;
                 }
             }
 
             return true;
         }
 
-        public static bool SavetoFile(string sfilepathname, DeviceManager device)
+        public static bool SavetoFile(string sfilepathname, DeviceSPEED_Modbus device)
         {
             IniFile f = new IniFile(sfilepathname);
             f.SetString(SECTION_INFO, KEY_MODEL, device.GetModelLongName());
             f.SetString(SECTION_INFO, KEY_VERSION, device.GetVersionString());
             f.SetString(SECTION_INFO, KEY_DATE, DateTime.Now.ToString());
 
-            foreach (Register reg in device.Registers)
+            foreach (IEditableItem reg in device.ParameterList)
             {
-                if (reg.Description.Category == RegDescription.CATEGORY.PARAMETER || reg.Description.Category == RegDescription.CATEGORY.USERPARAM)
-                {
-                    // Saves the cached value, so registers never read are written as 0.
-                    f.SetValue(SECTION_PARAM, reg.Description.Address.ToString("X4"), reg.Value);
-                }
+                // Saves the cached value, so registers never read are written as 0.
+                f.SetValue(SECTION_PARAM, reg.Address.ToString("X4"), reg.Value);
             }
             return true;
         }

@@ -15,6 +15,8 @@ namespace NetworkModule
     {
         #region - Initializtion -
 
+        private readonly DescriptionRegister m_Description;
+
         public ModbusParameter(Register reg)
         {
             Register = reg;

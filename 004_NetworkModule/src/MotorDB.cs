@@ -404,7 +404,7 @@ namespace NetworkModule
                 {
                     // Objects that the drive does not answer for are left out of the new list, so
                     // later lookups by name or address return null for them.
-                    if (Comm.Command_ReadMotionObject_Info((UInt16)item.Address, ref moInfo))
+                    if (Comm.Command_ReadMotionObject_Info((UInt16)item.Address, out moInfo))
                     {
                         item.UpdateAttributes(moInfo);
                         NewObjs.Add(item);

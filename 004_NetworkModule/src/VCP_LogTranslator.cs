@@ -15,9 +15,9 @@ namespace NetworkModule
         }
 
         //  메세지 트렌슬레이션
-        public void TranslateMessage(PACKET_V2_LOGMSG logpacket)
+        public void TranslateMessage(USB_Utils.LOGMSG_PACKET logpacket)
         {
-            logpacket.TranslatedMessage     =   string.Format("[{0}] {1}", logpacket.TranslatedTime, logpacket.Message);
+            logpacket.TranslateMessage(string.Format("[{0}] {1}", logpacket.TranslatedTime, logpacket.Message));
         }
 
         //  에러코드   트렌슬레이션
