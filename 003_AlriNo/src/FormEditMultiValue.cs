@@ -44,7 +44,7 @@ namespace AlriNo {
       if (m_lstEditableItems.Count > 0) {
         labelCurrentValue.Text = comboBoxNewValue.Text = m_lstEditableItems[0].Value.ToString();
 
-        if (m_lstEditableItems[0].CommentType == COMMENT_TYPE.ENUM) {
+        if (m_lstEditableItems[0].CommentType == COMMENT_TYPE.VALUES) {
           // Choices are added in the dictionary's key order, and GetValue relies on that same
           // order to map a combo index back to its key.
           foreach (int key in m_lstEditableItems[0].CommentDictionary.Keys) {
@@ -67,16 +67,16 @@ namespace AlriNo {
           case EFFECTIVE.NONE:
             labelEffect.Text = "";
             break;
-          case EFFECTIVE.IMMEDIATELY:
+          case EFFECTIVE.IMMEDIATE:
             labelEffect.Text = AlriNo.Properties.Resources.String_Keyword_EffectA;
             break;
-          case EFFECTIVE.SERVO_ON:
+          case EFFECTIVE.AFTER_STOP:
             labelEffect.Text = AlriNo.Properties.Resources.String_Keyword_EffectB;
             break;
-          case EFFECTIVE.POWER_ON:
+          case EFFECTIVE.AFTER_CONFIG:
             labelEffect.Text = AlriNo.Properties.Resources.String_Keyword_EffectC;
             break;
-          case EFFECTIVE.RESET:
+          case EFFECTIVE.AFTER_POWEROFF:
             labelEffect.Text = AlriNo.Properties.Resources.String_Keyword_EffectD;
             break;
           default:

@@ -44,7 +44,7 @@ namespace AlriNo {
       // again.
       labelCurrentValue.Text = comboBoxNewValue.Text = m_EditableItem.Value.ToString();
 
-      if (m_EditableItem.CommentType == COMMENT_TYPE.ENUM) {
+      if (m_EditableItem.CommentType == COMMENT_TYPE.VALUES) {
         foreach (int key in m_EditableItem.CommentDictionary.Keys) {
           comboBoxNewValue.Items.Add(String.Format("{0}: {1}", key, m_EditableItem.CommentDictionary[key]));
         }
@@ -59,16 +59,16 @@ namespace AlriNo {
         case EFFECTIVE.NONE:
           labelEffect.Text = "";
           break;
-        case EFFECTIVE.IMMEDIATELY:
+        case EFFECTIVE.IMMEDIATE:
           labelEffect.Text = AlriNo.Properties.Resources.String_Keyword_EffectA;
           break;
-        case EFFECTIVE.SERVO_ON:
+        case EFFECTIVE.AFTER_STOP:
           labelEffect.Text = AlriNo.Properties.Resources.String_Keyword_EffectB;
           break;
-        case EFFECTIVE.POWER_ON:
+        case EFFECTIVE.AFTER_CONFIG:
           labelEffect.Text = AlriNo.Properties.Resources.String_Keyword_EffectC;
           break;
-        case EFFECTIVE.RESET:
+        case EFFECTIVE.AFTER_POWEROFF:
           labelEffect.Text = AlriNo.Properties.Resources.String_Keyword_EffectD;
           break;
         default:

@@ -14,6 +14,7 @@ using System.Threading;
 // Packet V2
 using log4net;
 using USB_VCP_V2;
+using NetworkModule;
 
 namespace AlriNo
 {
@@ -71,7 +72,7 @@ namespace AlriNo
                     bool bRecogn = false;
                     for (int t = 0; t < 10; t++)
                     {
-                        if (commTemp.Command_NokNok(ref bRecogn))
+                        if (commTemp.Command_NokNok(out bRecogn))
                         {
                             if (bRecogn)
                             {
@@ -91,7 +92,7 @@ namespace AlriNo
                         bool bRecogn = false;
                         for (int t = 0; t < 10; t++)
                         {
-                            if (commTemp.Command_NokNok(ref bRecogn))
+                            if (commTemp.Command_NokNok(out bRecogn))
                             {
                                 if (bRecogn)
                                 {
@@ -226,18 +227,21 @@ namespace AlriNo
                     // device class. The description is read for the current UI culture's name.
                     if (u32_NetworkType == 0x03 || u32_NetworkType == 0x04) //MODBUS
                     {
-                        DescriptionDevice_Modbus desc = new DescriptionDevice_Modbus(stream, System.Threading.Thread.CurrentThread.CurrentUICulture.Name, id, sPathFilename);
-                        newDevice = new DeviceBase_Modbus((VCPComm)commTemp, desc);
+                        DescriptionDevice_Modbus desc = new DescriptionDevice_Modbus();
+                        if (desc.Load(stream, System.Threading.Thread.CurrentThread.CurrentUICulture.Name, id, sPathFilename))
+                            newDevice = new DeviceSPEED_Modbus(commTemp, desc);
                     }
                     else if (u32_NetworkType == 0x06) //ETHERCAT
                     {
-                        DescriptionDevice_EtherCAT desc = new DescriptionDevice_EtherCAT(stream, System.Threading.Thread.CurrentThread.CurrentUICulture.Name, id, sPathFilename);
-                        newDevice = new DeviceBase_EtherCAT((VCPComm)commTemp, desc);
+                        DescriptionDevice_EtherCAT desc = new DescriptionDevice_EtherCAT();
+                        if (desc.Load(stream, System.Threading.Thread.CurrentThread.CurrentUICulture.Name, id, sPathFilename))
+                            newDevice = new DeviceSPEED_EtherCAT(commTemp, desc);
                     }
                     else if (u32_NetworkType == 0x00) //NONE
                     {
-                        DescriptionDevice_Modbus desc = new DescriptionDevice_Modbus(stream, System.Threading.Thread.CurrentThread.CurrentUICulture.Name, id, sPathFilename);
-                        newDevice = new DeviceBase_Modbus((VCPComm)commTemp, desc);
+                        DescriptionDevice_Modbus desc = new DescriptionDevice_Modbus();
+                        if (desc.Load(stream, System.Threading.Thread.CurrentThread.CurrentUICulture.Name, id, sPathFilename))
+                            newDevice = new DeviceSPEED_Modbus(commTemp, desc);
                     }
                     else
                     {
@@ -245,6 +249,7 @@ namespace AlriNo
                         // is returned.
                         m_UILogger.FatalFormat("Unknown network type. the network type is {0}", u32_NetworkType);
                     }
+                    stream.Close();
                 }
 
                 // Only a device that was built is kept; its port stays open until Close.
@@ -264,8 +269,8 @@ namespace AlriNo
         }
 
         /// <summary>
-        /// Closes each device's port before stopping its monitoring and log collection, then
-        /// empties the list. With no devices, only the empty list is cleared.
+        /// Closes each device through its own Close, which shuts its port, then empties the list.
+        /// With no devices, only the empty list is cleared.
         /// </summary>
         public void Close()
         {
@@ -273,9 +278,7 @@ namespace AlriNo
             {
                 foreach (DeviceBase dev in m_lstDevices)
                 {
-                    dev.Comm.Close();
-                    dev.StopMonitoring();
-                    dev.StopLogCollector();
+                    dev.Close();
                 }
             }
             m_lstDevices.Clear();

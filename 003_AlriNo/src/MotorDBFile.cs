@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text.RegularExpressions;
 using log4net;
+using NetworkModule;
 
 namespace AlriNo
 {
@@ -110,14 +111,14 @@ namespace AlriNo
             return false;
         }
 
-        public bool LoadDevice(DeviceManager device)
+        public bool LoadDevice(DeviceSPEED device)
         {
             // An empty device returns before clearing, so the current list is kept.
-            if (device.MotorDB.Count <= 0)
+            if (device.MotorDBTable.Count <= 0)
                 return false;
             this.m_lstCmdList.Clear();
-            foreach (MotorDB item in device.MotorDB)
-                this.m_lstCmdList.Add(new DATA(item.Description.Address, item.Value));
+            foreach (MotorDB item in device.MotorDBTable)
+                this.m_lstCmdList.Add(new DATA(item.Address, item.Value));
             return this.m_lstCmdList.Count > 0;
         }
 

@@ -15,6 +15,9 @@ namespace AlriNo
         [STAThread]
         static void Main()
         {
+            // The "UI" and "Comm" loggers write to the console.
+            log4net.Config.BasicConfigurator.Configure();
+
             // Windows Forms 애플리케이션을 시작하기 위한 기본 설정을 초기화합니다.
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);

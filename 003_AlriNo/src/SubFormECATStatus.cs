@@ -10,6 +10,7 @@
 using log4net;
 using System;
 using System.Windows.Forms;
+using NetworkModule;
 
 namespace AlriNo
 {
@@ -20,9 +21,9 @@ namespace AlriNo
         /// applies to that logger name.
         /// </summary>
         private readonly ILog m_UILogger;
-        private readonly DeviceBase_EtherCAT m_TargetDevice;
+        private readonly DeviceSPEED_EtherCAT m_TargetDevice;
 
-        public SubFormECATStatus(DeviceBase_EtherCAT device)
+        public SubFormECATStatus(DeviceSPEED_EtherCAT device)
         {
             InitializeComponent();
 

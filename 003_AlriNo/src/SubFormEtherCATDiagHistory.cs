@@ -12,7 +12,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
-using DevExpress.Utils;
 
 using NetworkModule;
 

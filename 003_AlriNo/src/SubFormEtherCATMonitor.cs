@@ -558,9 +558,9 @@ namespace AlriNo
 				ECATBitObjectInfo eCATBitObjectInfo = currentECATModeOP.BitObjects[0];
 				// Name, TX flag, RX flag and a 32-bit flag that is true only when exactly 32 bit
 				// names are given; only the full panel receives the bit names.
-				uCBitStatus0.Set(eCATBitObjectInfo.Name, (eCATBitObjectInfo.TxRx == ECAT_TXRX.TX) ? true : false, (eCATBitObjectInfo.TxRx == ECAT_TXRX.RX) ? true : false, (eCATBitObjectInfo.Bits.Length == 32) ? true : false);
+				uCBitStatus0.Set(eCATBitObjectInfo.Name, (eCATBitObjectInfo.TxRx == ECAT_TXRX.Tx) ? true : false, (eCATBitObjectInfo.TxRx == ECAT_TXRX.Rx) ? true : false, (eCATBitObjectInfo.Bits.Length == 32) ? true : false);
 				uCBitStatus0.UpdateStatusName(eCATBitObjectInfo.Bits);
-				uCBitStatusMini0.Set(eCATBitObjectInfo.Name, (eCATBitObjectInfo.TxRx == ECAT_TXRX.TX) ? true : false, (eCATBitObjectInfo.TxRx == ECAT_TXRX.RX) ? true : false, (eCATBitObjectInfo.Bits.Length == 32) ? true : false);
+				uCBitStatusMini0.Set(eCATBitObjectInfo.Name, (eCATBitObjectInfo.TxRx == ECAT_TXRX.Tx) ? true : false, (eCATBitObjectInfo.TxRx == ECAT_TXRX.Rx) ? true : false, (eCATBitObjectInfo.Bits.Length == 32) ? true : false);
 				// Visibility follows the user's stored preference rather than resetting to the
 				// defaults.
 				uCBitStatus0.Visible = m_bBitStatusDisplay[0];
@@ -576,9 +576,9 @@ namespace AlriNo
 			if (currentECATModeOP.BitObjects.Length > 1)
 			{
 				ECATBitObjectInfo eCATBitObjectInfo2 = currentECATModeOP.BitObjects[1];
-				uCBitStatus1.Set(eCATBitObjectInfo2.Name, (eCATBitObjectInfo2.TxRx == ECAT_TXRX.TX) ? true : false, (eCATBitObjectInfo2.TxRx == ECAT_TXRX.RX) ? true : false, (eCATBitObjectInfo2.Bits.Length == 32) ? true : false);
+				uCBitStatus1.Set(eCATBitObjectInfo2.Name, (eCATBitObjectInfo2.TxRx == ECAT_TXRX.Tx) ? true : false, (eCATBitObjectInfo2.TxRx == ECAT_TXRX.Rx) ? true : false, (eCATBitObjectInfo2.Bits.Length == 32) ? true : false);
 				uCBitStatus1.UpdateStatusName(eCATBitObjectInfo2.Bits);
-				uCBitStatusMini1.Set(eCATBitObjectInfo2.Name, (eCATBitObjectInfo2.TxRx == ECAT_TXRX.TX) ? true : false, (eCATBitObjectInfo2.TxRx == ECAT_TXRX.RX) ? true : false, (eCATBitObjectInfo2.Bits.Length == 32) ? true : false);
+				uCBitStatusMini1.Set(eCATBitObjectInfo2.Name, (eCATBitObjectInfo2.TxRx == ECAT_TXRX.Tx) ? true : false, (eCATBitObjectInfo2.TxRx == ECAT_TXRX.Rx) ? true : false, (eCATBitObjectInfo2.Bits.Length == 32) ? true : false);
 				uCBitStatus1.Visible = m_bBitStatusDisplay[1];
 				uCBitStatusMini1.Visible = !m_bBitStatusDisplay[1];
 			}
@@ -590,9 +590,9 @@ namespace AlriNo
 			if (currentECATModeOP.BitObjects.Length > 2)
 			{
 				ECATBitObjectInfo eCATBitObjectInfo3 = currentECATModeOP.BitObjects[2];
-				uCBitStatus2.Set(eCATBitObjectInfo3.Name, (eCATBitObjectInfo3.TxRx == ECAT_TXRX.TX) ? true : false, (eCATBitObjectInfo3.TxRx == ECAT_TXRX.RX) ? true : false, (eCATBitObjectInfo3.Bits.Length == 32) ? true : false);
+				uCBitStatus2.Set(eCATBitObjectInfo3.Name, (eCATBitObjectInfo3.TxRx == ECAT_TXRX.Tx) ? true : false, (eCATBitObjectInfo3.TxRx == ECAT_TXRX.Rx) ? true : false, (eCATBitObjectInfo3.Bits.Length == 32) ? true : false);
 				uCBitStatus2.UpdateStatusName(eCATBitObjectInfo3.Bits);
-				uCBitStatusMini2.Set(eCATBitObjectInfo3.Name, (eCATBitObjectInfo3.TxRx == ECAT_TXRX.TX) ? true : false, (eCATBitObjectInfo3.TxRx == ECAT_TXRX.RX) ? true : false, (eCATBitObjectInfo3.Bits.Length == 32) ? true : false);
+				uCBitStatusMini2.Set(eCATBitObjectInfo3.Name, (eCATBitObjectInfo3.TxRx == ECAT_TXRX.Tx) ? true : false, (eCATBitObjectInfo3.TxRx == ECAT_TXRX.Rx) ? true : false, (eCATBitObjectInfo3.Bits.Length == 32) ? true : false);
 				uCBitStatus2.Visible = m_bBitStatusDisplay[2];
 				uCBitStatusMini2.Visible = !m_bBitStatusDisplay[2];
 			}
@@ -604,9 +604,9 @@ namespace AlriNo
 			if (currentECATModeOP.BitObjects.Length > 3)
 			{
 				ECATBitObjectInfo eCATBitObjectInfo4 = currentECATModeOP.BitObjects[3];
-				uCBitStatus3.Set(eCATBitObjectInfo4.Name, (eCATBitObjectInfo4.TxRx == ECAT_TXRX.TX) ? true : false, (eCATBitObjectInfo4.TxRx == ECAT_TXRX.RX) ? true : false, (eCATBitObjectInfo4.Bits.Length == 32) ? true : false);
+				uCBitStatus3.Set(eCATBitObjectInfo4.Name, (eCATBitObjectInfo4.TxRx == ECAT_TXRX.Tx) ? true : false, (eCATBitObjectInfo4.TxRx == ECAT_TXRX.Rx) ? true : false, (eCATBitObjectInfo4.Bits.Length == 32) ? true : false);
 				uCBitStatus3.UpdateStatusName(eCATBitObjectInfo4.Bits);
-				uCBitStatusMini3.Set(eCATBitObjectInfo4.Name, (eCATBitObjectInfo4.TxRx == ECAT_TXRX.TX) ? true : false, (eCATBitObjectInfo4.TxRx == ECAT_TXRX.RX) ? true : false, (eCATBitObjectInfo4.Bits.Length == 32) ? true : false);
+				uCBitStatusMini3.Set(eCATBitObjectInfo4.Name, (eCATBitObjectInfo4.TxRx == ECAT_TXRX.Tx) ? true : false, (eCATBitObjectInfo4.TxRx == ECAT_TXRX.Rx) ? true : false, (eCATBitObjectInfo4.Bits.Length == 32) ? true : false);
 				uCBitStatus3.Visible = m_bBitStatusDisplay[3];
 				uCBitStatusMini3.Visible = !m_bBitStatusDisplay[3];
 			}
@@ -623,13 +623,13 @@ namespace AlriNo
 			// Caps at the ten available rows; extra data objects are not displayed.
 			for (int k = 0; k < dataObjects.Length && k < labelRelatedObjects.Length; k++)
 			{
-				if (dataObjects[k].TxRx == ECAT_TXRX.TX)
+				if (dataObjects[k].TxRx == ECAT_TXRX.Tx)
 				{
 					// TX rows get the up arrow, RX rows the down arrow, and any other direction no
 					// icon.
 					picRelatedObjects[k].Image = Resources.UP_16x16;
 				}
-				else if (dataObjects[k].TxRx == ECAT_TXRX.RX)
+				else if (dataObjects[k].TxRx == ECAT_TXRX.Rx)
 				{
 					picRelatedObjects[k].Image = Resources.DOWN_16x16;
 				}

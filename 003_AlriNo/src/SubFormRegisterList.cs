@@ -116,13 +116,13 @@ namespace AlriNo
                     case EFFECTIVE.IMMEDIATE:
                         item.SubItems[(int)COLUMN.EFFECTIVE].Text = "A";
                         break;
-                    case EFFECTIVE.SERVO_OFF:
+                    case EFFECTIVE.AFTER_STOP:
                         item.SubItems[(int)COLUMN.EFFECTIVE].Text = "B";
                         break;
-                    case EFFECTIVE.SOFT_RESET:
+                    case EFFECTIVE.AFTER_CONFIG:
                         item.SubItems[(int)COLUMN.EFFECTIVE].Text = "C";
                         break;
-                    case EFFECTIVE.POWER_RESET:
+                    case EFFECTIVE.AFTER_POWEROFF:
                         item.SubItems[(int)COLUMN.EFFECTIVE].Text = "D";
                         break;
                     case EFFECTIVE.NONE:

@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 
 using log4net;
+using NetworkModule;
 
 namespace AlriNo
 {
@@ -9,9 +10,7 @@ namespace AlriNo
     {
         private readonly ILog logger;
 
-        private readonly USB_VCP_V2.VCPComm_V2 m_VCPComm;
-
-        readonly DeviceManager m_DeviceManager = DeviceManager.Instance;
+        private readonly DeviceSPEED_Modbus m_TargetDevice;
 
         Register m_RegInput0;        
         Register m_RegInput1;
@@ -33,18 +32,18 @@ namespace AlriNo
         UCStatusNode[] m_lstStatusOutputs0;
         UCStatusNode[] m_lstStatusOutputs1;
 
-        public SubFormStatusInternalIO(USB_VCP_V2.VCPComm_V2 Comm)
+        public SubFormStatusInternalIO(DeviceSPEED_Modbus device)
         {
             InitializeComponent();
 
             logger = LogManager.GetLogger("UI");
 
-            m_VCPComm = Comm;
+            m_TargetDevice = device;
 
-            m_RegInput0 = m_DeviceManager.FindRegister(547);
-            m_RegInput1 = m_DeviceManager.FindRegister(548);
-            m_RegOutput0 = m_DeviceManager.FindRegister(549);
-            m_RegOutput1 = m_DeviceManager.FindRegister(550);
+            m_RegInput0 = m_TargetDevice.FindRegister(547);
+            m_RegInput1 = m_TargetDevice.FindRegister(548);
+            m_RegOutput0 = m_TargetDevice.FindRegister(549);
+            m_RegOutput1 = m_TargetDevice.FindRegister(550);
 
             // Array position is bit position: element i shows bit i of its register, so reordering
             // these lists moves captions and states together.
@@ -87,8 +86,6 @@ namespace AlriNo
 
         private void SubFormInternalIOMonitor_Load(object sender, EventArgs e)
         {
-            // The flag stays set while this view is open, and CloseView clears it.
-            m_DeviceManager.UpdateInternalIORegister = true;
         }
 
         public void InitializeViewData()
@@ -102,12 +99,15 @@ namespace AlriNo
         }
 
         /// <summary>
-        /// Each register is checked on its own, and only a changed register redraws its 16
-        /// indicators.
+        /// The four registers are read from the drive first. Each register is checked on its own,
+        /// and only a changed register redraws its 16 indicators.
         /// </summary>
         public void CyclicUpdateViewData()
         {
             bool status;
+
+            foreach (Register reg in new Register[] { m_RegInput0, m_RegInput1, m_RegOutput0, m_RegOutput1 })
+                m_TargetDevice.ReadModbusRegisterValue(reg);
 
             uint uRead = (uint)m_RegInput0.Value;                      
 
@@ -167,7 +167,6 @@ namespace AlriNo
 
         public void CloseView()
         {
-            m_DeviceManager.UpdateInternalIORegister = false;
         }
     }
 }

@@ -48,16 +48,6 @@ namespace AlriNo.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized resource of type DevExpress.Utils.Svg.SvgImage.
-        /// </summary>
-        internal static DevExpress.Utils.Svg.SvgImage bo_localization {
-            get {
-                object obj = ResourceManager.GetObject("bo_localization", resourceCulture);
-                return ((DevExpress.Utils.Svg.SvgImage)(obj));
-            }
-        }
-        
-        /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
         internal static System.Drawing.Bitmap bullet_green {
@@ -183,6 +173,15 @@ namespace AlriNo.Properties {
             get {
                 object obj = ResourceManager.GetObject("loadfrom_32x32", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string Message_Apply_Question {
+            get {
+                return ResourceManager.GetString("Message_Apply_Question", resourceCulture);
             }
         }
         
@@ -995,6 +994,186 @@ namespace AlriNo.Properties {
         internal static System.Drawing.Bitmap walking_32x32 {
             get {
                 object obj = ResourceManager.GetObject("walking_32x32", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string String_Keyword_All_Parameters {
+            get {
+                return ResourceManager.GetString("String_Keyword_All_Parameters", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string String_Keyword_HomepageAddress {
+            get {
+                return ResourceManager.GetString("String_Keyword_HomepageAddress", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string String_Keywrd_ECATDIAG_Type {
+            get {
+                return ResourceManager.GetString("String_Keywrd_ECATDIAG_Type", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string String_Keywrd_ECATDIAG_Time {
+            get {
+                return ResourceManager.GetString("String_Keywrd_ECATDIAG_Time", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string String_Keywrd_ECATDIAG_Message {
+            get {
+                return ResourceManager.GetString("String_Keywrd_ECATDIAG_Message", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string String_Keywrd_ECATOBJ_Index {
+            get {
+                return ResourceManager.GetString("String_Keywrd_ECATOBJ_Index", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string String_Keywrd_ECATOBJ_Name {
+            get {
+                return ResourceManager.GetString("String_Keywrd_ECATOBJ_Name", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string String_Keywrd_ECATOBJ_Value {
+            get {
+                return ResourceManager.GetString("String_Keywrd_ECATOBJ_Value", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string String_Keywrd_ECATOBJ_Length {
+            get {
+                return ResourceManager.GetString("String_Keywrd_ECATOBJ_Length", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        internal static string String_Keywrd_ECATOBJ_PDOCount {
+            get {
+                return ResourceManager.GetString("String_Keywrd_ECATOBJ_PDOCount", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap UP_16x16 {
+            get {
+                object obj = ResourceManager.GetObject("UP_16x16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap DOWN_16x16 {
+            get {
+                object obj = ResourceManager.GetObject("DOWN_16x16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap arrow_up {
+            get {
+                object obj = ResourceManager.GetObject("arrow_up", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap arrow_down {
+            get {
+                object obj = ResourceManager.GetObject("arrow_down", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap icon_info {
+            get {
+                object obj = ResourceManager.GetObject("icon_info", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap icon_warning {
+            get {
+                object obj = ResourceManager.GetObject("icon_warning", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap icon_error {
+            get {
+                object obj = ResourceManager.GetObject("icon_error", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap icon_main1 {
+            get {
+                object obj = ResourceManager.GetObject("icon_main1", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap EtherCAT_Diagram {
+            get {
+                object obj = ResourceManager.GetObject("EtherCAT_Diagram", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
