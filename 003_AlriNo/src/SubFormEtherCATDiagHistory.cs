@@ -76,6 +76,8 @@ namespace AlriNo
 
             // Set only here, so the form stays bound to one device for its whole lifetime.
             m_TargetDevice = device;
+            // The device holds this handler until CloseView runs on FormClosing.
+            m_TargetDevice.EtherCATObjectLoadingComplete += DeviceLoadingComplete;
 
             // ListView does not expose DoubleBuffered publicly, so reflection sets the protected
             // property to reduce flicker when many rows repaint.
@@ -145,7 +147,7 @@ namespace AlriNo
         /// </summary>
         public void DeviceLoadingComplete(object sender, EventArgs e)
         {
-
+            UpdateViewData();
         }
 
         /// <summary>
@@ -171,6 +173,7 @@ namespace AlriNo
         /// </summary>
         public void CloseView()
         {
+            m_TargetDevice.EtherCATObjectLoadingComplete -= DeviceLoadingComplete;
         }
 
         #endregion Implementation of ISubForm
@@ -235,7 +238,10 @@ namespace AlriNo
         private void LoadDiagHistory()
         {
             // Reached both from UpdateViewData and from Refresh, and ends in the same table update
-            // that the show and hide toggles call.
+            // that the show and hide toggles call. The history is read from object 0x10F3, so the
+            // objects are loaded first; their completion comes back here through
+            // DeviceLoadingComplete.
+            m_TargetDevice.StartLoadEtherCATObject(() => m_TargetDevice.ReloadDiagnosisHistory(), false);
             UpdateDiagTable();
         }
 
@@ -244,6 +250,20 @@ namespace AlriNo
         /// </summary>
         private void UpdateDiagTable()
         {
+            listViewDiagnosis.BeginUpdate();
+            listViewDiagnosis.Items.Clear();
+            foreach (DIAGNOSIS_MESSAGE message in m_TargetDevice.DiagnosisHistoryList)
+            {
+                // The image index follows the type: 0 information, 1 warning, 2 error.
+                if ((message.Type == DIAGNOSIS_MESSAGE.TYPE.INFO && !m_bShowDiagInfo)
+                    || (message.Type == DIAGNOSIS_MESSAGE.TYPE.WARNING && !m_bShowDiagWarning)
+                    || (message.Type == DIAGNOSIS_MESSAGE.TYPE.ERROR && !m_bShowDiagError))
+                    continue;
+
+                listViewDiagnosis.Items.Add(new ListViewItem(new[] { message.Type.ToString(), message.Time.ToString(@"d\.hh\:mm\:ss\.fff"), message.Message }, (int)message.Type));
+            }
+            listViewDiagnosis.AutoResizeColumns(ColumnHeaderAutoResizeStyle.ColumnContent);
+            listViewDiagnosis.EndUpdate();
         }
     }
 }

@@ -1,0 +1,84 @@
+// Drives the program's own windows in the tests: pumps the message loop until a condition holds,
+// reaches a form's private controls and methods, and answers the message boxes that open.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace AlriNo.Tests
+{
+    static class Ui
+    {
+        const BindingFlags Members = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+        public static void Until(Func<bool> condition, int timeoutMs = 20000)
+        {
+            var end = DateTime.Now.AddMilliseconds(timeoutMs);
+            while (!condition())
+            {
+                Assert.True(DateTime.Now < end, "timed out waiting for the window");
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        public static void Wait(int ms)
+        {
+            var end = DateTime.Now.AddMilliseconds(ms);
+            while (DateTime.Now < end) { Application.DoEvents(); Thread.Sleep(10); }
+        }
+
+        public static T Get<T>(object owner, string field)
+        {
+            for (var type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                var info = type.GetField(field, Members);
+                if (info != null) return (T)info.GetValue(owner);
+            }
+            throw new MissingFieldException(owner.GetType().Name, field);
+        }
+
+        public static object Call(object owner, string method, params object[] args)
+        {
+            return owner.GetType().GetMethod(method, Members).Invoke(owner, args);
+        }
+
+        public static void Click(object owner, string item)
+        {
+            Get<ToolStripItem>(owner, item).PerformClick();
+        }
+    }
+
+    /// <summary>
+    /// While it lives, every message box that opens is answered with Answer and its text kept.
+    /// </summary>
+    sealed class MessageBoxes : IDisposable
+    {
+        readonly System.Windows.Forms.Timer m_Timer = new System.Windows.Forms.Timer() { Interval = 50 };
+        public readonly List<string> Texts = new List<string>();
+        public DialogResult Answer = DialogResult.Yes;
+
+        public MessageBoxes()
+        {
+            m_Timer.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToList())
+                {
+                    Texts.Add(Ui.Get<string>(box, "msgbox_text"));
+                    box.DialogResult = Answer;
+                }
+            };
+            m_Timer.Start();
+        }
+
+        public string Last { get { return Texts.LastOrDefault(); } }
+
+        public void Dispose()
+        {
+            m_Timer.Dispose();
+        }
+    }
+}
