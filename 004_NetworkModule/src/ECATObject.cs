@@ -19,7 +19,7 @@ namespace NetworkModule
         {
             m_Description = desc;
             Value = 0;
-            BufferValue = null;
+            BufferValue = new byte[0];
 
             Loaded = false;
             Modified = false;
@@ -32,7 +32,7 @@ namespace NetworkModule
         {
             m_Description = desc;
             Value = value;
-            BufferValue = null;
+            BufferValue = new byte[0];
 
             Loaded = true;
             Modified = false;
