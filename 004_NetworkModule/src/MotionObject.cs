@@ -89,6 +89,7 @@ namespace NetworkModule
             }
             DefaultValue = objinfo.DefaultValue;
             Value = objinfo.Value;
+            Loaded = true;
 
             // Raised even when the value did not change, unlike UpdateValue, so listeners refresh
             // after every attribute load.
@@ -158,11 +159,12 @@ namespace NetworkModule
         }
 
         /// <summary>
-        /// An equal value is a no-op, so neither Modified nor the event changes. Passing bModified
-        /// false lets device reads update Value without flagging a user edit.
+        /// Marks the value loaded; an equal value changes neither Modified nor the event. Passing
+        /// bModified false lets device reads update Value without flagging a user edit.
         /// </summary>
         public void UpdateValue(int value, bool bModified)
         {
+            Loaded = true;
             if (Value != value)
             {
                 Value = value;

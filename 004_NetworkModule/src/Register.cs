@@ -169,11 +169,13 @@ namespace NetworkModule
         }
 
         /// <summary>
-        /// Equal values do nothing. Passing bModified false lets device reads update the value
-        /// without flagging an edit, and Modified stays set until ClearModified.
+        /// Marks the value loaded; an equal value changes nothing else. Passing bModified false lets
+        /// device reads update the value without flagging an edit, and Modified stays set until
+        /// ClearModified.
         /// </summary>
         public void UpdateValue(int value, bool bModified)
         {
+            Loaded = true;
             if (Value != value)
             {
                 Value = value;
