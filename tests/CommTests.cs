@@ -1,7 +1,4 @@
 // The serial packet protocol (001) against the stand-in drive.
-using System.Diagnostics;
-using System.IO;
-using System.Threading;
 using USB_VCP_V2;
 using Xunit;
 
@@ -31,26 +28,15 @@ namespace AlriNo.Tests
         [Fact]
         public void PortWithoutDriveGivesNoAnswer()
         {
-            // A pseudo-terminal pair with nobody on the far end.
-            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(dir);
-            string port = Path.Combine(dir, "port");
-            var socat = Process.Start(new ProcessStartInfo("socat", $"pty,raw,echo=0,link={port} pty,raw,echo=0,link={dir}/far") { UseShellExecute = false });
-            try
+            using (var port = new SilentPort())
             {
-                for (int i = 0; i < 50 && !File.Exists(port); i++) Thread.Sleep(100);
                 var comm = new VCPComm_V2();
-                Assert.True(comm.Connect(port));
+                Assert.True(comm.Connect(port.PortName));
                 Assert.False(comm.Command_NokNok(out bool correct));
                 Assert.False(correct);
                 Assert.False(comm.Command_GetDeviceInfo(PACKET_V2_COMM.INFO_TYPE.NETWORK_TYPE, out uint network));
                 Assert.Equal(0u, network);
                 comm.Close();
-            }
-            finally
-            {
-                socat.Kill();
-                Directory.Delete(dir, true);
             }
         }
     }

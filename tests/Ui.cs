@@ -50,25 +50,43 @@ namespace AlriNo.Tests
         {
             Get<ToolStripItem>(owner, item).PerformClick();
         }
+
+        /// <summary>
+        /// A string of the program's own resources, as the windows show it.
+        /// </summary>
+        public static string Text(string name)
+        {
+            return new System.Resources.ResourceManager("AlriNo.Properties.Resources", typeof(FormMainRibbon).Assembly).GetString(name);
+        }
     }
 
     /// <summary>
-    /// While it lives, every message box that opens is answered with Answer and its text kept.
+    /// While it lives, every message box that opens is answered with Answer and its text kept, and
+    /// every other dialog is handed once to OnDialog.
     /// </summary>
-    sealed class MessageBoxes : IDisposable
+    sealed class Dialogs : IDisposable
     {
         readonly System.Windows.Forms.Timer m_Timer = new System.Windows.Forms.Timer() { Interval = 50 };
+        readonly HashSet<Form> m_Handled = new HashSet<Form>();
         public readonly List<string> Texts = new List<string>();
         public DialogResult Answer = DialogResult.Yes;
+        public Action<Form> OnDialog = form => form.Close();
 
-        public MessageBoxes()
+        public Dialogs()
         {
             m_Timer.Tick += (s, e) =>
             {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToList())
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToList())
                 {
-                    Texts.Add(Ui.Get<string>(box, "msgbox_text"));
-                    box.DialogResult = Answer;
+                    if (box.GetType().Name == "MessageBoxForm")
+                    {
+                        Texts.Add(Ui.Get<string>(box, "msgbox_text"));
+                        box.DialogResult = Answer;
+                    }
+                    else if (m_Handled.Add(box))
+                    {
+                        OnDialog(box);
+                    }
                 }
             };
             m_Timer.Start();

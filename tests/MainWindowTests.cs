@@ -1,0 +1,67 @@
+// The main window (003): connect to a drive, show what it is, disconnect.
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace AlriNo.Tests
+{
+    public class MainWindowTests
+    {
+        [Theory]
+        [InlineData("modbus", "SPEED-MB-100-C", "ModbusRTU")]
+        [InlineData("ethercat", "SPEED-EC-100-C", "EtherCAT")]
+        public void ConnectShowsTheDriveThenDisconnects(string network, string model, string networkName)
+        {
+            using (var drive = new StandInDrive(network))
+            using (var window = new FormMainRibbon())
+            {
+                window.Show();
+                Ui.Get<ToolStripComboBox>(window, "comboBoxPort").Text = drive.PortName;
+                Ui.Click(window, "menuitemConnect");
+
+                var info = Ui.Get<ListView>(window, "listViewDeviceInfo").Items.Cast<ListViewItem>().ToDictionary(i => i.Text, i => i.SubItems[1].Text);
+                Assert.Equal(model, info["Model"]);
+                Assert.StartsWith("ver.1.2.0", info["Firmware"]);
+                Assert.Equal(networkName, info["Network"]);
+                Assert.True(Ui.Get<ToolStripMenuItem>(window, "menuitemStatusDrive").Enabled);
+
+                Ui.Click(window, "menuitemDisconnect");
+                Assert.Empty(Ui.Get<ListView>(window, "listViewDeviceInfo").Items);
+                Assert.True(Ui.Get<ToolStripMenuItem>(window, "menuitemConnect").Enabled);
+                Assert.False(Ui.Get<ToolStripMenuItem>(window, "menuitemStatusDrive").Enabled);
+            }
+        }
+
+        [Fact]
+        public void PortWithoutDriveLeavesTheWindowDisconnected()
+        {
+            using (var port = new SilentPort())
+            using (var window = new FormMainRibbon())
+            using (var dialogs = new Dialogs())
+            {
+                Assert.Null(ManagerDevices.Instance.ConnectPort(port.PortName));
+
+                window.Show();
+                Ui.Get<ToolStripComboBox>(window, "comboBoxPort").Text = port.PortName;
+                Ui.Click(window, "menuitemConnect");
+                Assert.Equal(Ui.Text("Message_Connection_Fail"), dialogs.Last);
+                Assert.Empty(Ui.Get<ListView>(window, "listViewDeviceInfo").Items);
+                Assert.False(Ui.Get<ToolStripMenuItem>(window, "menuitemDisconnect").Enabled);
+            }
+        }
+
+        [Fact]
+        public void AboutOpensFromTheHelpMenu()
+        {
+            using (var window = new FormMainRibbon())
+            using (var dialogs = new Dialogs())
+            {
+                string title = null;
+                dialogs.OnDialog = dialog => { title = dialog.GetType().Name; dialog.Close(); };
+                window.Show();
+                Ui.Click(window, "menuitemAbout");
+                Assert.Equal("FormAbout", title);
+            }
+        }
+    }
+}
