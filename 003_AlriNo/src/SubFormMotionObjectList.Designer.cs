@@ -29,6 +29,7 @@ namespace AlriNo
             // listViewParameters
             // 
             resources.ApplyResources(this.listViewParameters, "listViewParameters");
+            this.listViewParameters.ContextMenuStrip = this.contextMenuStripObject;
             this.listViewParameters.HideSelection = false;
             this.listViewParameters.Name = "listViewParameters";
             this.listViewParameters.UseCompatibleStateImageBehavior = false;
