@@ -13,9 +13,8 @@ namespace AlriNo.Tests
         public void ConnectShowsTheDriveThenDisconnects(string network, string model, string networkName)
         {
             using (var drive = new StandInDrive(network))
-            using (var window = new FormMainRibbon())
+            using (var window = Ui.NewWindow())
             {
-                window.Show();
                 Ui.Get<ToolStripComboBox>(window, "comboBoxPort").Text = drive.PortName;
                 Ui.Click(window, "menuitemConnect");
 
@@ -36,12 +35,11 @@ namespace AlriNo.Tests
         public void PortWithoutDriveLeavesTheWindowDisconnected()
         {
             using (var port = new SilentPort())
-            using (var window = new FormMainRibbon())
+            using (var window = Ui.NewWindow())
             using (var dialogs = new Dialogs())
             {
                 Assert.Null(ManagerDevices.Instance.ConnectPort(port.PortName));
 
-                window.Show();
                 Ui.Get<ToolStripComboBox>(window, "comboBoxPort").Text = port.PortName;
                 Ui.Click(window, "menuitemConnect");
                 Assert.Equal(Ui.Text("Message_Connection_Fail"), dialogs.Last);
@@ -53,12 +51,11 @@ namespace AlriNo.Tests
         [Fact]
         public void AboutOpensFromTheHelpMenu()
         {
-            using (var window = new FormMainRibbon())
+            using (var window = Ui.NewWindow())
             using (var dialogs = new Dialogs())
             {
                 string title = null;
                 dialogs.OnDialog = dialog => { title = dialog.GetType().Name; dialog.Close(); };
-                window.Show();
                 Ui.Click(window, "menuitemAbout");
                 Assert.Equal("FormAbout", title);
             }

@@ -14,6 +14,18 @@ namespace AlriNo.Tests
     {
         const BindingFlags Members = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
 
+        /// <summary>
+        /// A shown main window, with the window system's synchronization context on this thread as
+        /// the program has it, so background work reports back here.
+        /// </summary>
+        public static FormMainRibbon NewWindow()
+        {
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            var window = new FormMainRibbon();
+            window.Show();
+            return window;
+        }
+
         public static void Until(Func<bool> condition, int timeoutMs = 20000)
         {
             var end = DateTime.Now.AddMilliseconds(timeoutMs);

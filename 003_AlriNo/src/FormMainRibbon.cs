@@ -74,9 +74,13 @@ namespace AlriNo
             m_Device.BuildDeviceInfoTable();
             ShowDeviceInfo();
 
+            // The parameter file and motor DB jobs work on the loaded values, so both sets load
+            // now and their menus open when they are in (the events may come from a worker thread).
+            m_Device.ParameterLoadingComplete += (s, args) => BeginInvoke(new Action(UpdateMenuState));
+            m_Device.StartLoadParameter();
             if (m_Device is DeviceSPEED speed && speed.HasMotorDB)
             {
-                speed.MotorDBLoadingComplete += (s, args) => UpdateMenuState();
+                speed.MotorDBLoadingComplete += (s, args) => BeginInvoke(new Action(UpdateMenuState));
                 speed.StartLoadMotorDBTable();
             }
 
@@ -149,7 +153,7 @@ namespace AlriNo
             menuitemECATMonitor.Enabled = menuitemECATObjects.Enabled = menuitemECATPDOMapping.Enabled =
                 menuitemECATNetworkStatus.Enabled = menuitemECATDiagHistory.Enabled = connected && m_Device.IsNetworkEtherCAT;
 
-            menuParameter.Enabled = connected && m_Device.HasParameter;
+            menuParameter.Enabled = connected && m_Device.HasParameter && m_Device.ParameterLoaded;
             menuMotorDB.Enabled = speed != null && speed.HasMotorDB && speed.MotorDBLoaded;
             menuMotionTest.Enabled = speed != null;
             menuitemLogLevel.Enabled = connected;

@@ -1,0 +1,206 @@
+// The jobs the main window joins: parameter file, ROM, apply and factory data, motor DB, firmware
+// update, motion test and the device log, each through the window as its menu calls it.
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using NetworkModule;
+using Xunit;
+
+namespace AlriNo.Tests
+{
+    public class MainWindowJobTests
+    {
+        /// <summary>
+        /// A main window connected to the drive, with its parameters and motor DB loaded.
+        /// </summary>
+        internal static FormMainRibbon Connect(StandInDrive drive)
+        {
+            var window = Ui.NewWindow();
+            Ui.Get<ToolStripComboBox>(window, "comboBoxPort").Text = drive.PortName;
+            Ui.Click(window, "menuitemConnect");
+            var device = Device(window);
+            Ui.Until(() => device.ParameterLoaded && ((DeviceSPEED)device).MotorDBLoaded);
+            return window;
+        }
+
+        internal static DeviceBase Device(FormMainRibbon window)
+        {
+            return Ui.Get<DeviceBase>(window, "m_Device");
+        }
+
+        static string TempFile(string extension)
+        {
+            return Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + extension);
+        }
+
+        [Fact]
+        public void ParameterFileBringsSavedValuesBack()
+        {
+            using (var drive = new StandInDrive("modbus"))
+            using (var window = Connect(drive))
+            using (var dialogs = new Dialogs())
+            {
+                var device = Device(window);
+                var item = device.ParameterList.First(p => p.Address == 0x0882);
+                string file = TempFile(".ini");
+
+                Ui.Call(window, "SaveParameterFile", file);
+                Assert.Equal(Ui.Text("Message_SaveFile_Success"), dialogs.Last);
+                Assert.True(device.WriteParameterValue(item, 150));
+
+                Ui.Call(window, "LoadParameterFile", file);
+                Assert.Equal(Ui.Text("Message_LoadFile_Success"), dialogs.Last);
+                Assert.True(device.ReadParameterValue(item));
+                Assert.Equal(100, item.Value);
+
+                // A file of another model is refused before anything is written.
+                File.WriteAllText(file, File.ReadAllText(file).Replace("SPEED-MB", "OTHER"));
+                Assert.True(device.WriteParameterValue(item, 150));
+                Ui.Call(window, "LoadParameterFile", file);
+                Assert.Equal(Ui.Text("Message_LoadFile_Wrong"), dialogs.Last);
+                Assert.True(device.ReadParameterValue(item));
+                Assert.Equal(150, item.Value);
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void ChangedParametersAreAppliedSavedOrNeedAReboot()
+        {
+            using (var drive = new StandInDrive("modbus"))
+            using (var window = Connect(drive))
+            using (var dialogs = new Dialogs())
+            {
+                var device = Device(window);
+                // Effective C: the window asks to apply, and the answer Yes applies it.
+                var direction = device.ParameterList.First(p => p.Address == 0x0880);
+                Assert.True(device.WriteParameterValue(direction, 1));
+                Ui.Call(window, "SubFormParamList_ParameterChanged", null, new SubFormParamList.ParameterChangedEventArgs(direction.Address));
+                Assert.Equal(Ui.Text("Message_Apply_Question"), dialogs.Last);
+                Assert.True(device.ReadParameterEffective());
+                Assert.False(device.EffectiveC_Item_Modified);
+
+                // Effective D: only a power cycle applies it.
+                var alias = device.ParameterList.First(p => p.Effective == EFFECTIVE.AFTER_POWEROFF);
+                Assert.True(device.WriteParameterValue(alias, alias.DefaultValue + 1));
+                Ui.Call(window, "SubFormParamList_ParameterChanged", null, new SubFormParamList.ParameterChangedEventArgs(alias.Address));
+                Assert.Equal(Ui.Text("Message_Reboot"), dialogs.Last);
+                Assert.True(device.EffectiveD_Item_Modified);
+
+                Ui.Click(window, "menuitemParamSaveROM");
+                Assert.Equal(Ui.Text("Message_SaveROM_Success"), dialogs.Last);
+            }
+        }
+
+        [Fact]
+        public void FactoryDataIsRestored()
+        {
+            using (var drive = new StandInDrive("modbus"))
+            using (var window = Connect(drive))
+            using (var dialogs = new Dialogs())
+            {
+                var device = Device(window);
+                var item = device.ParameterList.First(p => p.Address == 0x0882);
+                Assert.True(device.WriteParameterValue(item, 150));
+
+                Ui.Click(window, "menuitemParamDefault");
+                Assert.Equal(Ui.Text("Message_SetDefault_Success"), dialogs.Last);
+                // The refreshed data are new items, read again from the drive.
+                Ui.Until(() => device.ParameterList.First(p => p.Address == 0x0882).Value == item.DefaultValue);
+            }
+        }
+
+        [Theory]
+        [InlineData("modbus")]
+        [InlineData("ethercat")]
+        public void MotorDBExportedThenImported(string network)
+        {
+            using (var drive = new StandInDrive(network))
+            using (var window = Connect(drive))
+            using (var dialogs = new Dialogs())
+            {
+                var device = (DeviceSPEED)Device(window);
+                var entry = device.FindMotorDB(0x2001);
+                int saved = entry.Value;
+                string file = TempFile(".json");
+
+                Ui.Call(window, "ExportMotorDB", file);
+                Assert.Equal(Ui.Text("Message_MotorDB_SaveFile_Success"), dialogs.Last);
+                Assert.True(device.WriteMotorDBValue(entry, saved + 1));
+
+                Ui.Call(window, "ImportMotorDB", file);
+                Assert.Equal(Ui.Text("Message_MotorDB_LoadFile_Success"), dialogs.Last);
+                Assert.True(device.ReadMotorDBValue(entry));
+                Assert.Equal(saved, entry.Value);
+
+                // A motor code that does not fit the drive's motor power refuses the import.
+                Assert.True(device.WriteMotorDBValue(device.FindMotorDB(0x2000), 5001));
+                Assert.True(device.WriteMotorDBValue(entry, saved + 1));
+                Ui.Call(window, "ImportMotorDB", file);
+                Assert.Equal(new System.Resources.ResourceManager("NetworkModule.Properties.Resources", typeof(DeviceBase).Assembly).GetString("Message_MotorDB_MotorPower_Mismatch"), dialogs.Last);
+                Assert.True(device.ReadMotorDBValue(entry));
+                Assert.Equal(saved + 1, entry.Value);
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void FirmwareIsWrittenThroughTheBootROM()
+        {
+            using (var drive = new StandInDrive("modbus"))
+            using (var window = Connect(drive))
+            using (var dialogs = new Dialogs())
+            {
+                string file = TempFile(".bin");
+                File.WriteAllBytes(file, Enumerable.Range(0, 1000).Select(i => (byte)i).ToArray());
+                Ui.Click(window, "menuitemLogDebug");
+
+                Ui.Call(window, "StartFirmwareUpdate", file);
+                Ui.Until(() => dialogs.Last != null, 60000);
+                Assert.Equal(FWUPDATE_RESULT.RESULT_SUCCESS.ToString(), dialogs.Last);
+                Assert.True(Device(window).IsRUNROM);
+                var log = Ui.Get<ListView>(window, "listViewDeviceLog");
+                Ui.Until(() => log.Items.Cast<ListViewItem>().Any(i => i.SubItems[2].Text.StartsWith("firmware written: 1000 bytes")));
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void JogMovesTheMotorAndStopEndsIt()
+        {
+            using (var drive = new StandInDrive("modbus"))
+            using (var window = Connect(drive))
+            {
+                var device = (DeviceSPEED)Device(window);
+                Ui.Click(window, "menuitemRemoteControl");
+                Assert.True(device.RemoteControlling);
+
+                Ui.Click(window, "menuitemJogForward");
+                Ui.Until(() => device.CommandSpeed.RawValue == device.JogSpeed);
+                Ui.Click(window, "menuitemStop");
+                Ui.Until(() => device.CommandSpeed.RawValue == 0);
+            }
+        }
+
+        [Fact]
+        public void DeviceLogFollowsTheLogLevel()
+        {
+            using (var drive = new StandInDrive("modbus"))
+            using (var window = Connect(drive))
+            {
+                var log = Ui.Get<ListView>(window, "listViewDeviceLog");
+                Func<bool> debugShown = () => log.Items.Cast<ListViewItem>().Any(i => i.SubItems[1].Text == "LOGLEVEL_DEBUG");
+
+                Ui.Click(window, "menuitemLogDebug");
+                Ui.Until(debugShown);
+
+                Ui.Click(window, "menuitemLogCritical");
+                Ui.Wait(500);
+                log.Items.Clear();
+                Ui.Wait(5000);
+                Assert.False(debugShown());
+            }
+        }
+    }
+}
