@@ -14,14 +14,14 @@ namespace AlriNo.Tests
         /// <summary>
         /// A main window connected to the drive, with its parameters and motor DB loaded.
         /// </summary>
-        internal static FormMainRibbon Connect(StandInDrive drive)
+        internal static MainWindow Connect(StandInDrive drive)
         {
-            var window = Ui.NewWindow();
-            Ui.Get<ToolStripComboBox>(window, "comboBoxPort").Text = drive.PortName;
-            Ui.Click(window, "menuitemConnect");
-            var device = Device(window);
+            var main = new MainWindow();
+            Ui.Get<ToolStripComboBox>(main.Form, "comboBoxPort").Text = drive.PortName;
+            Ui.Click(main.Form, "menuitemConnect");
+            var device = Device(main.Form);
             Ui.Until(() => device.ParameterLoaded && ((DeviceSPEED)device).MotorDBLoaded);
-            return window;
+            return main;
         }
 
         internal static DeviceBase Device(FormMainRibbon window)
@@ -38,9 +38,10 @@ namespace AlriNo.Tests
         public void ParameterFileBringsSavedValuesBack()
         {
             using (var drive = new StandInDrive("modbus"))
-            using (var window = Connect(drive))
+            using (var main = Connect(drive))
             using (var dialogs = new Dialogs())
             {
+                var window = main.Form;
                 var device = Device(window);
                 var item = device.ParameterList.First(p => p.Address == 0x0882);
                 string file = TempFile(".ini");
@@ -69,9 +70,10 @@ namespace AlriNo.Tests
         public void ChangedParametersAreAppliedSavedOrNeedAReboot()
         {
             using (var drive = new StandInDrive("modbus"))
-            using (var window = Connect(drive))
+            using (var main = Connect(drive))
             using (var dialogs = new Dialogs())
             {
+                var window = main.Form;
                 var device = Device(window);
                 // Effective C: the window asks to apply, and the answer Yes applies it.
                 var direction = device.ParameterList.First(p => p.Address == 0x0880);
@@ -97,9 +99,10 @@ namespace AlriNo.Tests
         public void FactoryDataIsRestored()
         {
             using (var drive = new StandInDrive("modbus"))
-            using (var window = Connect(drive))
+            using (var main = Connect(drive))
             using (var dialogs = new Dialogs())
             {
+                var window = main.Form;
                 var device = Device(window);
                 var item = device.ParameterList.First(p => p.Address == 0x0882);
                 Assert.True(device.WriteParameterValue(item, 150));
@@ -117,9 +120,10 @@ namespace AlriNo.Tests
         public void MotorDBExportedThenImported(string network)
         {
             using (var drive = new StandInDrive(network))
-            using (var window = Connect(drive))
+            using (var main = Connect(drive))
             using (var dialogs = new Dialogs())
             {
+                var window = main.Form;
                 var device = (DeviceSPEED)Device(window);
                 var entry = device.FindMotorDB(0x2001);
                 int saved = entry.Value;
@@ -149,9 +153,10 @@ namespace AlriNo.Tests
         public void FirmwareIsWrittenThroughTheBootROM()
         {
             using (var drive = new StandInDrive("modbus"))
-            using (var window = Connect(drive))
+            using (var main = Connect(drive))
             using (var dialogs = new Dialogs())
             {
+                var window = main.Form;
                 string file = TempFile(".bin");
                 File.WriteAllBytes(file, Enumerable.Range(0, 1000).Select(i => (byte)i).ToArray());
                 Ui.Click(window, "menuitemLogDebug");
@@ -170,8 +175,9 @@ namespace AlriNo.Tests
         public void JogMovesTheMotorAndStopEndsIt()
         {
             using (var drive = new StandInDrive("modbus"))
-            using (var window = Connect(drive))
+            using (var main = Connect(drive))
             {
+                var window = main.Form;
                 var device = (DeviceSPEED)Device(window);
                 Ui.Click(window, "menuitemRemoteControl");
                 Assert.True(device.RemoteControlling);
@@ -187,8 +193,9 @@ namespace AlriNo.Tests
         public void DeviceLogFollowsTheLogLevel()
         {
             using (var drive = new StandInDrive("modbus"))
-            using (var window = Connect(drive))
+            using (var main = Connect(drive))
             {
+                var window = main.Form;
                 var log = Ui.Get<ListView>(window, "listViewDeviceLog");
                 Func<bool> debugShown = () => log.Items.Cast<ListViewItem>().Any(i => i.SubItems[1].Text == "LOGLEVEL_DEBUG");
 

@@ -13,8 +13,9 @@ namespace AlriNo.Tests
         public void ConnectShowsTheDriveThenDisconnects(string network, string model, string networkName)
         {
             using (var drive = new StandInDrive(network))
-            using (var window = Ui.NewWindow())
+            using (var main = new MainWindow())
             {
+                var window = main.Form;
                 Ui.Get<ToolStripComboBox>(window, "comboBoxPort").Text = drive.PortName;
                 Ui.Click(window, "menuitemConnect");
 
@@ -35,9 +36,10 @@ namespace AlriNo.Tests
         public void PortWithoutDriveLeavesTheWindowDisconnected()
         {
             using (var port = new SilentPort())
-            using (var window = Ui.NewWindow())
+            using (var main = new MainWindow())
             using (var dialogs = new Dialogs())
             {
+                var window = main.Form;
                 Assert.Null(ManagerDevices.Instance.ConnectPort(port.PortName));
 
                 Ui.Get<ToolStripComboBox>(window, "comboBoxPort").Text = port.PortName;
@@ -51,9 +53,10 @@ namespace AlriNo.Tests
         [Fact]
         public void AboutOpensFromTheHelpMenu()
         {
-            using (var window = Ui.NewWindow())
+            using (var main = new MainWindow())
             using (var dialogs = new Dialogs())
             {
+                var window = main.Form;
                 string title = null;
                 dialogs.OnDialog = dialog => { title = dialog.GetType().Name; dialog.Close(); };
                 Ui.Click(window, "menuitemAbout");

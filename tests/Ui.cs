@@ -14,18 +14,6 @@ namespace AlriNo.Tests
     {
         const BindingFlags Members = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
 
-        /// <summary>
-        /// A shown main window, with the window system's synchronization context on this thread as
-        /// the program has it, so background work reports back here.
-        /// </summary>
-        public static FormMainRibbon NewWindow()
-        {
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-            var window = new FormMainRibbon();
-            window.Show();
-            return window;
-        }
-
         public static void Until(Func<bool> condition, int timeoutMs = 20000)
         {
             var end = DateTime.Now.AddMilliseconds(timeoutMs);
@@ -69,6 +57,29 @@ namespace AlriNo.Tests
         public static string Text(string name)
         {
             return new System.Resources.ResourceManager("AlriNo.Properties.Resources", typeof(FormMainRibbon).Assembly).GetString(name);
+        }
+    }
+
+    /// <summary>
+    /// A shown main window, with the window system's synchronization context on this thread as the
+    /// program has it, so background work reports back here. It is closed at the end as a user
+    /// closes it, which disconnects the drive.
+    /// </summary>
+    sealed class MainWindow : IDisposable
+    {
+        public readonly FormMainRibbon Form;
+
+        public MainWindow()
+        {
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            Form = new FormMainRibbon();
+            Form.Show();
+        }
+
+        public void Dispose()
+        {
+            Form.Close();
+            Form.Dispose();
         }
     }
 
