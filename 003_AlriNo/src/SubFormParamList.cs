@@ -339,6 +339,9 @@ namespace AlriNo
         private void InitializeSingleTabParamView()
         {
             // 모든 원소 삭제
+            // The focus leaves the pages first: under Mono, removing the page that holds the focus
+            // moves it to the tab control while its selected page is already gone, and that throws.
+            tabControlParams.Focus();
             tabControlParams.TabPages.Clear();
             m_lstListViews.Clear();
 
@@ -421,6 +424,9 @@ namespace AlriNo
         private void InitializeMultiTabParamView()
         {
             // 모든 원소 삭제
+            // The focus leaves the pages first: under Mono, removing the page that holds the focus
+            // moves it to the tab control while its selected page is already gone, and that throws.
+            tabControlParams.Focus();
             tabControlParams.TabPages.Clear();
             m_lstListViews.Clear();
 
