@@ -51,6 +51,18 @@ namespace AlriNo.Tests
         }
 
         [Fact]
+        public void LostDriveReturnsTheWindowToDisconnected()
+        {
+            var drive = new StandInDrive("modbus");
+            using (var main = MainWindowJobTests.Connect(drive))
+            {
+                drive.Dispose();
+                Ui.Until(() => Ui.Get<ToolStripMenuItem>(main.Form, "menuitemConnect").Enabled);
+                Assert.Empty(Ui.Get<ListView>(main.Form, "listViewDeviceInfo").Items);
+            }
+        }
+
+        [Fact]
         public void AboutOpensFromTheHelpMenu()
         {
             using (var main = new MainWindow())
