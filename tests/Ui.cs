@@ -76,6 +76,15 @@ namespace AlriNo.Tests
             Form.Show();
         }
 
+        /// <summary>
+        /// Opens a screen from the main window's menu item and returns it.
+        /// </summary>
+        public T Open<T>(string menuitem) where T : Form
+        {
+            Ui.Click(Form, menuitem);
+            return Form.MdiChildren.OfType<T>().Single();
+        }
+
         public void Dispose()
         {
             Form.Close();
@@ -108,7 +117,9 @@ namespace AlriNo.Tests
                     }
                     else if (m_Handled.Add(box))
                     {
-                        OnDialog(box);
+                        // Later, in the dialog's own loop, so that a message box it opens is
+                        // answered by the next tick.
+                        box.BeginInvoke(new Action(() => OnDialog(box)));
                     }
                 }
             };

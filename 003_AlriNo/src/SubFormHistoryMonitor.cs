@@ -292,7 +292,7 @@ namespace AlriNo {
             if (listViewHistoryComm.SelectedItems.Count > 0) {
                 ushort errorCode = (ushort) (ushort) listViewHistoryComm.SelectedItems[0].Tag;
 
-                ErrorCodeInfo info = m_TargetDevice.GetErrorCodeInfo(1, errorCode);
+                ErrorCodeInfo info = m_TargetDevice.GetErrorCodeInfo(2, errorCode);
                 if (info != null) {
                     textBoxCauseComm.Text = info.Cause;
                     textBoxMeasureComm.Text = info.Action;

@@ -335,7 +335,13 @@ class Drive:
         ns1 = moving | (0 if self.alarm or moving else 2) | (net & 0x78)  # MOVE READY M0_R..H-FREE_R
         ns2 = moving | (4 if self.alarm else 2)  # S-BSY ALM-B ALM-A
         if not self.ecat:
-            vals = {0x216: self.cmd, 0x217: self.fb, 0x21A: self.fb * 10, 0x21B: 2, 0x21C: self.fb * 2, 0x21D: 2,
+            # internal I/O 547-550: input functions (FWD REV STOP-MODE, P0 P1 from M0 M1,
+            # ALARM-RESET), the remote bits, the inputs' echoes, and MOVE VA DIR TLC - WNG
+            # ALARM-OUT SPEED-OUT S-BSY
+            ins = (net & 7) | (net >> 3 & 3) << 4 | (net >> 5 & 1) << 8
+            outs = moving * 0x181 | (moving and abs(self.fb - self.cmd) < 10) << 1 | (self.cmd < 0) << 2
+            outs |= (self.stall > 0) << 3 | bool(self.warn) << 5 | bool(self.alarm) << 6
+            vals = {0x223: ins, 0x224: net, 0x225: ins & 0xFF, 0x226: outs, 0x216: self.cmd, 0x217: self.fb, 0x21A: self.fb * 10, 0x21B: 2, 0x21C: self.fb * 2, 0x21D: 2,
                     0x21E: self.load, 0x215: opno, 0x21F: volt / 5 * (self.get(0x7D3) or 4000), 0x221: volt,
                     0x222: self.temp, 0x219: io, 0x7E: ns1, 0x7F: ns2, 0x1F4: self.alarm,
                     0x1FF: self.warn, 0x20A: self.commerr, 0x230: self.eff}
