@@ -125,6 +125,16 @@ namespace AlriNo
             UpdateMenuState();
         }
 
+        /// <summary>
+        /// Some loaders rebuild the device's info table at their end, on their own thread, so the
+        /// list is filled again only while no loading runs.
+        /// </summary>
+        private void ShowDeviceInfoWhenIdle()
+        {
+            if (m_Device != null && !DataLoadingManager.Instance.IsBusy)
+                ShowDeviceInfo();
+        }
+
         private void ShowDeviceInfo()
         {
             listViewDeviceInfo.Items.Clear();
@@ -202,6 +212,7 @@ namespace AlriNo
             }
             statusProgressBar.Value = 0;
             statusLabelProgress.Text = "";
+            ShowDeviceInfoWhenIdle();
         }
 
         private void FormMainRibbon_FormClosing(object sender, FormClosingEventArgs e)
@@ -393,7 +404,7 @@ namespace AlriNo
             if (done)
             {
                 m_Device.RefreshLoadedData();
-                ShowDeviceInfo();
+                ShowDeviceInfoWhenIdle();
             }
             MessageBox.Show(this, done ? Resources.Message_SetDefault_Success : Resources.Message_SetDefault_Fail, Resources.MessageTitle_Default);
         }
@@ -486,7 +497,6 @@ namespace AlriNo
 
             string result = e.Error != null ? e.Error.Message : Convert.ToString(e.Result);
             m_UILogger.InfoFormat("Firmware update: {0}", result);
-            ShowDeviceInfo();
             timerCyclic.Start();
             UpdateMenuState();
             MessageBox.Show(this, result, menuitemFirmwareUpdate.Text.Replace("&", "").TrimEnd('.'));
