@@ -46,8 +46,7 @@ namespace NetworkModule
         MODBUS_TCP,
 
         /// <summary>
-        /// IEditableItem below reads and writes only through USB_VCP_V2.VCPComm_V2, so item access
-        /// goes over the version-2 USB link.
+        /// Items are read and written through the device over the version-2 USB link (USB_V2).
         /// </summary>
         USB_V1,
 
