@@ -37,6 +37,7 @@ namespace AlriNo.Tests
                 var inputs = Ui.Get<Control>(screen, "uCBitStatusMini2");
                 Ui.Until(() => mode.Text == "0" && shown().Length > 0);
                 Assert.Equal("Operational", Ui.Get<Label>(screen, "labelStateMachine").Text);
+                Assert.Equal("DC Sync", Ui.Get<Label>(screen, "labelSync").Text);
                 Assert.Equal(new[] { "Velocity actual value", "Torque actual value" }, shown());
                 Assert.False(inputs.Visible);
 

@@ -60,6 +60,7 @@ namespace NetworkModule
                 // Only the low four bits are kept. For example, an AL status of 0x12 gives 2
                 // (PREOP).
                 Status_ESM = (byte)(m_EtherCATWatchPack.AlStatus & 0xf);
+                Status_SyncType = m_EtherCATWatchPack.SyncType;
                 // RemoteControlAvailable is recomputed only on a state change. For example, going
                 // from 8 (OP) to 2 (PREOP) sets it true, and going back to 8 sets it false.
                 if (m_nStatus_ESM_backup != Status_ESM)
