@@ -566,7 +566,14 @@ namespace NetworkModule
         public void workerFirmwareUpdate(object sender, DoWorkEventArgs e)
         {
             if (IsFirmwareUpdateType1)
+            {
                 workerFirmwareUpdateType1(sender, e);
+                // A failed step leaves the drive where it stopped, often in its boot ROM, so the
+                // ROM type is read again before ReadStatus polls.
+                byte rom_type;
+                if (Comm.Command_Firmware_IsRUNROM(out rom_type))
+                    ROMType = rom_type;
+            }
             else if (IsFirmwareUpdateType2)
                 workerFirmwareUpdateType2(sender, e);
         }
