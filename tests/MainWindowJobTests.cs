@@ -1,6 +1,7 @@
 // The jobs the main window joins: parameter file, ROM, apply and factory data, motor DB, firmware
 // update, motion test and the device log, each through the window as its menu calls it.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -96,7 +97,7 @@ namespace AlriNo.Tests
         }
 
         [Fact]
-        public void FactoryDataIsRestored()
+        public void FactoryDataIsRestoredOnTheOpenParameterScreen()
         {
             using (var drive = new StandInDrive("modbus"))
             using (var main = Connect(drive))
@@ -106,11 +107,14 @@ namespace AlriNo.Tests
                 var device = Device(window);
                 var item = device.ParameterList.First(p => p.Address == 0x0882);
                 Assert.True(device.WriteParameterValue(item, 150));
+                var screen = main.Open<SubFormParamList>("menuitemParamList");
+                Func<string> shown = () => Ui.Get<List<ListView>>(screen, "m_lstListViews")[0].Items.Cast<ListViewItem>()
+                    .First(i => ((IEditableItem)i.Tag).Address == 0x0882).SubItems[2].Text;
+                Ui.Until(() => shown() == "150");
 
                 Ui.Click(window, "menuitemParamDefault");
                 Assert.Equal(Ui.Text("Message_SetDefault_Success"), dialogs.Last);
-                // The refreshed data are new items, read again from the drive.
-                Ui.Until(() => device.ParameterList.First(p => p.Address == 0x0882).Value == item.DefaultValue);
+                Ui.Until(() => shown() == item.DefaultValue.ToString());
             }
         }
 
@@ -165,26 +169,40 @@ namespace AlriNo.Tests
                 Ui.Until(() => dialogs.Last != null, 60000);
                 Assert.Equal(FWUPDATE_RESULT.RESULT_SUCCESS.ToString(), dialogs.Last);
                 Assert.True(Device(window).IsRUNROM);
+                // A file that cannot be read stops the update in the boot ROM, and the device knows it.
+                Ui.Call(window, "StartFirmwareUpdate", file + ".missing");
+                Ui.Until(() => dialogs.Texts.Count == 2, 60000);
+                Assert.Equal(FWUPDATE_RESULT.RESULT_ERR_FILEACCESS.ToString(), dialogs.Last);
+                Assert.False(Device(window).IsRUNROM);
                 var log = Ui.Get<ListView>(window, "listViewDeviceLog");
                 Ui.Until(() => log.Items.Cast<ListViewItem>().Any(i => i.SubItems[2].Text.StartsWith("firmware written: 1000 bytes")));
                 File.Delete(file);
             }
         }
 
-        [Fact]
-        public void JogMovesTheMotorAndStopEndsIt()
+        [Theory]
+        [InlineData("modbus", "")]
+        [InlineData("ethercat", "--preop")]  // remote control needs PREOP or below
+        public void JogMovesTheMotorAndStopEndsIt(string network, string options)
         {
-            using (var drive = new StandInDrive("modbus"))
+            using (var drive = new StandInDrive(network, options))
             using (var main = Connect(drive))
             {
                 var window = main.Form;
                 var device = (DeviceSPEED)Device(window);
-                Ui.Click(window, "menuitemRemoteControl");
-                Assert.True(device.RemoteControlling);
+                // Each item as the opened menu offers it.
+                Func<string, bool> pick = item =>
+                {
+                    Ui.Call(window, "menuMotionTest_DropDownOpening", null, EventArgs.Empty);
+                    Ui.Click(window, item);
+                    return Ui.Get<ToolStripMenuItem>(window, item).Enabled;
+                };
+                Ui.Until(() => pick("menuitemRemoteControl"));
+                Ui.Until(() => device.RemoteControlling);
 
-                Ui.Click(window, "menuitemJogForward");
+                Assert.True(pick("menuitemJogForward"));
                 Ui.Until(() => device.CommandSpeed.RawValue == device.JogSpeed);
-                Ui.Click(window, "menuitemStop");
+                Assert.True(pick("menuitemStop"));
                 Ui.Until(() => device.CommandSpeed.RawValue == 0);
             }
         }

@@ -78,6 +78,9 @@ namespace AlriNo
             // now and their menus open when they are in (the events may come from a worker thread).
             m_Device.ParameterLoadingComplete += (s, args) => BeginInvoke(new Action(UpdateMenuState));
             m_Device.StartLoadParameter();
+            // The status polling and the Motion test work on the motion data (on EtherCAT, the
+            // motion objects, which no other load brings).
+            (m_Device as DeviceSPEED)?.StartLoadMotionData();
             if (m_Device is DeviceSPEED speed && speed.HasMotorDB)
             {
                 speed.MotorDBLoadingComplete += (s, args) => BeginInvoke(new Action(UpdateMenuState));
@@ -248,6 +251,19 @@ namespace AlriNo
             return screen;
         }
 
+        /// <summary>
+        /// After the device rebuilt its data, the open screens build their rows again from its new
+        /// objects and show their values; the reload the device queued updates them again.
+        /// </summary>
+        private void InitializeOpenScreens()
+        {
+            foreach (ISubForm screen in MdiChildren.OfType<ISubForm>())
+            {
+                screen.InitializeViewData();
+                screen.UpdateViewData();
+            }
+        }
+
         private void menuitemStatusDrive_Click(object sender, EventArgs e)
         {
             OpenScreen(() => new SubFormStatusDrive((DeviceSPEED)m_Device), menuitemStatusDrive.Text);
@@ -404,6 +420,7 @@ namespace AlriNo
             if (done)
             {
                 m_Device.RefreshLoadedData();
+                InitializeOpenScreens();
                 ShowDeviceInfoWhenIdle();
             }
             MessageBox.Show(this, done ? Resources.Message_SetDefault_Success : Resources.Message_SetDefault_Fail, Resources.MessageTitle_Default);
@@ -497,6 +514,9 @@ namespace AlriNo
 
             string result = e.Error != null ? e.Error.Message : Convert.ToString(e.Result);
             m_UILogger.InfoFormat("Firmware update: {0}", result);
+            // A successful update rebuilt the device's data (RefreshLoadedData).
+            if (e.Result is FWUPDATE_RESULT.RESULT_SUCCESS || e.Result is FWUPDATE_RESULT.RESULT_SUCCESS_REBOOT)
+                InitializeOpenScreens();
             timerCyclic.Start();
             UpdateMenuState();
             MessageBox.Show(this, result, menuitemFirmwareUpdate.Text.Replace("&", "").TrimEnd('.'));

@@ -104,7 +104,7 @@ class Drive:
         self.esc = bytearray(0x400)
         self.esc[0x110:0x112] = bytes((0x13, 0x06))
         self.esc[0x300:0x314] = bytes((2, 1, 0, 0, 0, 0, 0, 0, 1, 0, 0, 0, 0, 0, 0, 0, 1, 0, 0, 0))
-        self.esc[0x130] = 8
+        self.esc[0x130] = 2 if a.preop else 8  # PREOP on a bench with no EtherCAT master, else OP
 
     # ---- description XML -------------------------------------------------------------------
     def load_desc(self, network):
@@ -638,7 +638,7 @@ class Drive:
             vals.append(v - (1 << 32) if v >= 1 << 31 else v)
         o = lambda k: self.objs[k].value if k in self.objs else 0
         sync = o((0x1C32, 1)) or 2
-        self.send(0xB5, (4, 'BBbbH', 8, sync, o((0x6060, 0)), o((0x6061, 0)), o((0x603F, 0)) & 0xFFFF),
+        self.send(0xB5, (4, 'BBbbH', self.esc[0x130], sync, o((0x6060, 0)), o((0x6061, 0)), o((0x603F, 0)) & 0xFFFF),
                   (10, '13i', *vals))
 
 
@@ -646,6 +646,7 @@ def main():
     ap = argparse.ArgumentParser(description='Stand-in SPEED motor drive on a pseudo-terminal.')
     ap.add_argument('--network', choices=MODEL, default='modbus')
     ap.add_argument('--fw', default='1.2.0', help='firmware version, e.g. 1.3.0')
+    ap.add_argument('--preop', action='store_true', help='EtherCAT: stay in PREOP, as with no master')
     drive = Drive(ap.parse_args())
     tmp = tempfile.mkdtemp(prefix='drive.')
     mine, host = os.path.join(tmp, 'drive'), os.path.join(tmp, 'port')
