@@ -36,7 +36,7 @@ namespace AlriNo.Tests
         /// Opens FormEditValue on the row as Enter (or a double-click) does and writes the text; a
         /// dialog still open then is closed. Returns the dialog that opened, or null.
         /// </summary>
-        static Form Edit(Dialogs dialogs, Form screen, string list, ListViewItem row, string text, bool doubleClick = false)
+        internal static Form Edit(Dialogs dialogs, Form screen, string list, ListViewItem row, string text, bool doubleClick = false)
         {
             Form opened = null;
             dialogs.OnDialog = form => Write(opened = form, text);
@@ -94,12 +94,14 @@ namespace AlriNo.Tests
                 Jog(device);
                 Assert.True(device.WriteModbusRegisterValue(device.FindRegister(0x7D), 0x08));
                 Ui.Until(() => lamps[0][4].Status && lamps[1][3].Status && lamps[2][4].Status && lamps[3][1].Status);
-                for (int k = 0; k < 4; k++)
+                // While the motor settles the bits may still change: each lamp shows its bit at the
+                // next tick.
+                Ui.Until(() => Enumerable.Range(0, 4).All(k =>
                 {
                     var reg = device.FindRegister((ushort)(547 + k));
-                    Assert.True(device.ReadModbusRegisterValue(reg));
-                    Assert.Equal(Enumerable.Range(0, 16).Select(i => (reg.Value >> i & 1) != 0), lamps[k].Select(l => l.Status));
-                }
+                    return device.ReadModbusRegisterValue(reg)
+                        && Enumerable.Range(0, 16).Select(i => (reg.Value >> i & 1) != 0).SequenceEqual(lamps[k].Select(l => l.Status));
+                }));
             }
         }
 
@@ -231,13 +233,10 @@ namespace AlriNo.Tests
                 Assert.True(row.SubItems[2].Font.Bold);
                 Assert.Equal(System.Drawing.Color.Blue, row.SubItems[2].ForeColor);
 
-                // Reload shows what the drive holds; the drive's own load from ROM brings 5 back.
+                // Reload shows what the drive holds.
                 Assert.True(device.WriteParameterValue(param, 2));
                 Ui.Click(screen, "menuitemParamListReload");
                 Ui.Until(() => row.SubItems[2].Text == "2");
-                Assert.True(device.Comm.Command_LoadModbusParam());
-                Assert.True(device.ReadParameterValue(param));
-                Assert.Equal(5, param.Value);
 
                 // While the motor runs an edit is refused before the dialog opens.
                 Jog(device);

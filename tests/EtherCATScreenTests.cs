@@ -129,8 +129,9 @@ namespace AlriNo.Tests
         public void DiagnosisHistoryListsTheMessagesAndFiltersThem()
         {
             using (var drive = new StandInDrive("ethercat"))
-            using (var main = MainWindowJobTests.Connect(drive))
+            using (var main = MainWindowJobTests.Connect(drive, loaded: false))
             {
+                // Opened while the objects still load: the messages come when the loading ends.
                 var screen = main.Open<SubFormEtherCATDiagHistory>("menuitemECATDiagHistory");
                 var list = Ui.Get<ListView>(screen, "listViewDiagnosis");
                 Func<string[]> shown = () => list.Items.Cast<ListViewItem>().Select(i => string.Join(" ", Texts(i))).ToArray();
@@ -160,6 +161,7 @@ namespace AlriNo.Tests
                 var list = Ui.Get<ListView>(screen, "listViewParameters");
                 Func<string, ListViewItem> row = name => list.Items.Cast<ListViewItem>().FirstOrDefault(i => i.SubItems[1].Text == name);
                 Func<string, string> raw = name => row(name).SubItems[5].Text;
+                Action<string> menu = name => list.ContextMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Name == name).PerformClick();
                 Ui.Until(() => row("OBJ_VC_TARGET")?.SubItems[5].Text == "1000");
 
                 // Changed on the drive behind the screen's back: only Read shows it, on its row.
@@ -167,11 +169,11 @@ namespace AlriNo.Tests
                 Assert.True(device.Comm.Command_WriteObject(0x0017, 1500, out status));
                 Assert.True(device.Comm.Command_WriteObject(0x0018, 3000, out status));
                 row("OBJ_VC_TARGET").Selected = true;
-                Ui.Click(screen, "readToolStripMenuItem");
+                menu("readToolStripMenuItem");
                 Assert.Equal("1500", raw("OBJ_VC_TARGET"));
                 Assert.Equal("2000", raw("OBJ_VC_ACCTIME"));
 
-                Ui.Click(screen, "refreshAllToolStripMenuItem");
+                menu("refreshAllToolStripMenuItem");
                 Assert.Equal("3000", raw("OBJ_VC_ACCTIME"));
             }
         }

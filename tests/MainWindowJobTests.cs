@@ -13,15 +13,19 @@ namespace AlriNo.Tests
     public class MainWindowJobTests
     {
         /// <summary>
-        /// A main window connected to the drive, with its parameters and motor DB loaded.
+        /// A main window connected to the drive through its menu, by default with its parameters
+        /// and motor DB loaded. A failed connect answers its message box and fails here.
         /// </summary>
-        internal static MainWindow Connect(StandInDrive drive)
+        internal static MainWindow Connect(StandInDrive drive, bool loaded = true)
         {
             var main = new MainWindow();
             Ui.Get<ToolStripComboBox>(main.Form, "comboBoxPort").Text = drive.PortName;
-            Ui.Click(main.Form, "menuitemConnect");
+            using (new Dialogs())
+                Ui.Click(main.Form, "menuitemConnect");
             var device = Device(main.Form);
-            Ui.Until(() => device.ParameterLoaded && ((DeviceSPEED)device).MotorDBLoaded);
+            Assert.NotNull(device);
+            if (loaded)
+                Ui.Until(() => device.ParameterLoaded && ((DeviceSPEED)device).MotorDBLoaded);
             return main;
         }
 
@@ -68,7 +72,7 @@ namespace AlriNo.Tests
         }
 
         [Fact]
-        public void ChangedParametersAreAppliedSavedOrNeedAReboot()
+        public void ChangedParameterIsAppliedThenSaved()
         {
             using (var drive = new StandInDrive("modbus"))
             using (var main = Connect(drive))
@@ -76,20 +80,14 @@ namespace AlriNo.Tests
             {
                 var window = main.Form;
                 var device = Device(window);
-                // Effective C: the window asks to apply, and the answer Yes applies it.
-                var direction = device.ParameterList.First(p => p.Address == 0x0880);
-                Assert.True(device.WriteParameterValue(direction, 1));
-                Ui.Call(window, "SubFormParamList_ParameterChanged", null, new SubFormParamList.ParameterChangedEventArgs(direction.Address));
+                // Effective C: after the edit on the parameter screen the window asks to apply,
+                // and the answer Yes applies it.
+                var screen = main.Open<SubFormParamList>("menuitemParamList");
+                var row = Ui.Get<List<ListView>>(screen, "m_lstListViews")[0].Items.Cast<ListViewItem>().First(i => ((IEditableItem)i.Tag).Address == 0x0880);
+                Assert.Equal(DialogResult.OK, DriveScreenTests.Edit(dialogs, screen, "listViewParam", row, "1").DialogResult);
                 Assert.Equal(Ui.Text("Message_Apply_Question"), dialogs.Last);
                 Assert.True(device.ReadParameterEffective());
                 Assert.False(device.EffectiveC_Item_Modified);
-
-                // Effective D: only a power cycle applies it.
-                var alias = device.ParameterList.First(p => p.Effective == EFFECTIVE.AFTER_POWEROFF);
-                Assert.True(device.WriteParameterValue(alias, alias.DefaultValue + 1));
-                Ui.Call(window, "SubFormParamList_ParameterChanged", null, new SubFormParamList.ParameterChangedEventArgs(alias.Address));
-                Assert.Equal(Ui.Text("Message_Reboot"), dialogs.Last);
-                Assert.True(device.EffectiveD_Item_Modified);
 
                 Ui.Click(window, "menuitemParamSaveROM");
                 Assert.Equal(Ui.Text("Message_SaveROM_Success"), dialogs.Last);

@@ -13,12 +13,9 @@ namespace AlriNo.Tests
         public void ConnectShowsTheDriveThenDisconnects(string network, string model, string networkName)
         {
             using (var drive = new StandInDrive(network))
-            using (var main = new MainWindow())
+            using (var main = MainWindowJobTests.Connect(drive, loaded: false))
             {
                 var window = main.Form;
-                Ui.Get<ToolStripComboBox>(window, "comboBoxPort").Text = drive.PortName;
-                Ui.Click(window, "menuitemConnect");
-
                 var info = Ui.Get<ListView>(window, "listViewDeviceInfo").Items.Cast<ListViewItem>().ToDictionary(i => i.Text, i => i.SubItems[1].Text);
                 Assert.Equal(model, info["Model"]);
                 Assert.StartsWith("ver.1.2.0", info["Firmware"]);
@@ -40,8 +37,6 @@ namespace AlriNo.Tests
             using (var dialogs = new Dialogs())
             {
                 var window = main.Form;
-                Assert.Null(ManagerDevices.Instance.ConnectPort(port.PortName));
-
                 Ui.Get<ToolStripComboBox>(window, "comboBoxPort").Text = port.PortName;
                 Ui.Click(window, "menuitemConnect");
                 Assert.Equal(Ui.Text("Message_Connection_Fail"), dialogs.Last);

@@ -12,6 +12,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
+using DevExpress.Utils;
 
 using NetworkModule;
 
@@ -155,8 +156,7 @@ namespace AlriNo
         /// </summary>
         public void UpdateViewData()
         {
-            // This is the same LoadDiagHistory call that Refresh makes, but here the existing
-            // items are not cleared first.
+            // This is the same LoadDiagHistory call that Refresh makes.
             LoadDiagHistory();
         }
 
@@ -196,7 +196,6 @@ namespace AlriNo
         /// </summary>
         private void menuitemDiagHistoryRefresh_Click(object sender, EventArgs e)
         {
-            // Clearing before loading keeps a refresh from appending a second copy of the entries.
             listViewDiagnosis.Items.Clear();
             LoadDiagHistory();
         }

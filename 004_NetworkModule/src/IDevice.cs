@@ -54,8 +54,6 @@ namespace NetworkModule
 
     public interface IEtherCATDiagnosisHistory : IDevice
     {
-        List<DIAGNOSIS_MESSAGE> DiagnosisHistoryList { get; }
-        bool ReloadDiagnosisHistory();
     }
 
     public interface IMotorDBDevice : IDevice

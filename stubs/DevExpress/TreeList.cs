@@ -153,6 +153,7 @@ namespace DevExpress.XtraTreeList
                 }
             }
             base.EndUpdate();
+            BestFitColumns();
         }
 
         void AddRow(TreeListNode node)

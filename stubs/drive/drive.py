@@ -1,11 +1,10 @@
 #!/usr/bin/env python3
-# Stand-in for the SPEED motor drive, which is not here. It answers the serial protocol of
-# ../shared/protocol.md on one end of a socat pseudo-terminal pair and prints the other end's path
-# (the port the program opens) as its first stdout line. Registers, parameters, EtherCAT objects,
-# motion objects and motor-DB entries are seeded from the program's own description XML
-# (004_NetworkModule/modeldesc); the histories start from history.txt beside this file. Status
-# values move with the jog command, and LOG_MSG frames go out now and then. It ends on
-# SIGTERM/SIGINT or when a piped stdin closes.
+# Stand-in for the SPEED motor drive, which is not here. It answers the drive's serial protocol on
+# one end of a socat pseudo-terminal pair and prints the other end's path (the port the program
+# opens) as its first stdout line. Registers, parameters, EtherCAT objects, motion objects and
+# motor-DB entries are seeded from the program's own description XML (004_NetworkModule/modeldesc);
+# the histories start from history.txt beside this file. Status values move with the jog command,
+# and LOG_MSG frames go out now and then. It ends on SIGTERM/SIGINT or when a piped stdin closes.
 import argparse, os, random, select, shutil, signal, stat, struct, subprocess, sys, tempfile, time, tty
 import xml.etree.ElementTree as ET
 
@@ -98,7 +97,6 @@ class Drive:
             if k in self.table:
                 self.table[k].ro = True
         self.saved = self.snapshot()
-        self.mdb_saved = {k: it.value for k, it in self.mdb.items()}
         # ESC registers: DL status 0x110 (PDI operational, link on port 0; 0x111: port 0 loop open
         # with communication, port 1 closed without link), error counters 0x300-0x313, AL status
         self.esc = bytearray(0x400)
@@ -436,7 +434,6 @@ class Drive:
         sub, addr, v = struct.unpack_from('<BHI', f, 4)
         it = self.mdb.get(addr)
         if sub == 6:
-            self.mdb_saved = {k: i.value for k, i in self.mdb.items()}
             self.log(2, 'motor parameters saved')
         elif sub not in (1, 2) or it is None or sub == 1 and it.check(self.sign(it, v)):
             return self.send(0x40, (4, 'BHI', 0, addr, 0))  # refused: the sub-command is not echoed
@@ -479,11 +476,6 @@ class Drive:
                 self.jog(0, 'command 0x%02X' % v)
         elif name == 'OBJ_MM_COMMAND' and v & 0x20 and not old & 0x20:  # ALARM-RESET bit on
             self.reset_alarm()
-
-    def c53(self, f):
-        it = self.mos.get(struct.unpack_from('<H', f, 4)[0])
-        if it is not None and not it.ro:
-            it.value = it.default
 
     def c5f(self, f):
         ids = [struct.unpack_from('<H', f, 6 + 4 * i)[0] for i in range(15)]
@@ -553,9 +545,7 @@ class Drive:
         if self.ecat:
             off, n = struct.unpack_from('<HB', f, 4)
             n = min(n, 56)
-            return self.send(0xB6, (4, 'HB%ds' % n, off, n, bytes(self.esc[off:off + n]).ljust(n, b'\0')))
-        self.restore(self.saved)
-        self.send(0xB6)
+            self.send(0xB6, (4, 'HB%ds' % n, off, n, bytes(self.esc[off:off + n]).ljust(n, b'\0')))
 
     def cba(self, f):
         self.mb_read(0xBA, self.mdb, f)
@@ -567,14 +557,8 @@ class Drive:
         self.send(0xBC, (4, 'HI', 0, 0))
 
     def cbd(self, f):
-        self.mdb_saved = {k: i.value for k, i in self.mdb.items()}
         self.log(2, 'motor parameters saved')
         self.send(0xBD)
-
-    def cbe(self, f):
-        for k, v in self.mdb_saved.items():
-            self.mdb[k].value = v
-        self.send(0xBE)
 
     # ---- EtherCAT objects ------------------------------------------------------------------
     def diag_value(self, sub):

@@ -1,7 +1,7 @@
 /*
- * Stand-in for the three INI-file calls of the Windows kernel32 library that IniFile.cs imports
- * (GetPrivateProfileString, WritePrivateProfileString, GetPrivateProfileSection), for Mono on
- * Linux: ANSI strings, "[section]" headers and "key=value" lines, names compared without case.
+ * Stand-in for the two INI-file calls of the Windows kernel32 library that the program makes
+ * through IniFile.cs (GetPrivateProfileString, WritePrivateProfileString), for Mono on Linux:
+ * ANSI strings, "[section]" headers and "key=value" lines, names compared without case.
  */
 #include <stdio.h>
 #include <stdlib.h>
@@ -82,24 +82,6 @@ int GetPrivateProfileString(const char *section, const char *key, const char *de
     }
     free(text);
     return n >= 0 ? n : copy_out(def ? def : "", buffer, size);
-}
-
-int GetPrivateProfileSection(const char *section, char *buffer, int size, const char *path)
-{
-    char line[4096];
-    char *text = read_file(path);
-    int in_section = 0, n = 0;
-    for (const char *p = text; p && *p; ) {
-        p = next_line(p, line, sizeof line);
-        if (line[0] == '[') in_section = is_section(line, section);
-        else if (in_section && line[0] && line[0] != ';' && n + (int)strlen(line) + 2 <= size) {
-            strcpy(buffer + n, line);
-            n += (int)strlen(line) + 1;
-        }
-    }
-    free(text);
-    if (size > 0) buffer[n < size ? n : size - 1] = 0;
-    return n;
 }
 
 long WritePrivateProfileString(const char *section, const char *key, const char *value, const char *path)
