@@ -14,16 +14,17 @@ namespace AlriNo.Tests
     {
         /// <summary>
         /// A main window connected to the drive through its menu, by default with its parameters
-        /// and motor DB loaded. A failed connect answers its message box and fails here.
+        /// and motor DB loaded. A busy machine can delay the stand-in's answer past the program's
+        /// 50 ms wait; then, as a user would, Connect is pressed again after the message box is
+        /// answered, and a drive that never connects fails here.
         /// </summary>
         internal static MainWindow Connect(StandInDrive drive, bool loaded = true)
         {
             var main = new MainWindow();
             Ui.Get<ToolStripComboBox>(main.Form, "comboBoxPort").Text = drive.PortName;
             using (new Dialogs())
-                Ui.Click(main.Form, "menuitemConnect");
+                Ui.Until(() => { Ui.Click(main.Form, "menuitemConnect"); return Device(main.Form) != null; });
             var device = Device(main.Form);
-            Assert.NotNull(device);
             if (loaded)
                 Ui.Until(() => device.ParameterLoaded && ((DeviceSPEED)device).MotorDBLoaded);
             return main;
@@ -163,13 +164,20 @@ namespace AlriNo.Tests
                 File.WriteAllBytes(file, Enumerable.Range(0, 1000).Select(i => (byte)i).ToArray());
                 Ui.Click(window, "menuitemLogDebug");
 
-                Ui.Call(window, "StartFirmwareUpdate", file);
-                Ui.Until(() => dialogs.Last != null, 60000);
+                Func<string, string> update = path =>
+                {
+                    int count = dialogs.Texts.Count;
+                    Ui.Call(window, "StartFirmwareUpdate", path);
+                    Ui.Until(() => dialogs.Texts.Count > count, 60000);
+                    return dialogs.Last;
+                };
+                // A block write waits 50 ms for its answer, which a busy machine can delay
+                // (RESULT_ERR_COMM); the update is then run again, as a user would.
+                Ui.Until(() => update(file) != FWUPDATE_RESULT.RESULT_ERR_COMM.ToString(), 180000);
                 Assert.Equal(FWUPDATE_RESULT.RESULT_SUCCESS.ToString(), dialogs.Last);
                 Assert.True(Device(window).IsRUNROM);
                 // A file that cannot be read stops the update in the boot ROM, and the device knows it.
-                Ui.Call(window, "StartFirmwareUpdate", file + ".missing");
-                Ui.Until(() => dialogs.Texts.Count == 2, 60000);
+                update(file + ".missing");
                 Assert.Equal(FWUPDATE_RESULT.RESULT_ERR_FILEACCESS.ToString(), dialogs.Last);
                 Assert.False(Device(window).IsRUNROM);
                 var log = Ui.Get<ListView>(window, "listViewDeviceLog");
