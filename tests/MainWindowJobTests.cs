@@ -35,6 +35,14 @@ namespace AlriNo.Tests
             return Ui.Get<DeviceBase>(window, "m_Device");
         }
 
+        /// <summary>
+        /// The parameter screen's row of the address, as its single tab shows it now.
+        /// </summary>
+        static ListViewItem ParamRow(SubFormParamList screen, uint address)
+        {
+            return Ui.Get<List<ListView>>(screen, "m_lstListViews")[0].Items.Cast<ListViewItem>().First(i => ((IEditableItem)i.Tag).Address == address);
+        }
+
         static string TempFile(string extension)
         {
             return Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + extension);
@@ -84,8 +92,7 @@ namespace AlriNo.Tests
                 // Effective C: after the edit on the parameter screen the window asks to apply,
                 // and the answer Yes applies it.
                 var screen = main.Open<SubFormParamList>("menuitemParamList");
-                var row = Ui.Get<List<ListView>>(screen, "m_lstListViews")[0].Items.Cast<ListViewItem>().First(i => ((IEditableItem)i.Tag).Address == 0x0880);
-                Assert.Equal(DialogResult.OK, DriveScreenTests.Edit(dialogs, screen, "listViewParam", row, "1").DialogResult);
+                Assert.Equal(DialogResult.OK, DriveScreenTests.Edit(dialogs, screen, "listViewParam", ParamRow(screen, 0x0880), "1").DialogResult);
                 Assert.Equal(Ui.Text("Message_Apply_Question"), dialogs.Last);
                 Assert.True(device.ReadParameterEffective());
                 Assert.False(device.EffectiveC_Item_Modified);
@@ -107,8 +114,7 @@ namespace AlriNo.Tests
                 var item = device.ParameterList.First(p => p.Address == 0x0882);
                 Assert.True(device.WriteParameterValue(item, 150));
                 var screen = main.Open<SubFormParamList>("menuitemParamList");
-                Func<string> shown = () => Ui.Get<List<ListView>>(screen, "m_lstListViews")[0].Items.Cast<ListViewItem>()
-                    .First(i => ((IEditableItem)i.Tag).Address == 0x0882).SubItems[2].Text;
+                Func<string> shown = () => ParamRow(screen, 0x0882).SubItems[2].Text;
                 Ui.Until(() => shown() == "150");
 
                 Ui.Click(window, "menuitemParamDefault");
