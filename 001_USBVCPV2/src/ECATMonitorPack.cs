@@ -87,9 +87,8 @@ namespace USB_VCP_V2
             if ( newobjects != null )
             {
                 this.objects = newobjects;
-                // The buffer holds 10 objects; an eleventh would index byte 30 and throw
-                // IndexOutOfRangeException.
-                for ( int i=0; i<newobjects.Length; i++)
+                // The buffer holds 10 objects; IDs of objects past the tenth are not packed.
+                for ( int i=0; i<newobjects.Length && i * 3 + 2 < buffObjID.Length; i++)
                 {
                     // Packs the index little-endian and then the subindex: ID 0x6041 with subindex
                     // 0 becomes 0x41, 0x60, 0x00.
