@@ -65,22 +65,32 @@ namespace USB_VCP_V2
                 RegexOptions.IgnoreCase
             );
 
-            RegistryKey rk1 = Registry.LocalMachine.OpenSubKey("SYSTEM\\CurrentControlSet\\Enum");
             List<string> sa = new List<string>();
 
-            foreach (string s1 in rk1.GetSubKeyNames())
+            using (RegistryKey rk1 = Registry.LocalMachine.OpenSubKey("SYSTEM\\CurrentControlSet\\Enum"))
             {
-                RegistryKey rk2 = rk1.OpenSubKey(s1);
-                foreach (string s2 in rk2.GetSubKeyNames())
+                foreach (string s1 in rk1.GetSubKeyNames())
                 {
-                    if (regex_str.Match(s2).Success)
+                    using (RegistryKey rk2 = rk1.OpenSubKey(s1))
                     {
-                        RegistryKey rk3 = rk2.OpenSubKey(s2);
-                        foreach (string s3 in rk3.GetSubKeyNames())
+                        foreach (string s2 in rk2.GetSubKeyNames())
                         {
-                            RegistryKey rk4 = rk3.OpenSubKey(s3);
-                            RegistryKey rk5 = rk4.OpenSubKey("Device Parameters");
-                            sa.Add((string)rk5.GetValue("PortName"));
+                            if (regex_str.Match(s2).Success)
+                            {
+                                using (RegistryKey rk3 = rk2.OpenSubKey(s2))
+                                {
+                                    foreach (string s3 in rk3.GetSubKeyNames())
+                                    {
+                                        using (RegistryKey rk4 = rk3.OpenSubKey(s3))
+                                        using (RegistryKey rk5 = rk4.OpenSubKey("Device Parameters"))
+                                        {
+                                            string name = rk5 == null ? null : rk5.GetValue("PortName") as string;
+                                            if (name != null)
+                                                sa.Add(name);
+                                        }
+                                    }
+                                }
+                            }
                         }
                     }
                 }
