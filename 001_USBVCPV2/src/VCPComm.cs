@@ -422,14 +422,19 @@ namespace USB_VCP_V2
                                                 {
                                                     listFound.Add(value);
                                                 }
+                                                decl4.Close();
                                             }
+                                            decl3.Close();
                                         }
                                     }
                                 }
+                                decl2.Close();
                             }
                         }
                     }   
+                    decl1.Close();
                 }
+                declEnum.Close();
             }
 
             return listFound;
