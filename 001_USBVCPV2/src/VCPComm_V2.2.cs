@@ -740,7 +740,7 @@ namespace USB_VCP_V2
 
             bool iret = false;
 
-            PACKET_V2_BASE packetRecv = SendAndWaitPacket(packetSend);
+            PACKET_V2_BASE packetRecv = SendAndWaitPacket(packetSend, 1000);
 
             if (packetRecv != null)
             {
