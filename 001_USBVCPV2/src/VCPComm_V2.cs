@@ -476,14 +476,16 @@ namespace USB_VCP_V2
         {
             // Makes four GET_DEVINFO queries in a fixed order, logs each raw answer at debug level
             // and stores it in devinfo. A query that gets no reply leaves its field built from 0.
-            // Each query overwrites success, so the returned flag reflects only the final
-            // firmware-version query.
+            // Each query overwrites success for its own log line, and allSuccess collects them, so
+            // the returned flag is true only when all four queries got a reply.
             bool success = true;
+            bool allSuccess = true;
             devinfo = new VCP_DEVICE_INFO();
 
             UInt32 nNetworkType;
             success = Command_GetDeviceInfo(PACKET_V2_COMM.INFO_TYPE.NETWORK_TYPE, out nNetworkType);
             m_Logger.DebugFormat("GetDeviceInfo(NETWORK_TYPE, {0}/0x{0:X8}); return {1}", nNetworkType, success);
+            allSuccess &= success;
             devinfo.nNetworkType = nNetworkType;
 
             // Turns the network type into a display name. Any value not listed, including 0 from a
@@ -525,20 +527,23 @@ namespace USB_VCP_V2
             UInt32 nModelType;
             success = Command_GetDeviceInfo(PACKET_V2_COMM.INFO_TYPE.MODEL_TYPE, out nModelType);
             m_Logger.DebugFormat("GetDeviceInfo(MODEL_TYPE, {0}/0x{0:X8}); return {1}", nModelType, success);
+            allSuccess &= success;
             // The model type is stored unconverted as the product code.
             devinfo.nProductCode = nModelType;
 
             UInt32 nHWVersion;
             success = Command_GetDeviceInfo(PACKET_V2_COMM.INFO_TYPE.HW_VERSION, out nHWVersion);
             m_Logger.DebugFormat("GetDeviceInfo(HW_VERSION, {0}/0x{0:X8}); return {1}", nHWVersion, success);
+            allSuccess &= success;
             devinfo.nHWVersion = PACKET_V2_COMM.ConvertVersionInfo(nHWVersion);
 
             UInt32 nFWVersion;
             success = Command_GetDeviceInfo(PACKET_V2_COMM.INFO_TYPE.FW_VERSION, out nFWVersion);
             m_Logger.DebugFormat("GetDeviceInfo(FW_VERSION, {0}/0x{0:X8}); return {1}", nFWVersion, success);
+            allSuccess &= success;
             devinfo.nFWVersion = PACKET_V2_COMM.ConvertVersionInfo(nFWVersion);
 
-            return success;
+            return allSuccess;
         }
         /// <summary>
         /// Echo probe: sends a random number and expects the device to answer with that number plus
