@@ -129,7 +129,7 @@ namespace AlriNo
             if (nRet != 0)
                 return nRet;
 
-            nRet = (int)(a.ProductCode - b.ProductCode);
+            nRet = a.ProductCode.CompareTo(b.ProductCode);
             if (nRet != 0)
                 return nRet;
 
@@ -154,9 +154,9 @@ namespace AlriNo
             {
                 // When a has software versions and b has none, a comes first, and the reverse also
                 // holds.
-                if (a.SWVersion.Length == 0)
+                if (b.SWVersion.Length > 0)
                     return 1;
-                if (b.SWVersion.Length == 0)
+                if (a.SWVersion.Length > 0)
                     return -1;
             }
 
@@ -179,9 +179,9 @@ namespace AlriNo
             }
             else
             {
-                if (a.HWVersion.Length == 0)
+                if (b.HWVersion.Length > 0)
                     return 1;
-                if (b.HWVersion.Length == 0)
+                if (a.HWVersion.Length > 0)
                     return -1;
             }
 
