@@ -158,6 +158,11 @@ namespace AlriNo
             {
                 return;
             }
+            finally
+            {
+                if (stream != null)
+                    stream.Dispose();
+            }
 
             XmlNodeList nodesObject = document.SelectNodes("/Objects/Object");
             if (nodesObject.Count <= 0)

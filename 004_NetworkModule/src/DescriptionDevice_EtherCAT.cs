@@ -238,6 +238,11 @@ namespace NetworkModule
 			{
 				return;
 			}
+			finally
+			{
+				if (stream != null)
+					stream.Dispose();
+			}
 
 			// Object 목록 가져오기
 			XmlNodeList objectnodelist = refdoc.SelectNodes("/Objects/Object");
