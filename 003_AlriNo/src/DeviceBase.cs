@@ -483,6 +483,12 @@ namespace AlriNo
         /// </summary>
         public void StartMonitoring()
         {
+            // A loop that has been told to stop is allowed to finish before a new one starts.
+            if (!m_bRunningThread && m_threadCyclicUpdate != null && m_threadCyclicUpdate.IsAlive)
+            {
+                m_threadCyclicUpdate.Join();
+            }
+
             if (m_threadCyclicUpdate == null || !m_threadCyclicUpdate.IsAlive)
             {
                 m_threadCyclicUpdate = new Thread(thrCyclicUpdate);
