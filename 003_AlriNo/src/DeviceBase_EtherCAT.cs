@@ -740,17 +740,21 @@ namespace AlriNo
                 e.Result = false;
                 return;
             }
-            // Each step called below writes e.Result itself, so the value left at the end comes
-            // from the last step that wrote it.
+            // Each step called below writes e.Result itself; a false from any step is kept in
+            // bFinalResult.
             e.Result = bFinalResult;
 
             // Motion objects come first, so the speed limit objects have their attributes before
             // LoadECATObjects reads them.
             LoadMotionObjects(sender, e);
+            if (e.Result as bool? == false) bFinalResult = false;
             LoadECATObjects(sender, e);
+            if (e.Result as bool? == false) bFinalResult = false;
             LoadMotorDB(sender, e);
+            if (e.Result as bool? == false) bFinalResult = false;
+            e.Result = bFinalResult;
 
-            // Raised with bFinalResult, which none of the steps above changes.
+            // Raised with bFinalResult, which is false when any step above failed.
             if (LoadCompleted != null) LoadCompleted(this, new ResultEventArgs() { Result = bFinalResult });
         }
         /// <summary>
