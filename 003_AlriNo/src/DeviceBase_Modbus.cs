@@ -580,8 +580,11 @@ namespace AlriNo
             e.Result = bResult;
 
             this.LoadModbusRegisters(sender, e);
+            bResult = (bool)e.Result;
 
             this.LoadMotorDB(sender, e);
+            bResult = bResult && (bool)e.Result;
+            e.Result = bResult;
 
             if (this.LoadCompleted != null)
             {
@@ -604,8 +607,11 @@ namespace AlriNo
             e.Result = bResult;
 
             this.ReloadModbusRegisters(sender, e);
+            bResult = (bool)e.Result;
 
             this.ReloadMotorDB(sender, e);
+            bResult = bResult && (bool)e.Result;
+            e.Result = bResult;
 
             if (this.LoadCompleted != null)
             {
@@ -720,8 +726,14 @@ namespace AlriNo
                 }
                 // The speed limits are copied from the cache after the loop, even when the loop
                 // stopped early.
-                SpeedUpperLimit = m_regSpeedUpperLimit.Value;
-                SpeedLowerLimit = m_regSpeedLowerLimit.Value;
+                if (m_regSpeedUpperLimit != null)
+                {
+                    SpeedUpperLimit = m_regSpeedUpperLimit.Value;
+                }
+                if (m_regSpeedLowerLimit != null)
+                {
+                    SpeedLowerLimit = m_regSpeedLowerLimit.Value;
+                }
             }
             e.Result = bResult;
         }
