@@ -189,7 +189,10 @@ namespace AlriNo
                 foreach (string _sPortName in _lPorts)
                 {
                     if (comm.Connect(_sPortName) && comm.Command_NokNok(0xA, ref ErrCode))
+                    {
                         bResult = true;
+                        break;
+                    }
                 }
             }
 
@@ -503,8 +506,10 @@ namespace AlriNo
 
         public void StartMonitoring(VCPComm_V2 comm)
         {
-            // A second start while the polling thread is alive does nothing, so there is never
+            // A second start while the polling thread is running does nothing, so there is never
             // more than one poller for this instance.
+            if (m_threadCyclicUpdate != null && m_threadCyclicUpdate.IsAlive && !m_bRunningThread)
+                m_threadCyclicUpdate.Join();
             if (m_threadCyclicUpdate == null || !m_threadCyclicUpdate.IsAlive)
             {
                 m_threadCyclicUpdate = new Thread(thrCyclicUpdate);
@@ -663,7 +668,7 @@ namespace AlriNo
             {
                 UInt16 nHWVersion = (UInt16)GetRegisterValue(MR_VER_HW_VAL);
                 UInt16 nFWVersion = (UInt16)GetRegisterValue(MR_VER_FW_VAL);
-                UInt16 nFW2ndVersion = (UInt16)GetRegisterValue(5);
+                UInt16 nFW2ndVersion = (UInt16)GetRegisterValue(MR_VER_FW_2ND_VAL);
                 UInt16 nFWType = (UInt16)GetRegisterValue(MR_VER_FW_TYPE_VAL);
                 // Each version word is high byte then low byte, for example 0x0102 gives "1.2".
                 string sVer = string.Format("H/W ver.{0}.{1}", (byte)(nHWVersion >> 8), (byte)nHWVersion);
