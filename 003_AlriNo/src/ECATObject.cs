@@ -337,6 +337,7 @@ namespace AlriNo
                 }
 
                 m_Value = converted;
+                m_bLoaded = true;
             }
 
             // Compared with the value saved at entry, so a read that returns the same number
