@@ -217,6 +217,7 @@ namespace AlriNo {
       this.comboBoxNewValue.FormattingEnabled = true;
       this.comboBoxNewValue.Name = "comboBoxNewValue";
       this.comboBoxNewValue.TextUpdate += new System.EventHandler(this.comboBoxNewValue_TextUpdate);
+      this.comboBoxNewValue.SelectedIndexChanged += new System.EventHandler(this.comboBoxNewValue_TextUpdate);
       // 
       // buttonWrite
       // 
