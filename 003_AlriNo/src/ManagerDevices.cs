@@ -101,6 +101,8 @@ namespace AlriNo
                                 }
                             }
                         }
+                        if (bReturn)
+                            break;
                     }
                 }
             }
