@@ -346,6 +346,7 @@ namespace AlriNo
             }
 
             m_Value = old_value;
+            m_bLoaded = true;
 
             // Only a changed value raises the event, so polling an unchanged value stays silent.
             if (m_Value != oldValue)
