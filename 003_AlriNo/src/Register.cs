@@ -107,6 +107,7 @@ namespace AlriNo
 
             // The 32-bit reply is stored bit for bit; ToString decides signedness.
             _value = (int)nvalue;
+            bLoaded = true;
 
             return true;
         }
