@@ -60,8 +60,8 @@ namespace AlriNo
                 new TreeListColumn()
                 {
                     // Each column's Name is the same resource string as its caption.
-                    // UpdateObjectValue finds the value column through SetValue by this Name, so
-                    // the two must stay equal.
+                    // UpdateObjectValue finds the value column by its position in this collection,
+                    // so the order here must match VIEW_COLUMNS.
                     Name = Properties.Resources.String_Keywrd_ECATOBJ_Index,
                     Caption = Properties.Resources.String_Keywrd_ECATOBJ_Index,
                     VisibleIndex = (int)VIEW_COLUMNS.VIEWCOL_ID
@@ -234,7 +234,7 @@ namespace AlriNo
                 var targetECATObject = mainNode.Tag as ECATObject;
                 if (targetECATObject != null)
                 {
-                    mainNode.SetValue(Properties.Resources.String_Keywrd_ECATOBJ_Value,
+                    mainNode.SetValue(treeListEtherCATObjects.Columns[(int)VIEW_COLUMNS.VIEWCOL_VALUE],
                                       m_bShowValueInHex ? targetECATObject.ToHexString() : targetECATObject.ToString() );
                 }
 
@@ -245,7 +245,7 @@ namespace AlriNo
                         var mainSubECATObject = subNode.Tag as ECATObject;
                         if (mainSubECATObject != null)
                         {
-                            subNode.SetValue(Properties.Resources.String_Keywrd_ECATOBJ_Value,
+                            subNode.SetValue(treeListEtherCATObjects.Columns[(int)VIEW_COLUMNS.VIEWCOL_VALUE],
                                              m_bShowValueInHex ? mainSubECATObject.ToHexString() : mainSubECATObject.ToString() );
                         }
                     }

@@ -46,7 +46,7 @@ namespace DevExpress.XtraTreeList.Nodes
 
         public void SetValue(object columnID, object value)
         {
-            int col = Owner.Columns.FindIndex(c => c.Name.Equals(columnID));
+            int col = Owner.Columns.IndexOf(columnID as TreeListColumn);
             if (col < 0) return;
             Values[col] = value;
             if (Row != null) Row.SubItems[col].Text = value?.ToString() ?? "";
