@@ -272,10 +272,11 @@ namespace AlriNo
 
         private void ExportToFile(string filepathname)
         {
+            StreamWriter streamWriter = null;
             try
             {
                 // Opening with append set to false overwrites any existing file.
-                var streamWriter = new StreamWriter(filepathname, false);
+                streamWriter = new StreamWriter(filepathname, false);
 
                 switch (m_SelectedHistoryType)
                 {
@@ -319,6 +320,10 @@ namespace AlriNo
             }
             catch (Exception)
             {
+                if (streamWriter != null)
+                {
+                    try { streamWriter.Dispose(); } catch (IOException) { }
+                }
                 MessageBox.Show(Properties.Resources.Message_History_Export_Fail, Properties.Resources.MessageTitle_History_Export,
                 MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
