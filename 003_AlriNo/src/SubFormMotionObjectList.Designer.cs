@@ -17,9 +17,10 @@ namespace AlriNo
 
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SubFormMotionObjectList));
             this.listViewParameters = new System.Windows.Forms.ListView();
-            this.contextMenuStripObject = new System.Windows.Forms.ContextMenuStrip();
+            this.contextMenuStripObject = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.readToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripSeparator();
             this.refreshAllToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
