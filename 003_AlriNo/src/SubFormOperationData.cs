@@ -40,6 +40,7 @@ namespace AlriNo
 		private DataGridView dataGridViewOpData;
 		private ContextMenuStrip contextMenuStripOpData;
 		private ToolStripMenuItem editToolStripMenuItem;
+		private Font m_BoldFont;
 
 		public SubFormOperationData(NetworkModule.DeviceSPEED device)
 		{
@@ -167,22 +168,22 @@ namespace AlriNo
 
                 item = data.OperationSpeed;
                 dataGridViewOpData.Rows[i].Cells[(int)VIEWCOL.SPEED].Value = item.Value;
-                dataGridViewOpData.Rows[i].Cells[(int)VIEWCOL.SPEED].Style.Font = item.SameWithDefaultValue ? dataGridViewOpData.DefaultCellStyle.Font : new Font(dataGridViewOpData.DefaultCellStyle.Font, FontStyle.Bold);
+                dataGridViewOpData.Rows[i].Cells[(int)VIEWCOL.SPEED].Style.Font = item.SameWithDefaultValue ? dataGridViewOpData.DefaultCellStyle.Font : GetBoldFont();
                 dataGridViewOpData.Rows[i].Cells[(int)VIEWCOL.SPEED].Style.ForeColor = item.Modified ? Color.Blue : SystemColors.ControlText;
 
                 item = data.TorqueLimit;
                 dataGridViewOpData.Rows[i].Cells[(int)VIEWCOL.TORQUE].Value = item.Value;
-                dataGridViewOpData.Rows[i].Cells[(int)VIEWCOL.TORQUE].Style.Font = item.SameWithDefaultValue ? dataGridViewOpData.DefaultCellStyle.Font : new Font(dataGridViewOpData.DefaultCellStyle.Font, FontStyle.Bold);
+                dataGridViewOpData.Rows[i].Cells[(int)VIEWCOL.TORQUE].Style.Font = item.SameWithDefaultValue ? dataGridViewOpData.DefaultCellStyle.Font : GetBoldFont();
                 dataGridViewOpData.Rows[i].Cells[(int)VIEWCOL.TORQUE].Style.ForeColor = item.Modified ? Color.Blue : SystemColors.ControlText;
 
                 item = data.AccelTime;
                 dataGridViewOpData.Rows[i].Cells[(int)VIEWCOL.ACCEL].Value = item.Value;
-                dataGridViewOpData.Rows[i].Cells[(int)VIEWCOL.ACCEL].Style.Font = item.SameWithDefaultValue ? dataGridViewOpData.DefaultCellStyle.Font : new Font(dataGridViewOpData.DefaultCellStyle.Font, FontStyle.Bold);
+                dataGridViewOpData.Rows[i].Cells[(int)VIEWCOL.ACCEL].Style.Font = item.SameWithDefaultValue ? dataGridViewOpData.DefaultCellStyle.Font : GetBoldFont();
                 dataGridViewOpData.Rows[i].Cells[(int)VIEWCOL.ACCEL].Style.ForeColor = item.Modified ? Color.Blue : SystemColors.ControlText;
 
                 item = data.DecelTime;
                 dataGridViewOpData.Rows[i].Cells[(int)VIEWCOL.DECEL].Value = item.Value;
-                dataGridViewOpData.Rows[i].Cells[(int)VIEWCOL.DECEL].Style.Font = item.SameWithDefaultValue ? dataGridViewOpData.DefaultCellStyle.Font : new Font(dataGridViewOpData.DefaultCellStyle.Font, FontStyle.Bold);
+                dataGridViewOpData.Rows[i].Cells[(int)VIEWCOL.DECEL].Style.Font = item.SameWithDefaultValue ? dataGridViewOpData.DefaultCellStyle.Font : GetBoldFont();
                 dataGridViewOpData.Rows[i].Cells[(int)VIEWCOL.DECEL].Style.ForeColor = item.Modified ? Color.Blue : SystemColors.ControlText;
 			}
 		}
@@ -190,6 +191,15 @@ namespace AlriNo
 		public void CyclicUpdateViewData()
 		{
 			// do-nothing
+		}
+
+		private Font GetBoldFont()
+		{
+			if (m_BoldFont == null)
+			{
+				m_BoldFont = new Font(dataGridViewOpData.DefaultCellStyle.Font, FontStyle.Bold);
+			}
+			return m_BoldFont;
 		}
 
 		/// <summary>
@@ -280,11 +290,13 @@ namespace AlriNo
 
 			// Cells are never edited in place because the grid's edit mode is programmatic, so
 			// this dialog is the only path by which values change.
-			FormEditMultiValue dlg = new FormEditMultiValue(m_TargetDevice, targets);
-			if (dlg.ShowDialog() == DialogResult.OK)
-            {
-				UpdateViewData();
-				return true;
+			using (FormEditMultiValue dlg = new FormEditMultiValue(m_TargetDevice, targets))
+			{
+				if (dlg.ShowDialog() == DialogResult.OK)
+				{
+					UpdateViewData();
+					return true;
+				}
 			}
 			return false;
 		}
@@ -298,6 +310,10 @@ namespace AlriNo
 			if (disposing && (components != null))
 			{
 				components.Dispose();
+			}
+			if (disposing && (m_BoldFont != null))
+			{
+				m_BoldFont.Dispose();
 			}
 			base.Dispose(disposing);
 		}
