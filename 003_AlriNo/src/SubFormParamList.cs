@@ -143,7 +143,7 @@ namespace AlriNo
                     // A value that differs from its default is shown in bold. Coloring each cell
                     // on its own works only because every row sets UseItemStyleForSubItems to
                     // false when it is built.
-                    lv.Items[row].SubItems[(int)COLUMN.COL_VALUE].Font = param.SameWithDefaultValue ? lv.Font : new Font(lv.Font, FontStyle.Bold);
+                    lv.Items[row].SubItems[(int)COLUMN.COL_VALUE].Font = param.SameWithDefaultValue ? lv.Font : (m_BoldFont ?? (m_BoldFont = new Font(lv.Font, FontStyle.Bold)));
                     // Parameters flagged as Modified are shown in blue; all others use the normal
                     // control text color.
                     lv.Items[row].SubItems[(int)COLUMN.COL_VALUE].ForeColor = param.Modified ? Color.Blue : SystemColors.ControlText;
@@ -311,23 +311,25 @@ namespace AlriNo
                 return;
             }
 
-            FormEditValue form = new FormEditValue(m_TargetDevice, param);
-            // On OK, the order is: re-read the device values, redraw every row from them, and then
-            // notify listeners.
-            if (form.ShowDialog() == DialogResult.OK)
+            using (FormEditValue form = new FormEditValue(m_TargetDevice, param))
             {
-                // 파라메터 데이터 갱신
-                RefreshParameters();
-
-                // 화면 업데이트
-                UpdateViewData();
-
-                // 상위에 통지
-                if (ParameterChanged != null)
+                // On OK, the order is: re-read the device values, redraw every row from them, and then
+                // notify listeners.
+                if (form.ShowDialog() == DialogResult.OK)
                 {
-                    // Builds the arguments with the single-address constructor, so RegAddressList
-                    // holds exactly one entry.
-                    ParameterChanged(this, new ParameterChangedEventArgs(param.Address));
+                    // 파라메터 데이터 갱신
+                    RefreshParameters();
+
+                    // 화면 업데이트
+                    UpdateViewData();
+
+                    // 상위에 통지
+                    if (ParameterChanged != null)
+                    {
+                        // Builds the arguments with the single-address constructor, so RegAddressList
+                        // holds exactly one entry.
+                        ParameterChanged(this, new ParameterChangedEventArgs(param.Address));
+                    }
                 }
             }
         }
@@ -524,6 +526,9 @@ namespace AlriNo
         /// the layout is initialized.
         /// </summary>
         private List<ListView> m_lstListViews = new List<ListView>();
+
+        // Bold font shared by every value cell that differs from its default.
+        private Font m_BoldFont;
 
         /// <summary>
         /// Carries the addresses of the parameters that changed. The parameterless constructor
