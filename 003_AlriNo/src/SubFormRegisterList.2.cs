@@ -135,6 +135,7 @@ namespace AlriNo
                     {
                         UpdateRegisterValue((ListViewItem)item, register);
                     }
+                    formEditValue.Dispose();
                 }
             }
         }
