@@ -276,10 +276,12 @@ namespace AlriNo
                     return;
                 }
 
-                FormEditValue form = new FormEditValue(m_TargetDevice, reg);
-                if (form.ShowDialog() == DialogResult.OK)
+                using (FormEditValue form = new FormEditValue(m_TargetDevice, reg))
                 {
-                    UpdateRegisterValue(item, reg);
+                    if (form.ShowDialog() == DialogResult.OK)
+                    {
+                        UpdateRegisterValue(item, reg);
+                    }
                 }
             }
             else
