@@ -22,12 +22,17 @@ namespace NetworkModule
 
         public void WorkLoading(object sender, DoWorkEventArgs e)
         {
-            if (workTask != null)
-                workTask(sender, e);
-
-            // Cleared only after the work returns, so the manager treats the loader as still
-            // running until then.
-            Activated = false;
+            try
+            {
+                if (workTask != null)
+                    workTask(sender, e);
+            }
+            finally
+            {
+                // Cleared only after the work returns or throws, so the manager treats the loader
+                // as still running until then.
+                Activated = false;
+            }
         }
 
         public void SetActivateFlag()
