@@ -123,6 +123,15 @@ namespace NetworkModule
                 m_bgworker = new BackgroundWorker() { WorkerSupportsCancellation = true, WorkerReportsProgress = true };
                 m_bgworker.DoWork += new DoWorkEventHandler(tempLoader.WorkLoading);
                 m_bgworker.ProgressChanged += new ProgressChangedEventHandler(dataloader_ProgressChanged);
+                // The loader that ran on this worker is captured here, so its OnCompleted is called
+                // even if another loader has become current by the time the worker completes.
+                m_bgworker.RunWorkerCompleted += (s, args) =>
+                {
+                    if (tempLoader.OnCompleted != null)
+                    {
+                        tempLoader.OnCompleted();
+                    }
+                };
                 m_bgworker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(dataloader_RunWorkerCompleted);
                 m_bgworker.RunWorkerAsync();
             }
@@ -138,7 +147,10 @@ namespace NetworkModule
             {
                 // Pending loaders are dropped, but the running one only gets a cancel request,
                 // which its own work has to notice.
-                m_LoadingQueue.Clear();
+                lock (m_QueueLocker)
+                {
+                    m_LoadingQueue.Clear();
+                }
                 m_bgworker.CancelAsync();
             }
         }
@@ -155,11 +167,6 @@ namespace NetworkModule
 
         void dataloader_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            if (m_CurrentLoader.OnCompleted != null)
-            {
-                m_CurrentLoader.OnCompleted();
-            }
-
             if (WorkerCompleted != null)
             {
                 WorkerCompleted(sender, e);
