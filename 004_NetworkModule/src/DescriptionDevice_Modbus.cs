@@ -77,10 +77,12 @@ namespace NetworkModule
                 return false;
 
             foreach (XmlNode node in categoryNodes) {
-                // int.Parse throws on a missing or non-numeric "no" attribute, and Dictionary.Add
-                // throws on a repeated number. Neither is caught, so both escape Load instead of
-                // returning false.
-                int no = int.Parse(node.Attributes["no"].Value);
+                // A missing or non-numeric "no" attribute, or a repeated number, makes Load
+                // return false.
+                XmlAttribute noAttr = node.Attributes["no"];
+                int no;
+                if ((noAttr == null) || !int.TryParse(noAttr.Value, out no) || dict.ContainsKey(no))
+                    return false;
                 string name;
                 DescriptionBase.GetElementStringWithLang(node, "Name", language, false, out name);
 
