@@ -62,6 +62,9 @@ namespace NetworkModule
                         // "model_A_Ver1.2.xml", the form FindResourceFile accepts.
                         list.Add( new MODELDESCSTREAM(){ identity=desc_id, name=rcName.Substring( "NetworkModule.modeldesc.".Length ), filestream=stream });
                     }
+                    else {
+                        stream.Dispose();
+                    }
                 }
             }
 
@@ -97,9 +100,9 @@ namespace NetworkModule
                 // Descending order. An empty FWVersion goes after any non-empty one. Otherwise
                 // elements are compared in order, and the larger element wins at the first
                 // difference. When all of a's elements match and b is shorter, a goes first. When
-                // they are equal or a is shorter, a goes after b.
+                // a is shorter, a goes after b; equal versions compare as 0.
                 list.Sort((MODELDESCSTREAM a, MODELDESCSTREAM b) => {
-                    if (a.identity.FWVersion.Length == 0) return 1;
+                    if (a.identity.FWVersion.Length == 0) return (b.identity.FWVersion.Length == 0) ? 0 : 1;
                     if (b.identity.FWVersion.Length == 0) return -1;
 
                     for (int i=0; i<a.identity.FWVersion.Length; ++i) {
@@ -108,7 +111,7 @@ namespace NetworkModule
                         if (a.identity.FWVersion[i] < b.identity.FWVersion[i]) return 1;
                         else if (a.identity.FWVersion[i] > b.identity.FWVersion[i]) return -1;
                     }
-                    return 1;
+                    return (a.identity.FWVersion.Length < b.identity.FWVersion.Length) ? 1 : 0;
                 } );
 
                 // The candidates not chosen are closed, so a later lookup can open them again.
