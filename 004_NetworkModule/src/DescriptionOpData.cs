@@ -53,7 +53,7 @@ namespace NetworkModule
                 // gives 0x200003. A missing or unparsable address gives 0, and an unparsable sub
                 // leaves the address unshifted.
                 DescriptionBase.GetElementHexValue(nodeItem, "Speed", false, out unsignedSpeedAddress);
-                XmlAttribute attrSub = nodeItem.SelectSingleNode("Speed").Attributes["sub"];
+                XmlAttribute attrSub = nodeItem.SelectSingleNode("Speed/@sub") as XmlAttribute;
                 if (attrSub != null && int.TryParse(attrSub.Value, out intValue))
                 {
                     // Only the low eight bits of sub are kept, so a sub of 258 adds 0x02.
@@ -61,21 +61,21 @@ namespace NetworkModule
                 }
 
                 DescriptionBase.GetElementHexValue(nodeItem, "Accel", false, out unsignedAccelAddress);
-                attrSub = nodeItem.SelectSingleNode("Accel").Attributes["sub"];
+                attrSub = nodeItem.SelectSingleNode("Accel/@sub") as XmlAttribute;
                 if (attrSub != null && int.TryParse(attrSub.Value, out intValue))
                 {
                     unsignedAccelAddress = ((unsignedAccelAddress << 8) | (byte)intValue);
                 }
 
                 DescriptionBase.GetElementHexValue(nodeItem, "Decel", false, out unsignedDecelAddress);
-                attrSub = nodeItem.SelectSingleNode("Decel").Attributes["sub"];
+                attrSub = nodeItem.SelectSingleNode("Decel/@sub") as XmlAttribute;
                 if (attrSub != null && int.TryParse(attrSub.Value, out intValue))
                 {
                     unsignedDecelAddress = ((unsignedDecelAddress << 8) | (byte)intValue);
                 }
 
                 DescriptionBase.GetElementHexValue(nodeItem, "Torque", false, out unsignedTorqueAddress);
-                attrSub = nodeItem.SelectSingleNode("Torque").Attributes["sub"];
+                attrSub = nodeItem.SelectSingleNode("Torque/@sub") as XmlAttribute;
                 if (attrSub != null && int.TryParse(attrSub.Value, out intValue))
                 {
                     unsignedTorqueAddress = ((unsignedTorqueAddress << 8) | (byte)intValue);
