@@ -234,7 +234,7 @@ namespace NetworkModule
 			int ret = a.Network.CompareTo(b.Network);
 			if (ret != 0) return ret;
 
-			ret = (int)a.ProductCode - (int)b.ProductCode;
+			ret = a.ProductCode.CompareTo(b.ProductCode);
 			if (ret != 0) return ret;
 
 			// Firmware sorts descending: a higher element puts its identity first, and when one
@@ -256,8 +256,8 @@ namespace NetworkModule
 			}
 			else
 			{
-				if (a.FWVersion.Length == 0) return 1;
-				if (b.FWVersion.Length == 0) return -1;
+				if (b.FWVersion.Length > 0) return 1;
+				if (a.FWVersion.Length > 0) return -1;
 			}
 
 			// Hardware values also sort descending, but here the shorter array comes first when
@@ -279,12 +279,12 @@ namespace NetworkModule
 			}
 			else
 			{
-				if (a.HWVersion.Length == 0) return 1;
-				if (b.HWVersion.Length == 0) return -1;
+				if (b.HWVersion.Length > 0) return 1;
+				if (a.HWVersion.Length > 0) return -1;
 			}
 
 			// Reached only when network, product code and all compared version elements are equal
-			// and neither side has an empty version array.
+			// and each version array is empty on both sides or non-empty on both.
 			return 0;
 		}
 
