@@ -84,10 +84,10 @@ namespace NetworkModule
         sbyte m_nModeOfOperationDisplay_backup = sbyte.MaxValue;
 
         /// <summary>
-        /// Next time the port diagnostics may be read. MaxValue lets the first enabled call
+        /// Next time the port diagnostics may be read. MinValue lets the first enabled call
         /// through.
         /// </summary>
-        DateTime m_timeNetworkStatusUpdate = DateTime.MaxValue;
+        DateTime m_timeNetworkStatusUpdate = DateTime.MinValue;
 
 
         #region ECATOBJID_코드
@@ -592,6 +592,10 @@ namespace NetworkModule
                     }
 
                 }
+                if (modeOp == null)
+                {
+                    return;
+                }
                 // The watch pack is cleared and refilled. Watch entries not found in the tree are
                 // dropped.
                 m_EtherCATWatchPack.Clear();
@@ -649,7 +653,7 @@ namespace NetworkModule
         {
             // Reads happen only while bUpdateECATNetworkStatus is set. The timestamp is moved one
             // second ahead after every attempt, whether or not the register reads succeeded.
-            if (bUpdateECATNetworkStatus && m_timeNetworkStatusUpdate > DateTime.Now)
+            if (bUpdateECATNetworkStatus && m_timeNetworkStatusUpdate <= DateTime.Now)
             {
                 byte[] port_error_counters;
                 if (Comm.Command_ECAT_ReadECATRegister(0x110, 2, out port_error_counters))
