@@ -644,7 +644,7 @@ namespace NetworkModule
                 return x.Address == 8;
             });
             str = this.m_DeviceDescription.DeviceInformation.ModelName;
-            string input = register.ConvertToComment((int) base.MotorNo);
+            string input = (register != null) ? register.ConvertToComment((int) base.MotorNo) : "";
             Regex regex = new Regex(@"(\d)+W");
             Match match = regex.Match(input);
             if ((str.Length > 0) && match.Success)
@@ -844,8 +844,14 @@ namespace NetworkModule
                     }
                     // The base speed limits are copied from the cached limit registers once the
                     // loop has finished, or after it stopped early.
-                    base.SpeedUpperLimit = this.m_regSpeedUpperLimit.Value;
-                    base.SpeedLowerLimit = this.m_regSpeedLowerLimit.Value;
+                    if (this.m_regSpeedUpperLimit != null)
+                    {
+                        base.SpeedUpperLimit = this.m_regSpeedUpperLimit.Value;
+                    }
+                    if (this.m_regSpeedLowerLimit != null)
+                    {
+                        base.SpeedLowerLimit = this.m_regSpeedLowerLimit.Value;
+                    }
                 }
                 // The loaded flag is set even when a read failed; only e.Result reports the
                 // failure.
