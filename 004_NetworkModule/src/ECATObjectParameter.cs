@@ -139,11 +139,6 @@ namespace NetworkModule
             if (Object.Value != value)
             {
                 Object.UpdateValue(value, bModified);
-
-                if (ParameterUpdated!= null)
-                {
-                    ParameterUpdated(this, new ParameterUpdatedEventArgs(this));
-                }
             }
         }
 
