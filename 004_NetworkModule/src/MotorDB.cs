@@ -710,7 +710,7 @@ namespace NetworkModule
             string modelName = "";
             var motorNo = m_DeviceDescription.MotionObjects.Find((x) => x.Name.Equals("OBJ_DRV_MOTORNO"));
             modelName = m_DeviceDescription.DeviceInformation.ModelName;
-            string motorName = motorNo.ConvertToComment((int)MotorNo);
+            string motorName = (motorNo != null) ? motorNo.ConvertToComment((int)MotorNo) : "";
 
             // Matches the first run of digits followed by W. The trailing W is removed below
             // before the digits are used.
@@ -994,12 +994,12 @@ namespace NetworkModule
                     // Scales each time by the speed upper limit over the jog speed, using integer
                     // division. For example, a time of 5 with an upper limit of 4000 and a speed
                     // of 1000 gives 5 × 100 × 4000 / 1000 = 2000.
-                    var AccelTime = m_JogAccelTime * 100 * m_objSpeedUpperLimit.Value / m_JogOperationSpeed;
-                    var DecelTime = m_JogDecelTime * 100 * m_objSpeedUpperLimit.Value / m_JogOperationSpeed;
+                    var AccelTime = (m_JogOperationSpeed == 0) ? 0 : m_JogAccelTime * 100 * m_objSpeedUpperLimit.Value / m_JogOperationSpeed;
+                    var DecelTime = (m_JogOperationSpeed == 0) ? 0 : m_JogDecelTime * 100 * m_objSpeedUpperLimit.Value / m_JogOperationSpeed;
 
                     if (m_objJogSpeed != null) WriteMotionObjectValue(m_objJogSpeed, value);
-                    if (m_objJogAccelTime != null) WriteMotionObjectValue(m_objJogAccelTime, AccelTime);
-                    if (m_objJogDecelTime != null) WriteMotionObjectValue(m_objJogDecelTime, DecelTime);
+                    if (m_objJogAccelTime != null && m_JogOperationSpeed != 0) WriteMotionObjectValue(m_objJogAccelTime, AccelTime);
+                    if (m_objJogDecelTime != null && m_JogOperationSpeed != 0) WriteMotionObjectValue(m_objJogDecelTime, DecelTime);
                 }
             }
         }
@@ -1013,12 +1013,12 @@ namespace NetworkModule
                 m_JogAccelTime = value;
                 if (IsConnected)
                 {
-                    var AccelTime = m_JogAccelTime * 100 * m_objSpeedUpperLimit.Value / m_JogOperationSpeed;
-                    var DecelTime = m_JogDecelTime * 100 * m_objSpeedUpperLimit.Value / m_JogOperationSpeed;
+                    var AccelTime = (m_JogOperationSpeed == 0) ? 0 : m_JogAccelTime * 100 * m_objSpeedUpperLimit.Value / m_JogOperationSpeed;
+                    var DecelTime = (m_JogOperationSpeed == 0) ? 0 : m_JogDecelTime * 100 * m_objSpeedUpperLimit.Value / m_JogOperationSpeed;
 
                     if(m_objJogSpeed != null) WriteMotionObjectValue(m_objJogSpeed, m_JogOperationSpeed);
-                    if(m_objJogAccelTime != null) WriteMotionObjectValue(m_objJogAccelTime, AccelTime);
-                    if(m_objJogDecelTime != null) WriteMotionObjectValue(m_objJogDecelTime, DecelTime);
+                    if(m_objJogAccelTime != null && m_JogOperationSpeed != 0) WriteMotionObjectValue(m_objJogAccelTime, AccelTime);
+                    if(m_objJogDecelTime != null && m_JogOperationSpeed != 0) WriteMotionObjectValue(m_objJogDecelTime, DecelTime);
                 }
             }
         }
@@ -1032,12 +1032,12 @@ namespace NetworkModule
                 m_JogDecelTime = value;
                 if (IsConnected)
                 {
-                    var AccelTime = m_JogAccelTime * 100 * m_objSpeedUpperLimit.Value / m_JogOperationSpeed;
-                    var DecelTime = m_JogDecelTime * 100 * m_objSpeedUpperLimit.Value / m_JogOperationSpeed;
+                    var AccelTime = (m_JogOperationSpeed == 0) ? 0 : m_JogAccelTime * 100 * m_objSpeedUpperLimit.Value / m_JogOperationSpeed;
+                    var DecelTime = (m_JogOperationSpeed == 0) ? 0 : m_JogDecelTime * 100 * m_objSpeedUpperLimit.Value / m_JogOperationSpeed;
 
                     if (m_objJogSpeed != null) WriteMotionObjectValue(m_objJogSpeed, m_JogOperationSpeed);
-                    if (m_objJogAccelTime != null) WriteMotionObjectValue(m_objJogAccelTime, AccelTime);
-                    if (m_objJogDecelTime != null) WriteMotionObjectValue(m_objJogDecelTime, DecelTime);
+                    if (m_objJogAccelTime != null && m_JogOperationSpeed != 0) WriteMotionObjectValue(m_objJogAccelTime, AccelTime);
+                    if (m_objJogDecelTime != null && m_JogOperationSpeed != 0) WriteMotionObjectValue(m_objJogDecelTime, DecelTime);
                 }
             }
         }
