@@ -1,7 +1,7 @@
 /*
  * Mirrors a MotionObject's value into a position-display item, keeping the formatted text in Value
  * and the integer in RawValue. Each constructor subscribes to MotionObjectValueUpdated and takes
- * an initial snapshot through the object's ToString. Each later event reformats only when the
+ * an initial snapshot, formatted as later updates are. Each later event reformats only when the
  * integer really changed, choosing between the value's comment, plain formatting, or the scale
  * factor given at construction.
  */
@@ -19,7 +19,7 @@ namespace NetworkModule
             m_object.MotionObjectValueUpdated += OnObjectValueUpdated;
 
             m_value = m_object.Value;
-            Value = m_object.ToString();
+            Value = FormatValue();
             RawValue = m_value;
 
             m_ScaleOperator = SCALEOPERATOR.NONE;
@@ -31,12 +31,12 @@ namespace NetworkModule
             m_object = obj;
             m_object.MotionObjectValueUpdated += OnObjectValueUpdated;
 
-            m_value = m_object.Value;
-            Value = m_object.ToString();
-            RawValue = m_value;
-
             m_ScaleOperator = scale;
             m_nScaleValue = nScaleValue;
+
+            m_value = m_object.Value;
+            Value = FormatValue();
+            RawValue = m_value;
         }
 
         #endregion
@@ -54,26 +54,20 @@ namespace NetworkModule
             if (m_value != m_object.Value)
             {
                 m_value = m_object.Value;
-
-                if (m_object.CommentType != COMMENT_TYPE.NONE)
-                {
-                    Value = m_object.ConvertToComment(m_value);
-                }
-                else if (m_ScaleOperator == SCALEOPERATOR.NONE)
-                {
-                    Value = m_object.ToString();
-                }
-                else if (m_ScaleOperator == SCALEOPERATOR.MULTIPLY)
-                {
-                    Value = (m_value * m_nScaleValue).ToString();
-                }
-                else if (m_ScaleOperator == SCALEOPERATOR.DIVIDE)
-                {
-                    Value = (m_value / (float)m_nScaleValue).ToString("F2");
-                }
-
+                Value = FormatValue();
                 RawValue = m_value;
             }
+        }
+
+        private string FormatValue()
+        {
+            if (m_object.CommentType != COMMENT_TYPE.NONE)
+                return m_object.ConvertToComment(m_value);
+            if (m_ScaleOperator == SCALEOPERATOR.MULTIPLY)
+                return (m_value * m_nScaleValue).ToString();
+            if (m_ScaleOperator == SCALEOPERATOR.DIVIDE)
+                return (m_value / (float)m_nScaleValue).ToString("F2");
+            return m_object.ToString();
         }
 
         #endregion
