@@ -104,7 +104,7 @@ namespace AlriNo {
 
     private void comboBoxNewValue_TextUpdate(object sender, EventArgs e) {
       int value;
-      // Runs on every typed edit, so Write stays enabled only while the text parses and, for typed
+      // Runs on every typed edit and list pick, so Write stays enabled only while the text parses and, for typed
       // numbers, is in range.
       buttonWrite.Enabled = GetValue(out value);
     }
@@ -243,6 +243,7 @@ namespace AlriNo {
       this.comboBoxNewValue.FormattingEnabled = true;
       this.comboBoxNewValue.Name = "comboBoxNewValue";
       this.comboBoxNewValue.TextUpdate += new System.EventHandler(this.comboBoxNewValue_TextUpdate);
+      this.comboBoxNewValue.SelectedIndexChanged += new System.EventHandler(this.comboBoxNewValue_TextUpdate);
       // 
       // buttonWrite
       // 
