@@ -413,9 +413,10 @@ namespace AlriNo {
         /// current array; it does not reload the history first.
         /// </summary>
         private void ExportToFile(HISTORYTYPE type, string filepathname) {
+            StreamWriter writer = null;
             try {
                 // The false argument overwrites any existing file rather than appending to it.
-                StreamWriter writer = new StreamWriter(filepathname, false);
+                writer = new StreamWriter(filepathname, false);
 
                 // Starts as the alarm array so the variable is assigned on every path before the
                 // switch picks the requested one.
@@ -459,6 +460,9 @@ namespace AlriNo {
                 MessageBox.Show(Properties.Resources.Message_History_Export_Success, Properties.Resources.MessageTitle_History_Export);
             }
             catch (Exception) {
+                if (writer != null) {
+                    try { writer.Dispose(); } catch (IOException) { }
+                }
                 MessageBox.Show(Properties.Resources.Message_History_Export_Fail, Properties.Resources.MessageTitle_History_Export, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
