@@ -147,11 +147,6 @@ namespace NetworkModule
             if (Register.Value != value)
             {
                 Register.UpdateValue(value, bModified);
-
-                if (ParameterUpdated != null)
-                {
-                    ParameterUpdated(this, new ParameterUpdatedEventArgs(this));
-                }
             }
         }
 
