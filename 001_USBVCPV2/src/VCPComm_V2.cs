@@ -1168,7 +1168,7 @@ namespace USB_VCP_V2
 
         /// <summary>
         /// The len argument, not block.Length, goes into DataLength, together with block.data. The
-        /// default 50 ms wait applies, and the reply is taken as an acknowledgement without being
+        /// reply is awaited for up to 1 s, and it is taken as an acknowledgement without being
         /// checked.
         /// </summary>
         public bool Command_Memory_Write(byte location, UInt32 address, UInt32 len, MEMORY_DATA_BLOCK block)
@@ -1183,7 +1183,7 @@ namespace USB_VCP_V2
 
             bool bSent = false;
 
-            PACKET_V2_BASE packetRecv = SendAndWaitPacket(packetSend);
+            PACKET_V2_BASE packetRecv = SendAndWaitPacket(packetSend, 1000);
             if (packetRecv != null)
             {
                 PACKET_V2_MEMORY recvpacket = new PACKET_V2_MEMORY(packetRecv);
@@ -1326,7 +1326,7 @@ namespace USB_VCP_V2
         }
 
         /// <summary>
-        /// Writes one chunk at address with len bytes from buffer. The default 50 ms wait applies,
+        /// Writes one chunk at address with len bytes from buffer. It waits up to 1 s for the reply,
         /// and any reply counts as accepted.
         /// </summary>
         public bool Command_Firmware_Write(UInt32 address, UInt32 len, byte[] buffer)
@@ -1340,7 +1340,7 @@ namespace USB_VCP_V2
             packetSend.DataLength = len;
             packetSend.PutBuffer(buffer);
 
-            packetRecv = SendAndWaitPacket(packetSend);
+            packetRecv = SendAndWaitPacket(packetSend, 1000);
             if (packetRecv != null)
             {
                 PACKET_V2_FIRMWARE recvpacket = new PACKET_V2_FIRMWARE(packetRecv);
