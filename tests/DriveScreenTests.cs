@@ -20,15 +20,18 @@ namespace AlriNo.Tests
         }
 
         /// <summary>
-        /// Enters the text into the edit dialog (or picks it from its value list) and presses
-        /// Write.
+        /// Types the text into the edit dialog (or types text that is no value and then picks the
+        /// text from the value list) and presses Write if it is enabled.
         /// </summary>
         static void Write(Form form, string text)
         {
             var combo = Ui.Get<ComboBox>(form, "comboBoxNewValue");
-            if (combo.Items.Contains(text)) combo.SelectedItem = text; else combo.Text = text;
+            bool picked = combo.Items.Contains(text);
+            combo.Text = picked ? "?" : text;
             Ui.Call(form, "comboBoxNewValue_TextUpdate", combo, EventArgs.Empty);
-            Ui.Call(form, "buttonWrite_Click", null, EventArgs.Empty);
+            if (picked) combo.SelectedItem = text;
+            if (Ui.Get<Button>(form, "buttonWrite").Enabled)
+                Ui.Call(form, "buttonWrite_Click", null, EventArgs.Empty);
             if (form.DialogResult != DialogResult.OK) form.Close();
         }
 
