@@ -8,6 +8,6 @@ out=$(mktemp)
 exec 3> >(python3 stubs/drive/drive.py --network "${1:-modbus}" "${@:2}" > "$out")
 until [ -s "$out" ]; do sleep 0.1; done
 echo "Stand-in drive on port: $(head -1 "$out")"
-LD_PRELOAD=$PWD/stubs/drive/bin/libmodemlines.so mono 003_AlriNo/bin/Debug/net48/AlriNo.exe || true
+LD_PRELOAD=$PWD/stubs/drive/bin/libmodemlines.so mono AlriNo/bin/Debug/net48/AlriNo.exe || true
 exec 3>&-
 rm -f "$out"

@@ -1,4 +1,4 @@
-// The device model (004): the description lookup of the connect flow.
+// The device model (NetworkModule): the description lookup of the connect flow.
 using System.IO;
 using NetworkModule;
 using Xunit;
@@ -14,7 +14,7 @@ namespace AlriNo.Tests
             // second lookup can open it.
             string dir = Path.Combine(Path.GetDirectoryName(typeof(DescriptionManager).Assembly.Location), "modeldesc");
             Directory.CreateDirectory(dir);
-            File.Copy(Path.Combine(StandInDrive.RepoRoot, "004_NetworkModule/modeldesc/model_SPEED_ModbusRTU_Ver1.0.xml"), Path.Combine(dir, "model_SPEED_ModbusRTU_Ver1.0.xml"), true);
+            File.Copy(Path.Combine(StandInDrive.RepoRoot, "NetworkModule/modeldesc/model_SPEED_ModbusRTU_Ver1.0.xml"), Path.Combine(dir, "model_SPEED_ModbusRTU_Ver1.0.xml"), true);
             try
             {
                 var id = new DEVICE_IDENTITY("USB_V2", "ModbusRTU", 0x12345678, new uint[] { 1, 2, 0 }, new uint[] { 1, 0 });

@@ -1,4 +1,4 @@
-// The EtherCAT screens (003): monitor, object list, PDO mapping, network status, diagnosis
+// The EtherCAT screens (AlriNo): monitor, object list, PDO mapping, network status, diagnosis
 // history, motion objects and the value editor, each opened from the main window's Screens menu.
 using System;
 using System.Collections.Generic;

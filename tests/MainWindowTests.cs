@@ -1,4 +1,4 @@
-// The main window (003): connect to a drive, show what it is, disconnect.
+// The main window (AlriNo): connect to a drive, show what it is, disconnect.
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;

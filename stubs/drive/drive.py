@@ -2,14 +2,14 @@
 # Stand-in for the SPEED motor drive, which is not here. It answers the drive's serial protocol on
 # one end of a socat pseudo-terminal pair and prints the other end's path (the port the program
 # opens) as its first stdout line. Registers, parameters, EtherCAT objects, motion objects and
-# motor-DB entries are seeded from the program's own description XML (004_NetworkModule/modeldesc);
+# motor-DB entries are seeded from the program's own description XML (NetworkModule/modeldesc);
 # the histories start from history.txt beside this file. Status values move with the jog command,
 # and LOG_MSG frames go out now and then. It ends on SIGTERM/SIGINT or when a piped stdin closes.
 import argparse, os, random, select, shutil, signal, stat, struct, subprocess, sys, tempfile, time, tty
 import xml.etree.ElementTree as ET
 
 HERE = os.path.dirname(os.path.abspath(__file__))
-DESC = os.path.join(HERE, '..', '..', '004_NetworkModule', 'modeldesc')
+DESC = os.path.join(HERE, '..', '..', 'NetworkModule', 'modeldesc')
 MODEL = {'modbus': 'model_SPEED_ModbusRTU_Ver1.0.xml', 'ethercat': 'model_SPEED_EtherCAT_Ver1.0.xml'}
 M32 = 0xFFFFFFFF
 LIFE0 = 3217000  # lifetime seconds the drive had before this run
