@@ -258,21 +258,21 @@ namespace NetworkModule
                 {
                     base.DirectInputStatus[i].UpdateValue(base.DirectIO);
                 }
-                for (int j = 0; j < base.DirectOutputStatus.Count; j++)
+                for (int i = 0; i < base.DirectOutputStatus.Count; i++)
                 {
-                    base.DirectOutputStatus[j].UpdateValue(base.DirectIO);
+                    base.DirectOutputStatus[i].UpdateValue(base.DirectIO);
                 }
-                for (int m = 0; m < base.NETCommandStatus.Count; m++)
+                for (int i = 0; i < base.NETCommandStatus.Count; i++)
                 {
-                    base.NETCommandStatus[m].UpdateValue(base.NETCommand);
+                    base.NETCommandStatus[i].UpdateValue(base.NETCommand);
                 }
-                for (int n = 0; n < base.NETStatusStatus1.Count; n++)
+                for (int i = 0; i < base.NETStatusStatus1.Count; i++)
                 {
-                    base.NETStatusStatus1[n].UpdateValue(base.NETStatus1);
+                    base.NETStatusStatus1[i].UpdateValue(base.NETStatus1);
                 }
-                for (int num2 = 0; num2 < base.NETStatusStatus2.Count; num2++)
+                for (int i = 0; i < base.NETStatusStatus2.Count; i++)
                 {
-                    base.NETStatusStatus2[num2].UpdateValue(base.NETStatus2);
+                    base.NETStatusStatus2[i].UpdateValue(base.NETStatus2);
                 }
             }
         }
@@ -297,9 +297,9 @@ namespace NetworkModule
                 // set. For example, NETStatus1 0x0006 gives 6 & 3 = 2 and NETStatus2 0x0001 gives
                 // 1, so the result is true, while NETStatus1 0x0003 gives 3 and the result is
                 // false.
-                int num = this.m_regNETStatus1.Value & 3;
-                int num2 = this.m_regNETStatus2.Value & 1;
-                return (((num == 1) || (num == 2)) && (num2 == 1));
+                int status1 = this.m_regNETStatus1.Value & 3;
+                int status2 = this.m_regNETStatus2.Value & 1;
+                return (((status1 == 1) || (status1 == 2)) && (status2 == 1));
             }
             return false;
         }
@@ -635,7 +635,7 @@ namespace NetworkModule
 
         public override string GetModelLongName()
         {
-            string str = "";
+            string modelName = "";
             // The long name is the model name plus the wattage digits from the motor comment. For
             // example, model "ABC" with a comment holding "200W" matches "200W", drops the W and
             // returns "ABC-200-C". If the model name is empty or no digits-then-W text is found,
@@ -643,20 +643,20 @@ namespace NetworkModule
             DescriptionRegister register = this.m_DeviceDescription.Registers.Find(delegate(DescriptionRegister x) {
                 return x.Address == 8;
             });
-            str = this.m_DeviceDescription.DeviceInformation.ModelName;
-            string input = (register != null) ? register.ConvertToComment((int) base.MotorNo) : "";
+            modelName = this.m_DeviceDescription.DeviceInformation.ModelName;
+            string motorName = (register != null) ? register.ConvertToComment((int) base.MotorNo) : "";
             Regex regex = new Regex(@"(\d)+W");
-            Match match = regex.Match(input);
-            if ((str.Length > 0) && match.Success)
+            Match match = regex.Match(motorName);
+            if ((modelName.Length > 0) && match.Success)
             {
-                input = match.Value;
-                if (input.EndsWith("W"))
+                motorName = match.Value;
+                if (motorName.EndsWith("W"))
                 {
-                    input = input.Substring(0, input.Length - 1);
+                    motorName = motorName.Substring(0, motorName.Length - 1);
                 }
-                str = str + string.Format("-{0}-C", input);
+                modelName = modelName + string.Format("-{0}-C", motorName);
             }
-            return str;
+            return modelName;
         }
 
         public override void BuildDeviceInfoTable()
@@ -812,8 +812,8 @@ namespace NetworkModule
             // Runs as the loader's DoWork. Its sender is the background worker when progress
             // reporting is used, and e.Result carries success back to the loader.
             BackgroundWorker worker = sender as BackgroundWorker;
-            bool flag = true;
-            int num = 0;
+            bool bResult = true;
+            int nRead = 0;
             if ((base.Comm == null) || !base.Comm.IsConnected)
             {
                 e.Result = false;
@@ -831,15 +831,15 @@ namespace NetworkModule
                         if (!this.ReadModbusRegisterValue(register, false))
                         {
                             base.m_UILogger.Error("Loading is cancelled because Register read failed.");
-                            flag = false;
+                            bResult = false;
                             break;
                         }
-                        num++;
+                        nRead++;
                         if ((worker != null) && worker.WorkerReportsProgress)
                         {
                             // Progress is a whole percent of the description's register count. For
                             // example, 45 of 150 registers gives 4500 / 150 = 30.
-                            worker.ReportProgress((100 * num) / this.m_DeviceDescription.Registers.Count, "LoadModbusRegisters");
+                            worker.ReportProgress((100 * nRead) / this.m_DeviceDescription.Registers.Count, "LoadModbusRegisters");
                         }
                     }
                     // The base speed limits are copied from the cached limit registers once the
@@ -857,7 +857,7 @@ namespace NetworkModule
                 // failure.
                 this.ModbusRegisterLoaded = true;
                 this.BuildDeviceInfoTable();
-                e.Result = flag;
+                e.Result = bResult;
             }
         }
 
@@ -867,19 +867,19 @@ namespace NetworkModule
             {
                 return false;
             }
-            uint num;
-            byte num2;
+            uint value;
+            byte result;
             // Returns false if the link is down, the request fails or the returned status byte is
             // nonzero. In each of those cases the register keeps its old value.
-            if (!Comm.Command_ReadModbusRegister((ushort) reg.Address, out num, out num2, bPrintLog))
+            if (!Comm.Command_ReadModbusRegister((ushort) reg.Address, out value, out result, bPrintLog))
             {
                 return false;
             }
-            if (num2 != 0)
+            if (result != 0)
             {
                 return false;
             }
-            reg.UpdateValue((int) num, false);
+            reg.UpdateValue((int) value, false);
             return true;
         }
 
@@ -889,62 +889,62 @@ namespace NetworkModule
             {
                 return false;
             }
-            uint num;
-            byte num2;
-            // On success the register takes the value the drive echoed back in num, not newvalue,
-            // so the cache matches what the drive accepted.
-            if (!Comm.Command_WriteModbusRegister((ushort) reg.Address, (uint) newvalue, out num, out num2))
+            uint recvvalue;
+            byte result;
+            // On success the register takes the value the drive echoed back in recvvalue, not
+            // newvalue, so the cache matches what the drive accepted.
+            if (!Comm.Command_WriteModbusRegister((ushort) reg.Address, (uint) newvalue, out recvvalue, out result))
             {
                 return false;
             }
-            if (num2 != 0)
+            if (result != 0)
             {
                 return false;
             }
-            reg.UpdateValue((int) num, true);
+            reg.UpdateValue((int) recvvalue, true);
             return true;
         }
 
         public override bool ReadMotorDBValue(MotorDB mdb, bool bPrintLog = true)
         {
-            uint num;
-            byte num2;
+            uint value;
+            byte result;
             // Motor DB entries use the drive-parameter commands, not Modbus register access, but
             // follow the same rule: a nonzero status byte counts as failure and leaves the entry
             // unchanged.
-            if (!Comm.Command_ReadDriveParam(mdb.Address, out num, out num2, bPrintLog))
+            if (!Comm.Command_ReadDriveParam(mdb.Address, out value, out result, bPrintLog))
             {
                 return false;
             }
-            if (num2 != 0)
+            if (result != 0)
             {
                 return false;
             }
-            mdb.UpdateValue((int) num);
+            mdb.UpdateValue((int) value);
             return true;
         }
 
         public override bool WriteMotorDBValue(MotorDB mdb, int value)
         {
-            uint num;
-            byte num2;
-            if (!Comm.Command_WriteDriveParam(mdb.Address, (uint) value, out num, out num2))
+            uint recvvalue;
+            byte result;
+            if (!Comm.Command_WriteDriveParam(mdb.Address, (uint) value, out recvvalue, out result))
             {
                 return false;
             }
-            if (num2 != 0)
+            if (result != 0)
             {
                 return false;
             }
-            mdb.UpdateValue((int) num);
+            mdb.UpdateValue((int) recvvalue);
             return true;
         }
 
         public override bool VerifyMotorDB()
         {
-            byte num;
+            byte errorcode;
             // Succeeds only when the verify command goes through and its status byte is zero.
-            return (Comm.Command_VerifyDriveParam(out num) && (num == 0));
+            return (Comm.Command_VerifyDriveParam(out errorcode) && (errorcode == 0));
         }
 
         public override bool SaveMotorDB()
@@ -958,15 +958,15 @@ namespace NetworkModule
             {
                 return false;
             }
-            uint num;
-            byte num2;
+            uint recvvalue;
+            byte result;
             // Writes 1 to MR_ALL_DATA_INIT_L. After the drive accepts it, every register's
             // modified mark is cleared, but the cached values are not read again here.
-            if (!Comm.Command_WriteModbusRegister(0x131, 1, out num, out num2))
+            if (!Comm.Command_WriteModbusRegister(0x131, 1, out recvvalue, out result))
             {
                 return false;
             }
-            if (num2 != 0)
+            if (result != 0)
             {
                 return false;
             }
@@ -1006,14 +1006,14 @@ namespace NetworkModule
             {
                 // The current command is read first so that it can be restored afterwards.
                 this.ReadModbusRegisterValue(this.m_regJogCmd, false);
-                int num = this.m_regJogCmd.Value;
+                int nJogCmd = this.m_regJogCmd.Value;
                 // The sequence is slow stop, then alarm reset, then back to 0 if remote control
                 // was off or to 0x80 if it was on. For example, a starting value of 0x81 ends at
                 // 0x80, so a running jog is stopped rather than resumed. The method returns true
                 // whenever the link and register are present, whatever the writes return.
                 this.WriteModbusRegisterValue(this.m_regJogCmd, 0x80);
                 this.WriteModbusRegisterValue(this.m_regJogCmd, 0x90);
-                this.WriteModbusRegisterValue(this.m_regJogCmd, (num == 0) ? 0 : 0x80);
+                this.WriteModbusRegisterValue(this.m_regJogCmd, (nJogCmd == 0) ? 0 : 0x80);
                 return true;
             }
             return false;
@@ -1180,9 +1180,9 @@ namespace NetworkModule
         {
             List<int> list = new List<int>();
             // Returns the category keys in the dictionary's enumeration order.
-            foreach (int num in this.m_DeviceDescription.ParamCategory.Keys)
+            foreach (int category in this.m_DeviceDescription.ParamCategory.Keys)
             {
-                list.Add(num);
+                list.Add(category);
             }
             return list.ToArray();
         }
@@ -1224,15 +1224,15 @@ namespace NetworkModule
                     uint index = item.Address - 0x834;
                     if (index < base.DirectInputStatus.Count)
                     {
-                        base.DirectInputStatus[(int) ((uint) index)].AssignValue = item.Value;
+                        base.DirectInputStatus[(int) index].AssignValue = item.Value;
                     }
                 }
                 else if ((item.Address >= 0x842) && (item.Address <= 0x843))
                 {
-                    uint num2 = item.Address - 0x842;
-                    if (num2 < base.DirectOutputStatus.Count)
+                    uint index = item.Address - 0x842;
+                    if (index < base.DirectOutputStatus.Count)
                     {
-                        base.DirectOutputStatus[(int) ((uint) num2)].AssignValue = item.Value;
+                        base.DirectOutputStatus[(int) index].AssignValue = item.Value;
                     }
                 }
             }
@@ -1242,9 +1242,9 @@ namespace NetworkModule
         {
             // The effective flags are read again after saving, so EffectiveC and EffectiveD
             // reflect the drive's state. The save result is returned whatever that read gives.
-            bool flag = Comm.Command_SaveModbusParam();
+            bool bSaved = Comm.Command_SaveModbusParam();
             this.ReadParameterEffective();
-            return flag;
+            return bSaved;
         }
 
         public override bool ApplyParameters()
@@ -1252,13 +1252,13 @@ namespace NetworkModule
             // Writes 1 to the register at 0x130 and then reads the effective flags again. It
             // returns false without writing if the description has no such register.
             Register reg = this.FindRegister(0x130);
-            bool flag = false;
+            bool bApplied = false;
             if (reg != null)
             {
-                flag = this.WriteModbusRegisterValue(reg, 1);
+                bApplied = this.WriteModbusRegisterValue(reg, 1);
                 this.ReadParameterEffective();
             }
-            return flag;
+            return bApplied;
         }
 
         public override RESULT_LOADFILE LoadParameterFile(string filename)
