@@ -72,9 +72,9 @@ namespace USB_VCP_V2
         {
             get
             {
-                var lenth = Length;
-                var data = new byte[lenth];
-                ReadFrameDataBuffer(OFFSET_REGDATA, data, 0, lenth);
+                var length = Length;
+                var data = new byte[length];
+                ReadFrameDataBuffer(OFFSET_REGDATA, data, 0, length);
                 return data;
             }
             set
