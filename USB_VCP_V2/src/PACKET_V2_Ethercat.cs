@@ -66,9 +66,9 @@ namespace USB_VCP_V2
                 info.Index = ReadFrameDataUint16(OFFSET_OBJ_INDEX);
                 info.MaxSubindex = ReadFrameDataUint8(OFFSET_OBJ_SUBINDEX);
                 info.ObjType = ReadFrameDataUint16(OFFSET_OBJ_RESULT);
-                info.Length = ReadFrameDataUint16((byte)(OFFSET_OBJ_RESULT + 2));
-                info.Access = ReadFrameDataUint16((byte)(OFFSET_OBJ_RESULT + 4));
-                info.Name = ReadFrameDataString((byte)(OFFSET_OBJ_RESULT + 6));
+                info.Length = ReadFrameDataUint16(OFFSET_OBJ_RESULT + 2);
+                info.Access = ReadFrameDataUint16(OFFSET_OBJ_RESULT + 4);
+                info.Name = ReadFrameDataString(OFFSET_OBJ_RESULT + 6);
 
                 return info;
             }
@@ -83,9 +83,9 @@ namespace USB_VCP_V2
                 info.Index = ReadFrameDataUint16(OFFSET_OBJ_INDEX);
                 info.Subindex = ReadFrameDataUint8(OFFSET_OBJ_SUBINDEX);
                 info.ObjType = ReadFrameDataUint16(OFFSET_OBJ_RESULT);
-                info.Length = ReadFrameDataUint16((byte)(OFFSET_OBJ_RESULT + 2));
-                info.Access = ReadFrameDataUint16((byte)(OFFSET_OBJ_RESULT + 4));
-                info.Name = ReadFrameDataString((byte)(OFFSET_OBJ_RESULT + 6));
+                info.Length = ReadFrameDataUint16(OFFSET_OBJ_RESULT + 2);
+                info.Access = ReadFrameDataUint16(OFFSET_OBJ_RESULT + 4);
+                info.Name = ReadFrameDataString(OFFSET_OBJ_RESULT + 6);
 
                 return info;
             }

@@ -91,7 +91,7 @@ namespace USB_VCP_V2
             { 
                 // Each ID goes in the upper half of its 4-byte slot; for example, i = 2 writes at
                 // 4 + 8 + 2 = 14.
-                WriteFrameDataUint16((byte)(OFFSET_OBJ_ID + (i * 4) + 2), objid[i]);
+                WriteFrameDataUint16(OFFSET_OBJ_ID + (i * 4) + 2, objid[i]);
             }
         }
 

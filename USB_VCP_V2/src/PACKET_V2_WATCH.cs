@@ -39,7 +39,7 @@ namespace USB_VCP_V2
         {
             // IDs beyond the fifteenth are ignored, and slots past objid.Length keep whatever they
             // already held.
-            int cnt = (objid.Length < (int)MAX_WATCH_COUNT) ? objid.Length : (int)MAX_WATCH_COUNT;
+            int cnt = (objid.Length < MAX_WATCH_COUNT) ? objid.Length : MAX_WATCH_COUNT;
 
             for (int i = 0; i < cnt; i++)
                 WriteFrameDataUint16(OFFSET_DATA + (i * 4) + 2, objid[i]);

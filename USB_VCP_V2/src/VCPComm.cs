@@ -330,7 +330,7 @@ namespace USB_VCP_V2
                             // Read may return fewer bytes than requested; the loop keeps asking
                             // for the remainder at the advanced offset until frame_length reaches
                             // zero.
-                            int lenRead = m_SerialPort.Read(framedata, cycle_count, (int)frame_length);
+                            int lenRead = m_SerialPort.Read(framedata, cycle_count, frame_length);
                             frame_length -= (byte)lenRead;
                             cycle_count += (byte)lenRead;
                         }
