@@ -79,15 +79,15 @@ namespace USB_VCP_V2
             get
             {
                 // Same byte layout as ObjectInfo, except that byte 6 lands in a Subindex field.
-                ECATOBJ_DESC info = new ECATOBJ_DESC();
-                info.Index = ReadFrameDataUint16(OFFSET_OBJ_INDEX);
-                info.Subindex = ReadFrameDataUint8(OFFSET_OBJ_SUBINDEX);
-                info.ObjType = ReadFrameDataUint16(OFFSET_OBJ_RESULT);
-                info.Length = ReadFrameDataUint16(OFFSET_OBJ_RESULT + 2);
-                info.Access = ReadFrameDataUint16(OFFSET_OBJ_RESULT + 4);
-                info.Name = ReadFrameDataString(OFFSET_OBJ_RESULT + 6);
+                ECATOBJ_DESC desc = new ECATOBJ_DESC();
+                desc.Index = ReadFrameDataUint16(OFFSET_OBJ_INDEX);
+                desc.Subindex = ReadFrameDataUint8(OFFSET_OBJ_SUBINDEX);
+                desc.ObjType = ReadFrameDataUint16(OFFSET_OBJ_RESULT);
+                desc.Length = ReadFrameDataUint16(OFFSET_OBJ_RESULT + 2);
+                desc.Access = ReadFrameDataUint16(OFFSET_OBJ_RESULT + 4);
+                desc.Name = ReadFrameDataString(OFFSET_OBJ_RESULT + 6);
 
-                return info;
+                return desc;
             }
         }
 
