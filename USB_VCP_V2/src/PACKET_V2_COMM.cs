@@ -102,23 +102,23 @@ namespace USB_VCP_V2
         /// </summary>
         public static uint[] ConvertVersionInfo(uint version)
         {
-            var lver = new List<uint>();
+            var versionParts = new List<uint>();
 
-            var ver8 = BitConverter.GetBytes(version);
-            var ffset = true;
+            var versionBytes = BitConverter.GetBytes(version);
+            var bSkippingFF = true;
 
-            for (var i = ver8.Length - 1; i >= 0; i--)
+            for (var i = versionBytes.Length - 1; i >= 0; i--)
             {
-                if (ver8[i] != 0xFF)
-                    ffset = false;
+                if (versionBytes[i] != 0xFF)
+                    bSkippingFF = false;
 
-                if (!ffset)
-                    lver.Add((UInt32)ver8[i]);
+                if (!bSkippingFF)
+                    versionParts.Add((UInt32)versionBytes[i]);
             }
 
-            lver.Reverse();
+            versionParts.Reverse();
 
-            return lver.ToArray();
+            return versionParts.ToArray();
         }
 
         #endregion
