@@ -113,7 +113,7 @@ namespace USB_VCP_V2
                     bSkippingFF = false;
 
                 if (!bSkippingFF)
-                    versionParts.Add((UInt32)versionBytes[i]);
+                    versionParts.Add(versionBytes[i]);
             }
 
             versionParts.Reverse();
