@@ -384,57 +384,57 @@ namespace USB_VCP_V2
             string[] aComPorts = SerialPort.GetPortNames();
             List<string> listFound = new List<string>();
 
-            string value;
+            string portName;
 
             RegistryKey rootKey = Registry.LocalMachine;
             // Walks Enum, then each bus key, then each matching VID and PID key, then each
             // instance key, and reads PortName from its "Device Parameters" subkey; missing keys
             // below the bus level are skipped.
-            RegistryKey declEnum = rootKey.OpenSubKey(@"SYSTEM\CurrentControlSet\Enum");
-            if (declEnum != null)
+            RegistryKey enumKey = rootKey.OpenSubKey(@"SYSTEM\CurrentControlSet\Enum");
+            if (enumKey != null)
             {
-                foreach (string keyName1 in declEnum.GetSubKeyNames())    // Usually "USB", "FTDIBUS"
+                foreach (string busKeyName in enumKey.GetSubKeyNames())    // Usually "USB", "FTDIBUS"
                 {
-                    RegistryKey decl1 = declEnum.OpenSubKey(keyName1);
-                    if (decl1 == null)
+                    RegistryKey busKey = enumKey.OpenSubKey(busKeyName);
+                    if (busKey == null)
                         break;
 
-                    foreach (string keyName2 in decl1.GetSubKeyNames())     // Devices
+                    foreach (string deviceKeyName in busKey.GetSubKeyNames())     // Devices
                     {
-                        if (keyName2 != null && keyName2.Length > 0 && rVIDPID.Match(keyName2).Success)
+                        if (deviceKeyName != null && deviceKeyName.Length > 0 && rVIDPID.Match(deviceKeyName).Success)
                         {
                             // VID & PID Matched
-                            RegistryKey decl2 = decl1.OpenSubKey(keyName2);
-                            if (decl2 != null)
+                            RegistryKey deviceKey = busKey.OpenSubKey(deviceKeyName);
+                            if (deviceKey != null)
                             {
-                                foreach (string keyName3 in decl2.GetSubKeyNames())
+                                foreach (string instanceKeyName in deviceKey.GetSubKeyNames())
                                 {
-                                    if (keyName3 != null && keyName3.Length > 0)
+                                    if (instanceKeyName != null && instanceKeyName.Length > 0)
                                     {
-                                        RegistryKey decl3 = decl2.OpenSubKey(keyName3);
-                                        if (decl3 != null)
+                                        RegistryKey instanceKey = deviceKey.OpenSubKey(instanceKeyName);
+                                        if (instanceKey != null)
                                         {
-                                            RegistryKey decl4 = decl3.OpenSubKey(@"Device Parameters");
-                                            if (decl4 != null)
+                                            RegistryKey paramsKey = instanceKey.OpenSubKey(@"Device Parameters");
+                                            if (paramsKey != null)
                                             {
-                                                value = (string)decl4.GetValue("PortName");
-                                                if (value != null && value.Length > 0 && Array.IndexOf(aComPorts, value) >= 0)
+                                                portName = (string)paramsKey.GetValue("PortName");
+                                                if (portName != null && portName.Length > 0 && Array.IndexOf(aComPorts, portName) >= 0)
                                                 {
-                                                    listFound.Add(value);
+                                                    listFound.Add(portName);
                                                 }
-                                                decl4.Close();
+                                                paramsKey.Close();
                                             }
-                                            decl3.Close();
+                                            instanceKey.Close();
                                         }
                                     }
                                 }
-                                decl2.Close();
+                                deviceKey.Close();
                             }
                         }
                     }   
-                    decl1.Close();
+                    busKey.Close();
                 }
-                declEnum.Close();
+                enumKey.Close();
             }
 
             return listFound;
