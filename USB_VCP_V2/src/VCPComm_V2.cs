@@ -119,17 +119,17 @@ namespace USB_VCP_V2
                     recvpacket.FrameSize = (byte)(recvlen);
                     // A frame whose version is not 2 is logged and skipped. The deadline is not
                     // extended for it, so a run of bad frames still ends at the current deadline.
-                    if (recvpacket.Version != 2)
+                    if (recvpacket.Version != PACKET_V2_BASE.PROTOCOL_VER)
                     {
                         bufferMsg = String.Format("RECV({0}) {1}", PacketCountRecved, recvpacket.ToShortString());
 
                         if (m_latestSendPacket != null)
                             bufferMsg += String.Format(" SEND({0}) [{1}] {2}", PacketCountSent, m_latestSendTime.ToString("HH:mm:ss.fff"), m_latestSendPacket.ToShortString());
 
-                        bufferMsg += String.Format(" >> Wrong version. (expect {0}, received {1})", (byte)2, recvpacket.Version);
+                        bufferMsg += String.Format(" >> Wrong version. (expect {0}, received {1})", PACKET_V2_BASE.PROTOCOL_VER, recvpacket.Version);
                         m_Logger.Warn(bufferMsg);
                     }
-                    else if (recvpacket.FrameSize != 64)
+                    else if (recvpacket.FrameSize != PACKET_V2_BASE.PACKET_FRAME_LENGTH)
                     {
                         // Only 64-byte frames are accepted. Frames of any other size are logged
                         // with the request in flight and skipped, and the deadline is left as it
@@ -139,7 +139,7 @@ namespace USB_VCP_V2
                         if (m_latestSendPacket != null)
                             bufferMsg += String.Format(" SEND({0}) [{1}] {2}", PacketCountSent, m_latestSendTime.ToString("HH:mm:ss.fff"), m_latestSendPacket.ToShortString());
 
-                        bufferMsg += String.Format(" >> wrong size. (expect {0}, received {1})", (byte)64, recvpacket.FrameSize);
+                        bufferMsg += String.Format(" >> wrong size. (expect {0}, received {1})", PACKET_V2_BASE.PACKET_FRAME_LENGTH, recvpacket.FrameSize);
                         m_Logger.Warn(bufferMsg);
                     }
                     else
@@ -1029,7 +1029,7 @@ namespace USB_VCP_V2
         /// <summary>
         /// Fixed block size of 32 offered to callers; the methods below do not enforce it.
         /// </summary>
-        public Byte MemoryBlockSize { get { return 32; } }
+        public Byte MemoryBlockSize { get { return PACKET_V2_MEMORY.MEMORY_BLOCK_SIZE; } }
         /// <summary>
         /// The map index travels in the Location field. The reply fills the ref outputs without any
         /// echo check; when no reply arrives, the ref values are left as the caller passed them.
@@ -1199,7 +1199,7 @@ namespace USB_VCP_V2
         /// Fixed firmware block size of 32 offered to callers; Command_Firmware_Write does not
         /// enforce it.
         /// </summary>
-        public Byte FirmwareBlockSize { get { return 32; } }
+        public Byte FirmwareBlockSize { get { return PACKET_V2_FIRMWARE.FIRMWARE_BLOCK_SIZE; } }
 
         /// <summary>
         /// The device's raw Result byte is passed out; the method does not interpret it. The return
