@@ -79,11 +79,11 @@ namespace USB_VCP_V2
         {
             // Deadline for the whole wait. Unexpected but well-formed frames push it out again, up
             // to a limit (see below).
-            var timer = DateTime.Now.AddMilliseconds(waittime);
+            var deadline = DateTime.Now.AddMilliseconds(waittime);
 
             // Counts well-formed frames that were not the reply, device log frames included. It
             // limits how often the deadline may be extended.
-            int restart = 0;
+            int unexpectedCount = 0;
             Int32 recvlen;
             String bufferMsg;
 
@@ -156,10 +156,10 @@ namespace USB_VCP_V2
                         }
                         else
                         {
-                            restart++;
+                            unexpectedCount++;
 
                             // A device log frame is handed to the reassembly queue rather than
-                            // reported as unexpected, but it still counts toward restart.
+                            // reported as unexpected, but it still counts toward unexpectedCount.
                             if (recvcmd == (byte)PACKET_V2_Command.LOG_MSG)
                             {
                                 PACKET_V2_LOGMSG logpacket = new PACKET_V2_LOGMSG(recvpacket);
@@ -182,14 +182,14 @@ namespace USB_VCP_V2
                                 recvMsg += String.Format(" >> NOT EXPECTED PACKET (expect {0:X2}, received {1:X2})", resp_cmd, recvcmd);
                             }
 
-                            // For the first 19 unexpected frames (restart 1 to 19), the deadline
+                            // For the first 19 unexpected frames (unexpectedCount 1 to 19), the deadline
                             // moves to a full waittime after the latest frame. From the 20th frame
                             // on it stays where it is. Example: waittime 50 ms, with log frames
                             // every 10 ms. Each of the first 19 frames resets the deadline, the
                             // 20th does not, so the wait ends about 50 ms after the 19th frame.
-                            if (restart < 20)
+                            if (unexpectedCount < 20)
                             {
-                                timer = DateTime.Now.AddMilliseconds(waittime);
+                                deadline = DateTime.Now.AddMilliseconds(waittime);
                             }
                         }
                     }
@@ -236,7 +236,7 @@ namespace USB_VCP_V2
                         m_Logger.Warn(bufferMsg);
                     }
                 }
-            } while (waittime != 0 && timer > DateTime.Now);
+            } while (waittime != 0 && deadline > DateTime.Now);
 
             // Only reply-expecting waits that end without a match get here with warnings: first
             // the collected unexpected frames, then one time-out line naming the request.
@@ -433,11 +433,11 @@ namespace USB_VCP_V2
             // Checks the link with NOK_NOK echo probes in two phases and returns true only after
             // 10 successes. The first phase counts any reply; the second counts only correct
             // echoes.
-            int success = 0;
+            int successCount = 0;
 
             // The 2-second deadline is fixed before the first phase, so the time the first five
             // probes take comes out of the same budget.
-            var timer = DateTime.Now.AddSeconds(2);
+            var deadline = DateTime.Now.AddSeconds(2);
 
             // Phase one sends five probes and counts any reply, even one with a wrong echo. With
             // fewer than 3 replies the method gives up at once and returns false.
@@ -446,27 +446,27 @@ namespace USB_VCP_V2
                 bool bcorrect;
                 if (Command_NokNok(out bcorrect))
                 {
-                    success++;
+                    successCount++;
                 }
             }
 
-            if (success < 3)
+            if (successCount < 3)
                 return false;
 
             // Phase two adds only correct echoes, and probes until the total reaches 10 or the
             // deadline passes. Example: 4 replies in phase one means 6 correct echoes must arrive
             // within what is left of the 2 seconds.
-            while (timer > DateTime.Now)
+            while (deadline > DateTime.Now)
             {
                 bool bcorrect;
                 if (Command_NokNok(out bcorrect))
                 {
-                    if (bcorrect == true && ++success >= 10)
+                    if (bcorrect == true && ++successCount >= 10)
                         break;
                 }
             }
 
-            return success >= 10;
+            return successCount >= 10;
         }
 
         #region COMMON Cmd
