@@ -554,7 +554,7 @@ namespace USB_VCP_V2
         {
             PACKET_V2_COMM packetSend = new PACKET_V2_COMM();
 
-            bool bSent = false;
+            bool bResult = false;
 
             Random rnd = new Random();
 
@@ -574,10 +574,10 @@ namespace USB_VCP_V2
                 {
                     bCorrect = true;
                 }
-                bSent = true;
+                bResult = true;
             }
 
-            return bSent;
+            return bResult;
         }
         /// <summary>
         /// The info type goes out in Data and the answer comes back in Data2. result is 0 when no
@@ -587,7 +587,7 @@ namespace USB_VCP_V2
         {
             PACKET_V2_COMM packetSend = new PACKET_V2_COMM();
 
-            bool bSent = false;
+            bool bResult = false;
 
             packetSend.Command = (byte)PACKET_V2_Command.GET_DEVINFO;
             packetSend.Data = (uint)infotype;
@@ -601,10 +601,10 @@ namespace USB_VCP_V2
 
                 result = recvpacket.Data2;
 
-                bSent = true;
+                bResult = true;
             }
 
-            return bSent;
+            return bResult;
         }
 
         /// <summary>
@@ -615,7 +615,7 @@ namespace USB_VCP_V2
         {
             PACKET_V2_COMM packetSend = new PACKET_V2_COMM();
 
-            bool result_bool = false;
+            bool bResult = false;
 
             packetSend.Command = (byte)PACKET_V2_Command.IS_FEATURE_AVAILABLE;
             packetSend.Data = (uint)feature;
@@ -629,10 +629,10 @@ namespace USB_VCP_V2
 
                 result = recvpacket.Data2;
 
-                result_bool = true;
+                bResult = true;
             }
 
-            return result_bool;
+            return bResult;
         }
 
         /// <summary>
@@ -648,7 +648,7 @@ namespace USB_VCP_V2
             packetSend.Data1 = data1;
             packetSend.Data2 = data2;
 
-            bool bSent = false;
+            bool bResult = false;
 
             recv1 = 0;
             recv2 = 0;
@@ -663,11 +663,11 @@ namespace USB_VCP_V2
                 {
                     recv1 = recvpacket.Data1;
                     recv2 = recvpacket.Data2;
-                    bSent = true;
+                    bResult = true;
                 }
             }
 
-            return bSent;
+            return bResult;
         }
 
         /// <summary>
@@ -681,7 +681,7 @@ namespace USB_VCP_V2
             packetSend.Command = (byte)PACKET_V2_Command.READ_MOBJINFO;
             packetSend.ID = objID;
 
-            bool bSent = false;
+            bool bResult = false;
 
             PACKET_V2_BASE packetRecv = SendAndWaitPacket(packetSend, 1000);
             if (packetRecv != null)
@@ -692,7 +692,7 @@ namespace USB_VCP_V2
                 if (objID == recvpacket.ID)
                 {
                     objinfo = recvpacket.ObjectInfo;
-                    bSent = true;
+                    bResult = true;
                 }
                 else
                 {
@@ -704,7 +704,7 @@ namespace USB_VCP_V2
                 objinfo = new MOBJINFO();
             }
 
-            return bSent;
+            return bResult;
         }
 
         /// <summary>
@@ -718,7 +718,7 @@ namespace USB_VCP_V2
             packetSend.Command = (byte)PACKET_V2_Command.READ_OBJECT;
             packetSend.ID = objID;
 
-            bool bSent = false;
+            bool bResult = false;
 
             value = 0;
 
@@ -729,11 +729,11 @@ namespace USB_VCP_V2
                 if (objID == recvpacket.ID)
                 {
                     value = recvpacket.Value;
-                    bSent = true;
+                    bResult = true;
                 }
             }
 
-            return bSent;
+            return bResult;
         }
 
         /// <summary>
@@ -749,7 +749,7 @@ namespace USB_VCP_V2
             packetSend.ID = objID;
             packetSend.Value = value;
 
-            bool bSent = false;
+            bool bResult = false;
 
             PACKET_V2_BASE packetRecv = SendAndWaitPacket(packetSend, 1000);
 
@@ -761,11 +761,11 @@ namespace USB_VCP_V2
                 if (objID == recvpacket.ID)
                 {
                     result = recvpacket.Result;
-                    bSent = (result == 0);
+                    bResult = (result == 0);
                 }
             }
 
-            return bSent;
+            return bResult;
         }
 
         /// <summary>
@@ -793,7 +793,7 @@ namespace USB_VCP_V2
             packetSend.Command = (byte)PACKET_V2_Command.WATCH_OBJECT;
             packetSend.SetWatchObjectsID(objectid);
 
-            bool bSent = false;
+            bool bResult = false;
 
             PACKET_V2_BASE packetRecv = SendAndWaitPacket(packetSend, 1000);
 
@@ -803,10 +803,10 @@ namespace USB_VCP_V2
 
                 value = recvpacket.ReadWatchObjectsValue();
 
-                bSent = true;
+                bResult = true;
             }
 
-            return bSent;
+            return bResult;
         }
         #endregion COMMON Cmd
 
@@ -822,7 +822,7 @@ namespace USB_VCP_V2
             packetSend.Category = category;
             packetSend.Index = index;
 
-            bool bSent = false;
+            bool bResult = false;
 
             PACKET_V2_BASE packetRecv = SendAndWaitPacket(packetSend);
             if (packetRecv != null)
@@ -838,11 +838,11 @@ namespace USB_VCP_V2
                     item.Time1 = recvpacket.CurrTime;
                     item.Time2 = recvpacket.Lifetime;
                     item.Data = recvpacket.HistoryData;
-                    bSent = true;
+                    bResult = true;
                 }
             }
 
-            return bSent;
+            return bResult;
         }
 
         public bool Command_ClearErrorCodeHistory(byte category)
@@ -854,7 +854,7 @@ namespace USB_VCP_V2
             packetSend.Command = (byte)PACKET_V2_Command.CLEAR_HISTORY;
             packetSend.Category = category;
 
-            bool bSent = false;
+            bool bResult = false;
 
             PACKET_V2_BASE packetRecv = SendAndWaitPacket(packetSend);
             if (packetRecv != null)
@@ -862,11 +862,11 @@ namespace USB_VCP_V2
                 PACKET_V2_HISTORY recvpacket = new PACKET_V2_HISTORY(packetRecv);
                 if (recvpacket.Index == packetSend.Index)
                 {
-                    bSent = true;
+                    bResult = true;
                 }
             }
 
-            return bSent;
+            return bResult;
         }
         #endregion APP Cmd
 
@@ -990,7 +990,7 @@ namespace USB_VCP_V2
         {
             PACKET_V2_LOG packetSend = new PACKET_V2_LOG();
 
-            bool bSent = false;
+            bool bResult = false;
 
             packetSend.Command = (byte)PACKET_V2_Command.GET_CUR_TIME;
 
@@ -1000,7 +1000,7 @@ namespace USB_VCP_V2
                 PACKET_V2_LOG recvpacket = new PACKET_V2_LOG(packetRecv);
                 timeOffset_ms = TimeSpan.FromMilliseconds(recvpacket.Data);
                 timeOffset_s = TimeSpan.FromSeconds(recvpacket.Data2);
-                bSent = true;
+                bResult = true;
             }
             else
             {
@@ -1008,7 +1008,7 @@ namespace USB_VCP_V2
                 timeOffset_s = TimeSpan.Zero;
             }
 
-            return bSent;
+            return bResult;
         }
         /// <summary>
         /// Fire-and-forget request with no payload; true only means the frame was sent.
@@ -1041,7 +1041,7 @@ namespace USB_VCP_V2
             packetSend.Command = (byte)PACKET_V2_Command.GET_MEMMAPINFO;
             packetSend.Location = index;
 
-            bool bSent = false;
+            bool bResult = false;
 
             PACKET_V2_BASE packetRecv = SendAndWaitPacket(packetSend, 1000);
             if (packetRecv != null)
@@ -1052,10 +1052,10 @@ namespace USB_VCP_V2
                 length = recvpacket.DataLength;
                 maptype = recvpacket.MapType;
                 name = recvpacket.MapName;
-                bSent = true;
+                bResult = true;
             }
 
-            return bSent;
+            return bResult;
         }
         /// <summary>
         /// The reply's own Address and DataLength are stored in block, not the requested ones, so
@@ -1070,7 +1070,7 @@ namespace USB_VCP_V2
             packetSend.Address = address;
             packetSend.DataLength = len;
 
-            bool bSent = false;
+            bool bResult = false;
 
             PACKET_V2_BASE packetRecv = SendAndWaitPacket(packetSend, 1000);
             if (packetRecv != null)
@@ -1079,10 +1079,10 @@ namespace USB_VCP_V2
                 block.Address = recvpacket.Address;
                 block.Length = recvpacket.DataLength;
                 block.data = recvpacket.GetBuffer();
-                bSent = true;
+                bResult = true;
             }
 
-            return bSent;
+            return bResult;
         }
 
         /// <summary>
@@ -1100,16 +1100,16 @@ namespace USB_VCP_V2
             packetSend.DataLength = len;
             packetSend.PutBuffer(BitConverter.GetBytes(bEnable));
 
-            bool bSent = false;
+            bool bResult = false;
 
             PACKET_V2_BASE packetRecv = SendAndWaitPacket(packetSend, 100000);
             if (packetRecv != null)
             {
                 PACKET_V2_MEMORY recvpacket = new PACKET_V2_MEMORY(packetRecv);
-                bSent = true;
+                bResult = true;
             }
 
-            return bSent;
+            return bResult;
         }
         /// <summary>
         /// Starts an erase and returns on the acknowledgement alone. Completion is then polled with
@@ -1124,16 +1124,16 @@ namespace USB_VCP_V2
             packetSend.Address = address;
             packetSend.DataLength = len;
 
-            bool bSent = false;
+            bool bResult = false;
 
             PACKET_V2_BASE packetRecv = SendAndWaitPacket(packetSend);
             if (packetRecv != null)
             {
                 PACKET_V2_MEMORY recvpacket = new PACKET_V2_MEMORY(packetRecv);
-                bSent = true;
+                bResult = true;
             }
 
-            return bSent;
+            return bResult;
         }
 
         /// <summary>
@@ -1150,7 +1150,7 @@ namespace USB_VCP_V2
             packetSend.Address = 0;
             packetSend.DataLength = 0;
 
-            bool bSent = false;
+            bool bResult = false;
 
             PACKET_V2_BASE packetRecv = SendAndWaitPacket(packetSend);
 
@@ -1158,12 +1158,12 @@ namespace USB_VCP_V2
             {
                 PACKET_V2_MEMORY recvpacket = new PACKET_V2_MEMORY(packetRecv);
                 bDone = (recvpacket.Address == 1);
-                bSent = true;
+                bResult = true;
             }
             else
                 bDone = false;
 
-            return bSent;
+            return bResult;
         }
 
         /// <summary>
@@ -1181,16 +1181,16 @@ namespace USB_VCP_V2
             packetSend.DataLength = len;
             packetSend.PutBuffer(block.data);
 
-            bool bSent = false;
+            bool bResult = false;
 
             PACKET_V2_BASE packetRecv = SendAndWaitPacket(packetSend, 1000);
             if (packetRecv != null)
             {
                 PACKET_V2_MEMORY recvpacket = new PACKET_V2_MEMORY(packetRecv);
-                bSent = true;
+                bResult = true;
             }
 
-            return bSent;
+            return bResult;
         }
         #endregion MEMORY Cmd
 
@@ -1256,7 +1256,7 @@ namespace USB_VCP_V2
         {
             PACKET_V2_BASE packetRecv = null;
             PACKET_V2_FIRMWARE packetSend = new PACKET_V2_FIRMWARE();
-            bool bSent = false;
+            bool bResult = false;
 
             packetSend.Command = (byte)PACKET_V2_Command.FIRM_UPDATE_IS_FWERASED;
 
@@ -1267,10 +1267,10 @@ namespace USB_VCP_V2
             {
                 PACKET_V2_FIRMWARE recvpacket = new PACKET_V2_FIRMWARE(packetRecv);
                 bErased = recvpacket.Result;
-                bSent = true;
+                bResult = true;
             }
 
-            return bSent;
+            return bResult;
         }
 
         /// <summary>
@@ -1282,7 +1282,7 @@ namespace USB_VCP_V2
         {
             PACKET_V2_BASE packetRecv = null;
             PACKET_V2_FIRMWARE packetSend = new PACKET_V2_FIRMWARE();
-            bool bSent = false;
+            bool bResult = false;
 
             packetSend.Command = (byte)PACKET_V2_Command.FIRM_UPDATE_ERASE_FW;
 
@@ -1293,10 +1293,10 @@ namespace USB_VCP_V2
             {
                 PACKET_V2_FIRMWARE recvpacket = new PACKET_V2_FIRMWARE(packetRecv);
                 bSuccess = recvpacket.Result;
-                bSent = true;
+                bResult = true;
             }
 
-            return bSent;
+            return bResult;
         }
 
         /// <summary>
@@ -1308,7 +1308,7 @@ namespace USB_VCP_V2
         {
             PACKET_V2_BASE packetRecv = null;
             PACKET_V2_FIRMWARE packetSend = new PACKET_V2_FIRMWARE();
-            bool bSent = false;
+            bool bResult = false;
 
             packetSend.Command = (byte)PACKET_V2_Command.FIRM_UPDATE_ERASE_DONE;
 
@@ -1319,10 +1319,10 @@ namespace USB_VCP_V2
             {
                 PACKET_V2_FIRMWARE recvpacket = new PACKET_V2_FIRMWARE(packetRecv);
                 bEraseDone = recvpacket.Result;
-                bSent = true;
+                bResult = true;
             }
 
-            return bSent;
+            return bResult;
         }
 
         /// <summary>
@@ -1333,7 +1333,7 @@ namespace USB_VCP_V2
         {
             PACKET_V2_BASE packetRecv = null;
             PACKET_V2_FIRMWARE packetSend = new PACKET_V2_FIRMWARE();
-            bool bSent = false;
+            bool bResult = false;
 
             packetSend.Command = (byte)PACKET_V2_Command.WRITE_FW;
             packetSend.Address = address;
@@ -1344,10 +1344,10 @@ namespace USB_VCP_V2
             if (packetRecv != null)
             {
                 PACKET_V2_FIRMWARE recvpacket = new PACKET_V2_FIRMWARE(packetRecv);
-                bSent = true;
+                bResult = true;
             }
 
-            return bSent;
+            return bResult;
         }
         #endregion FIRMWARE UPDATE Cmd
 
@@ -1363,21 +1363,21 @@ namespace USB_VCP_V2
             packetSend.Command = (byte)PACKET_V2_Command.ETHERCAT_READ_OBJINFO;
             packetSend.Index = prevobjindex;
 
-            bool bSent = false;
+            bool bResult = false;
 
             PACKET_V2_BASE packetRecv = SendAndWaitPacket(packetSend, 1000);
             if (packetRecv != null)
             {
                 PACKET_V2_ETHERCAT_OBJDESC recvpacket = new PACKET_V2_ETHERCAT_OBJDESC(packetRecv);
                 objinfo = recvpacket.ObjectInfo;
-                bSent = true;
+                bResult = true;
             }
             else
             {
                 objinfo = new ECATOBJ_INFO();
             }
 
-            return bSent;
+            return bResult;
         }
 
         /// <summary>
@@ -1392,21 +1392,21 @@ namespace USB_VCP_V2
             packetSend.Index = objindex;
             packetSend.Subindex = subindex;
 
-            bool bSent = false;
+            bool bResult = false;
 
             PACKET_V2_BASE packetRecv = SendAndWaitPacket(packetSend, 1000);
             if (packetRecv != null)
             {
                 PACKET_V2_ETHERCAT_OBJDESC recvpacket = new PACKET_V2_ETHERCAT_OBJDESC(packetRecv);
                 objdesc = recvpacket.ObjectDesc;
-                bSent = true;
+                bResult = true;
             }
             else
             {
                 objdesc = new ECATOBJ_DESC();
             }
 
-            return bSent;
+            return bResult;
         }
 
         /// <summary>
@@ -1422,7 +1422,7 @@ namespace USB_VCP_V2
             packetSend.Index = index;
             packetSend.Subindex = subindex;
 
-            bool bSent = false;
+            bool bResult = false;
 
             PACKET_V2_BASE packetRecv = SendAndWaitPacket(packetSend, 1000);
             if (packetRecv != null)
@@ -1432,7 +1432,7 @@ namespace USB_VCP_V2
                 {
                     buffer = recvpacket.Value;
                     result = recvpacket.AccessResult;
-                    bSent = true;
+                    bResult = true;
                 }
                 else
                 {
@@ -1445,7 +1445,7 @@ namespace USB_VCP_V2
                 buffer = Array.Empty<byte>();
                 result = 0;
             }
-            return bSent;
+            return bResult;
         }
 
         /// <summary>
@@ -1465,7 +1465,7 @@ namespace USB_VCP_V2
             packetSend.ValueLength =
                 buffer.Length >= length ? length : (UInt16)buffer.Length;
 
-            bool bSent = false;
+            bool bResult = false;
 
             PACKET_V2_BASE packetRecv = SendAndWaitPacket(packetSend, waittime);
 
@@ -1479,11 +1479,11 @@ namespace USB_VCP_V2
                     // true means the reply echoed the index and subindex; AccessResult can still
                     // report a device-side error.
                     result = recvpacket.AccessResult;
-                    bSent = true;
+                    bResult = true;
                 }
             }
 
-            return bSent;
+            return bResult;
         }
 
         /// <summary>
@@ -1498,7 +1498,7 @@ namespace USB_VCP_V2
             packetSend.Command = (byte)PACKET_V2_Command.ETHERCAT_WATCH_OBJVALUES;
             packetSend.SetObjectsIndex(status.buffAddObjIndex);
 
-            bool bSent = false;
+            bool bResult = false;
 
             PACKET_V2_BASE packetRecv = SendAndWaitPacket(packetSend, 1000);
 
@@ -1519,9 +1519,9 @@ namespace USB_VCP_V2
                 for (uint i = 0; i < status.ObjectCount; i++)
                     status.ObjectValues[i] = recvpacket.GetData(i);
 
-                bSent = true;
+                bResult = true;
             }
-            return bSent;
+            return bResult;
         }
 
         /// <summary>
@@ -1536,7 +1536,7 @@ namespace USB_VCP_V2
             packetSend.Offset = offset;
             packetSend.Length = length;
 
-            bool bSent = false;
+            bool bResult = false;
 
             PACKET_V2_BASE packetRecv = SendAndWaitPacket(packetSend, 1000);
 
@@ -1547,7 +1547,7 @@ namespace USB_VCP_V2
                 if (offset == recvpacket.Offset)
                 {
                     buffer = recvpacket.Data;
-                    bSent = true;
+                    bResult = true;
                 }
                 else
                 {
@@ -1559,7 +1559,7 @@ namespace USB_VCP_V2
                 buffer = Array.Empty<byte>();
             }
 
-            return bSent;
+            return bResult;
         }
 
         /// <summary>
@@ -1575,7 +1575,7 @@ namespace USB_VCP_V2
             packetSend.Length = (byte)buffer.Length;
             packetSend.Data = buffer;
 
-            bool bSent = false;
+            bool bResult = false;
 
             PACKET_V2_BASE packetRecv = SendAndWaitPacket(packetSend, 1000);
 
@@ -1584,11 +1584,11 @@ namespace USB_VCP_V2
                 PACKET_V2_ETHERCAT_REGISTER recvpacket = new PACKET_V2_ETHERCAT_REGISTER(packetRecv);
                 if ((offset == recvpacket.Offset) && (buffer.Length == recvpacket.Length))
                 {
-                    bSent = true;
+                    bResult = true;
                 }
             }
 
-            return bSent;
+            return bResult;
         }
 
         #endregion ETHERCAT Cmd
