@@ -80,7 +80,7 @@ namespace USB_VCP_V2
         {
             get
             {
-                var objInfo = new ECATOBJ_INFO
+                return new ECATOBJ_INFO
                 {
                     Index = ReadFrameDataUint16(OFFSET_OBJ_INDEX),
                     MaxSubindex = ReadFrameDataUint8(OFFSET_OBJ_SUBINDEX),
@@ -89,7 +89,6 @@ namespace USB_VCP_V2
                     Access = ReadFrameDataUint16(OFFSET_DESC_ACCESS),
                     Name = ReadFrameDataString(OFFSET_DESC_NAME)
                 };
-                return objInfo;
             }
         }
 
@@ -101,7 +100,7 @@ namespace USB_VCP_V2
         {
             get
             {
-                var objDesc = new ECATOBJ_DESC
+                return new ECATOBJ_DESC
                 {
                     Index = ReadFrameDataUint16(OFFSET_OBJ_INDEX),
                     Subindex = ReadFrameDataUint8(OFFSET_OBJ_SUBINDEX),
@@ -110,7 +109,6 @@ namespace USB_VCP_V2
                     Access = ReadFrameDataUint16(OFFSET_DESC_ACCESS),
                     Name = ReadFrameDataString(OFFSET_DESC_NAME)
                 };
-                return objDesc;
             }
         }
 

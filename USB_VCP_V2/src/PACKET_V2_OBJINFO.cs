@@ -62,7 +62,7 @@ namespace USB_VCP_V2
             {
                 // The 32-bit range and value fields are read unsigned and then cast to int, so a
                 // raw 0xFFFFFFFF becomes -1.
-                var objInfo = new MOBJINFO
+                return new MOBJINFO
                 {
                     ObjectID = ReadFrameDataUint16(OFFSET_ID),
                     Index = ReadFrameDataUint16(OFFSET_INDEX),
@@ -72,7 +72,6 @@ namespace USB_VCP_V2
                     Value = (int)ReadFrameDataUint32(OFFSET_VALUE),
                     DefaultValue = (int)ReadFrameDataUint32(OFFSET_DEFAULT)
                 };
-                return objInfo;
             }
         }
 
