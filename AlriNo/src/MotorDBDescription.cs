@@ -27,46 +27,46 @@ namespace AlriNo
 
         public MotorDBDescription(XmlNode node)
         {
-            XmlAttribute attr1 = node.Attributes["address"];
-            if (attr1 != null)
+            XmlAttribute attrAddress = node.Attributes["address"];
+            if (attrAddress != null)
             {
                 // The address is hexadecimal without a prefix, the same as in RegDescription;
                 // invalid text leaves 0.
-                UInt16.TryParse(attr1.Value, System.Globalization.NumberStyles.HexNumber,
+                UInt16.TryParse(attrAddress.Value, System.Globalization.NumberStyles.HexNumber,
                     System.Globalization.CultureInfo.CurrentCulture, out address);
             }
-            XmlAttribute attr2 = node.Attributes["id"];
-            if (attr2 != null && !string.IsNullOrWhiteSpace(attr2.Value))
+            XmlAttribute attrId = node.Attributes["id"];
+            if (attrId != null && !string.IsNullOrWhiteSpace(attrId.Value))
             {
-                id = attr2.Value.Trim();
+                id = attrId.Value.Trim();
             }
-            XmlAttribute attr3 = node.Attributes["type"];
-            if (attr3 != null)
+            XmlAttribute attrType = node.Attributes["type"];
+            if (attrType != null)
             {
                 // Matching is case-sensitive, so "Int" or an unknown type leaves the default INT.
-                if (attr3.Value.Equals("int"))
+                if (attrType.Value.Equals("int"))
                 {
                     valuetype = VALUETYPE.INT;
                 }
-                else if (attr3.Value.Equals("uint"))
+                else if (attrType.Value.Equals("uint"))
                 {
                     valuetype = VALUETYPE.UINT;
                 }
-                else if (attr3.Value.Equals("bool"))
+                else if (attrType.Value.Equals("bool"))
                 {
                     valuetype = VALUETYPE.BOOL;
                 }
             }
-            XmlAttribute attr4 = node.Attributes["category"];
-            if (attr4 != null)
+            XmlAttribute attrCategory = node.Attributes["category"];
+            if (attrCategory != null)
             {
-                Int32.TryParse(attr4.Value, out category);
+                Int32.TryParse(attrCategory.Value, out category);
             }
-            XmlAttribute attr5 = node.Attributes["hidden"];
-            if (attr5 != null)
+            XmlAttribute attrHidden = node.Attributes["hidden"];
+            if (attrHidden != null)
             {
                 // Text that does not parse as a boolean leaves the item visible.
-                Boolean.TryParse(attr5.Value, out hidden);
+                Boolean.TryParse(attrHidden.Value, out hidden);
             }
             else
             {
