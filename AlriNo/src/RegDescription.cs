@@ -31,30 +31,30 @@ namespace AlriNo
 
         public RegDescription(XmlNode node)
         {
-            XmlAttribute attr1 = node.Attributes["address"];
-            if (attr1 != null)
+            XmlAttribute attrAddress = node.Attributes["address"];
+            if (attrAddress != null)
             {
                 // The address is hexadecimal without a prefix: "1A0" gives 416. A "0x" prefix
                 // fails to parse and leaves 0.
-                UInt16.TryParse(attr1.Value, System.Globalization.NumberStyles.HexNumber,
+                UInt16.TryParse(attrAddress.Value, System.Globalization.NumberStyles.HexNumber,
                     System.Globalization.CultureInfo.CurrentCulture, out address);
             }
-            XmlAttribute attr2 = node.Attributes["id"];
-            if (attr2 != null && !string.IsNullOrWhiteSpace(attr2.Value))
+            XmlAttribute attrId = node.Attributes["id"];
+            if (attrId != null && !string.IsNullOrWhiteSpace(attrId.Value))
             {
-                id = attr2.Value.Trim();
+                id = attrId.Value.Trim();
             }
-            XmlAttribute attr3 = node.Attributes["signed"];
-            if (attr3 != null)
+            XmlAttribute attrSigned = node.Attributes["signed"];
+            if (attrSigned != null)
             {
-                Boolean.TryParse(attr3.Value, out signedvalue);
+                Boolean.TryParse(attrSigned.Value, out signedvalue);
             }
 
-            XmlAttribute attr5 = node.Attributes["readwrite"];
-            if (attr5 == null)
+            XmlAttribute attrReadWrite = node.Attributes["readwrite"];
+            if (attrReadWrite == null)
                 readwrite = false;
             else
-                Boolean.TryParse(attr5.Value, out readwrite);
+                Boolean.TryParse(attrReadWrite.Value, out readwrite);
 
 
             XmlAttribute attrCategory = node.Attributes["category"];
@@ -118,16 +118,16 @@ namespace AlriNo
                 XmlNodeList nodeComments = nodeValueComments.SelectNodes("Comment");
                 if (nodeComments.Count > 0)
                 {
-                    foreach (XmlNode node_comment in nodeComments)
+                    foreach (XmlNode nodeComment in nodeComments)
                     {
-                        XmlAttribute attr_value = node_comment.Attributes["value"];
-                        if (attr_value != null)
+                        XmlAttribute attrValue = nodeComment.Attributes["value"];
+                        if (attrValue != null)
                         {
-                            int i = 0;
+                            int commentValue = 0;
                             // Entries with a non-integer value are skipped; a repeated value makes
                             // Add throw.
-                            if (int.TryParse(attr_value.Value, out i))
-                                dictComment.Add(i, node_comment.InnerText);
+                            if (int.TryParse(attrValue.Value, out commentValue))
+                                dictComment.Add(commentValue, nodeComment.InnerText);
                         }
                     }
                 }
