@@ -82,17 +82,17 @@ namespace AlriNo
             if (nodeActions != null)
             {
                 // Same selection rule as Name and Cause, applied to the remedy text.
-                foreach (XmlNode node_action in nodeActions)
+                foreach (XmlNode nodeAction in nodeActions)
                 {
-                    XmlAttribute attrLang = node_action.Attributes["lang"];
+                    XmlAttribute attrLang = nodeAction.Attributes["lang"];
                     if (attrLang == null)
                     {
-                        action = node_action.InnerText;
+                        action = nodeAction.InnerText;
                         continue;
                     }
                     if (attrLang.Value.Equals(lang))
                     {
-                        action = node_action.InnerText;
+                        action = nodeAction.InnerText;
                         break;
                     }
                 }
