@@ -128,39 +128,39 @@ namespace AlriNo
                 return false;
             // Overwrites the file with mad, blank, mda, blank per entry, then [END], which
             // LoadFile reads back.
-            StreamWriter sr = new StreamWriter(sfilepathname, false);
+            StreamWriter writer = new StreamWriter(sfilepathname, false);
             foreach (DATA cmd in this.m_lstCmdList)
             {
                 // command
                 try
                 {
-                    sr.WriteLine(String.Format("mad{0}", cmd.Address));
+                    writer.WriteLine(String.Format("mad{0}", cmd.Address));
                     // new line
-                    sr.WriteLine();
+                    writer.WriteLine();
                     // value
-                    sr.WriteLine(String.Format("mda{0}", cmd.Value));
+                    writer.WriteLine(String.Format("mda{0}", cmd.Value));
                     // new line
-                    sr.WriteLine();
+                    writer.WriteLine();
                 }
                 catch (Exception)
                 {
                     // Earlier lines stay in the file.
-                    sr.Close();
+                    writer.Close();
                     return false;
                 }
             }
             // EOF mark
             try
             {
-                sr.WriteLine("[END]");
+                writer.WriteLine("[END]");
             }
             catch (Exception)
             {
-                sr.Close();
+                writer.Close();
                 return false;
             }
             // close
-            sr.Close();
+            writer.Close();
             return true;
         }
     }
