@@ -145,31 +145,31 @@ namespace AlriNo
                 string sNetworkType = "";
                 switch (u32_NetworkType)
                 {
-                    case 0x01:
+                    case (uint)VCP_NETWORK_TYPE.RS485:
                         sNetworkType = "Plus-R";
                         break;
-                    case 0x02:
+                    case (uint)VCP_NETWORK_TYPE.Ethernet:
                         sNetworkType = "Plus-E";
                         break;
-                    case 0x03:
+                    case (uint)VCP_NETWORK_TYPE.ModbusRTU:
                         sNetworkType = "ModbusRTU";
                         break;
-                    case 0x04:
+                    case (uint)VCP_NETWORK_TYPE.ModbusTCP:
                         sNetworkType = "ModbusTCP";
                         break;
-                    case 0x05:
+                    case (uint)VCP_NETWORK_TYPE.CCLink:
                         sNetworkType = "CC-Link";
                         break;
-                    case 0x06:
+                    case (uint)VCP_NETWORK_TYPE.EtherCAT:
                         sNetworkType = "EtherCAT";
                         break;
-                    case 0x07:
+                    case (uint)VCP_NETWORK_TYPE.PROFINET:
                         sNetworkType = "PROFINET";
                         break;
-                    case 0x08:
+                    case (uint)VCP_NETWORK_TYPE.EthernetIP:
                         sNetworkType = "Ethernet/IP";
                         break;
-                    case 0x09:
+                    case (uint)VCP_NETWORK_TYPE.CCLinkTSN:
                         sNetworkType = "CC-Link IE TSN";
                         break;
                 }
@@ -227,19 +227,19 @@ namespace AlriNo
                 {
                     // The numeric network code, not the mapped name, picks the description and
                     // device class. The description is read for the current UI culture's name.
-                    if (u32_NetworkType == 0x03 || u32_NetworkType == 0x04) //MODBUS
+                    if (u32_NetworkType == (uint)VCP_NETWORK_TYPE.ModbusRTU || u32_NetworkType == (uint)VCP_NETWORK_TYPE.ModbusTCP) //MODBUS
                     {
                         DescriptionDevice_Modbus desc = new DescriptionDevice_Modbus();
                         if (desc.Load(stream, System.Threading.Thread.CurrentThread.CurrentUICulture.Name, id, sPathFilename))
                             newDevice = new DeviceSPEED_Modbus(commTemp, desc);
                     }
-                    else if (u32_NetworkType == 0x06) //ETHERCAT
+                    else if (u32_NetworkType == (uint)VCP_NETWORK_TYPE.EtherCAT) //ETHERCAT
                     {
                         DescriptionDevice_EtherCAT desc = new DescriptionDevice_EtherCAT();
                         if (desc.Load(stream, System.Threading.Thread.CurrentThread.CurrentUICulture.Name, id, sPathFilename))
                             newDevice = new DeviceSPEED_EtherCAT(commTemp, desc);
                     }
-                    else if (u32_NetworkType == 0x00) //NONE
+                    else if (u32_NetworkType == (uint)VCP_NETWORK_TYPE.None) //NONE
                     {
                         DescriptionDevice_Modbus desc = new DescriptionDevice_Modbus();
                         if (desc.Load(stream, System.Threading.Thread.CurrentThread.CurrentUICulture.Name, id, sPathFilename))
