@@ -63,20 +63,20 @@ namespace AlriNo
         {
             VCPComm_V2 commTemp = new VCPComm_V2();
 
-            bool bReturn = false;
+            bool bFound = false;
             if (sPortName.Length > 0)
             {
                 //Packet V2 Start
                 if (commTemp.Connect(sPortName))
                 {
                     bool bRecogn = false;
-                    for (int t = 0; t < 10; t++)
+                    for (int attempt = 0; attempt < 10; attempt++)
                     {
                         if (commTemp.Command_NokNok(out bRecogn))
                         {
                             if (bRecogn)
                             {
-                                bReturn = true;
+                                bFound = true;
                             }
                         }
                     }
@@ -90,24 +90,24 @@ namespace AlriNo
                     if (commTemp.Connect(sItem))
                     {
                         bool bRecogn = false;
-                        for (int t = 0; t < 10; t++)
+                        for (int attempt = 0; attempt < 10; attempt++)
                         {
                             if (commTemp.Command_NokNok(out bRecogn))
                             {
                                 if (bRecogn)
                                 {
-                                    bReturn = true;
+                                    bFound = true;
                                     break;
                                 }
                             }
                         }
-                        if (bReturn)
+                        if (bFound)
                             break;
                     }
                 }
             }
 
-            if (bReturn)
+            if (bFound)
             {
                 bool bResult;
 
