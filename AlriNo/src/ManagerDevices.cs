@@ -177,7 +177,7 @@ namespace AlriNo
                 // Splits the 32-bit firmware word into one component per byte, lowest byte first,
                 // and drops 0xFF bytes from the top. BitConverter is little-endian on Windows. For
                 // example, 0xFFFF0201 gives bytes 01 02 FF FF: bytes 3 and 2 are 0xFF but byte 1
-                // is not, so the version is {1, 2]. Byte 0 is always kept.
+                // is not, so the version is {1, 2}. Byte 0 is always kept.
                 byte[] vFW = BitConverter.GetBytes(u32_FWVer);
                 uint[] u32FWVer = null;
                 if (vFW != null && vFW.Length > 0)
