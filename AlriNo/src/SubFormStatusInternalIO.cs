@@ -55,32 +55,32 @@ namespace AlriNo
 
             // Each name list is indexed by the same i as its indicator array, so it needs at least
             // 16 entries.
-            string[] INNames = new string[] { "FWD", "REV", "STOP-MODE", "TL", "P0", "P1", "P2", "P3", "ALARM-RESET", "EXT-ERROR", "reserved", "reserved", "reserved", "reserved", "reserved", "reserved" };            
+            string[] inputNames0 = new string[] { "FWD", "REV", "STOP-MODE", "TL", "P0", "P1", "P2", "P3", "ALARM-RESET", "EXT-ERROR", "reserved", "reserved", "reserved", "reserved", "reserved", "reserved" };            
 
             for( int i = 0; i < m_lstStatusInputs0.Length; i++)
             {
-                m_lstStatusInputs0[i].Caption = INNames[i];         
+                m_lstStatusInputs0[i].Caption = inputNames0[i];         
             }
 
-            string[] INNames2 = new string[] { "R0", "R1", "R2", "R3", "R4", "R5", "R6", "R7", "R8", "R9", "R10", "R11", "R12", "R13", "R14", "R15" };
+            string[] inputNames1 = new string[] { "R0", "R1", "R2", "R3", "R4", "R5", "R6", "R7", "R8", "R9", "R10", "R11", "R12", "R13", "R14", "R15" };
             
             for (int i = 0; i < m_lstStatusInputs1.Length; i++)
             {
-                m_lstStatusInputs1[i].Caption = INNames2[i];
+                m_lstStatusInputs1[i].Caption = inputNames1[i];
             }
 
-            string[] OUTNames1 = new string[] { "FWD_R", "REV_R", "STOP-MODE_R", "TL_R", "P0_R", "P1_R", "P2_R", "P3_R", "reserved", "reserved", "reserved", "reserved", "reserved", "reserved", "reserved", "reserved" };
+            string[] outputNames0 = new string[] { "FWD_R", "REV_R", "STOP-MODE_R", "TL_R", "P0_R", "P1_R", "P2_R", "P3_R", "reserved", "reserved", "reserved", "reserved", "reserved", "reserved", "reserved", "reserved" };
 
             for (int i = 0; i < m_lstStatusOutputs0.Length; i++)
             {
-                m_lstStatusOutputs0[i].Caption = OUTNames1[i];
+                m_lstStatusOutputs0[i].Caption = outputNames0[i];
             }
 
-            string[] OUTNames2 = new string[] { "MOVE", "VA", "DIR", "TLC", "OVERLOAD", "WNG", "ALARM-OUT", "SPEED-OUT", "S-BSY", "Analog-Speed", "Analog-Torque", "reserved", "reserved", "reserved", "reserved", "reserved" };
+            string[] outputNames1 = new string[] { "MOVE", "VA", "DIR", "TLC", "OVERLOAD", "WNG", "ALARM-OUT", "SPEED-OUT", "S-BSY", "Analog-Speed", "Analog-Torque", "reserved", "reserved", "reserved", "reserved", "reserved" };
 
             for (int i = 0; i < m_lstStatusOutputs1.Length; i++)
             {
-                m_lstStatusOutputs1[i].Caption = OUTNames2[i];
+                m_lstStatusOutputs1[i].Caption = outputNames1[i];
             }            
         }
 
