@@ -104,8 +104,6 @@ namespace AlriNo
         /// </summary>
         public void CyclicUpdateViewData()
         {
-            bool status;
-
             foreach (Register reg in new Register[] { m_RegInput0, m_RegInput1, m_RegOutput0, m_RegOutput1 })
                 m_TargetDevice.ReadModbusRegisterValue(reg);
 
@@ -120,8 +118,7 @@ namespace AlriNo
                     // Bit i of the cached value sets indicator i. For example, 0x0005 lights
                     // indicators 0 and 2. Bits above 15 have no indicator and are ignored, though
                     // a change in them still triggers a redraw.
-                    status = ((m_uRegInput0Value & (1 << i)) != 0) ? true : false;
-                    m_lstStatusInputs0[i].Status = status;
+                    m_lstStatusInputs0[i].Status = (m_uRegInput0Value & (1 << i)) != 0;
                 }
             }
 
@@ -133,8 +130,7 @@ namespace AlriNo
 
                 for (int i = 0; i < m_lstStatusInputs1.Length; i++)
                 {
-                    status = ((m_uRegInput1Value & (1 << i)) != 0) ? true : false;
-                    m_lstStatusInputs1[i].Status = status;
+                    m_lstStatusInputs1[i].Status = (m_uRegInput1Value & (1 << i)) != 0;
                 }
             }
 
@@ -146,8 +142,7 @@ namespace AlriNo
 
                 for (int i = 0; i < m_lstStatusOutputs0.Length; i++)
                 {
-                    status = ((m_uRegOutput0Value & (1 << i)) != 0) ? true : false;
-                    m_lstStatusOutputs0[i].Status = status;
+                    m_lstStatusOutputs0[i].Status = (m_uRegOutput0Value & (1 << i)) != 0;
                 }
             }
 
@@ -159,8 +154,7 @@ namespace AlriNo
 
                 for (int i = 0; i < m_lstStatusOutputs1.Length; i++)
                 {
-                    status = ((m_uRegOutput1Value & (1 << i)) != 0) ? true : false;
-                    m_lstStatusOutputs1[i].Status = status;
+                    m_lstStatusOutputs1[i].Status = (m_uRegOutput1Value & (1 << i)) != 0;
                 }
             }                  
         }
