@@ -132,10 +132,10 @@ namespace AlriNo
                 }
                 else
                 {
-                    // br records that at least one bit named exactly "Reserved" was skipped since
-                    // the last shown lamp, so the next shown lamp gets a gap; the match is
-                    // case-sensitive.
-                    bool br = false;
+                    // bReservedSkipped records that at least one bit named exactly "Reserved" was
+                    // skipped since the last shown lamp, so the next shown lamp gets a gap; the
+                    // match is case-sensitive.
+                    bool bReservedSkipped = false;
                     for (int i = 0; i < bitnoNodes.Length; i++)
                         bitnoNodes[i] = -1;
 
@@ -147,19 +147,19 @@ namespace AlriNo
                     {
                         if (nodeidx >= nodeStatus.Length)
                             break;
-                        string sbit = bitsnames[i];
-                        if (sbit.Equals("Reserved"))
+                        string sBitName = bitsnames[i];
+                        if (sBitName.Equals("Reserved"))
                         {
-                            if (!br)
-                                br = true;
+                            if (!bReservedSkipped)
+                                bReservedSkipped = true;
                         }
                         else
                         {
                             bitnoNodes[nodeidx] = i;
                             nodeStatus[nodeidx].Visible = true;
-                            nodeStatus[nodeidx].Margin = new Padding(1, br ? 11 : 1, 1, 0);
-                            nodeStatus[nodeidx++].Caption = String.Format("{0:D2} {1}", i, sbit);
-                            br = false;
+                            nodeStatus[nodeidx].Margin = new Padding(1, bReservedSkipped ? 11 : 1, 1, 0);
+                            nodeStatus[nodeidx++].Caption = String.Format("{0:D2} {1}", i, sBitName);
+                            bReservedSkipped = false;
                         }
                     }
                     // Hides the lamps left over after the last named bit.
