@@ -198,10 +198,10 @@ namespace AlriNo
                         newItemPDO.SubItems[(int)COLUMNS.COL_LENGTH].Text = String.Format("{0} bit", objLength);
                         // If the mapped object is not in the device list, its name cell stays
                         // blank.
-                        var map1xxxSubXX = m_TargetDevice.FindECATObject(objIndex, objSubindex);
-                        if ( map1xxxSubXX != null )
+                        var mappedObject = m_TargetDevice.FindECATObject(objIndex, objSubindex);
+                        if ( mappedObject != null )
                         {
-                            newItemPDO.SubItems[(int)COLUMNS.COL_NAME].Text = map1xxxSubXX.Name;
+                            newItemPDO.SubItems[(int)COLUMNS.COL_NAME].Text = mappedObject.Name;
                         }
                     }
                     else
