@@ -187,20 +187,17 @@ namespace AlriNo
 			picRelatedObjects = new PictureBox[10] { picReleateObject0, picReleateObject1, picReleateObject2, picReleateObject3, picReleateObject4, picReleateObject5, picReleateObject6, picReleateObject7, picReleateObject8, picReleateObject9 };
 			labelRelatedObjects = new Label[10] { labelReleateObject0, labelReleateObject1, labelReleateObject2, labelReleateObject3, labelReleateObject4, labelReleateObject5, labelReleateObject6, labelReleateObject7, labelReleateObject8, labelReleateObject9 };
 			textRelatedObjects = new TextBox[10] { textReleateObject0, textReleateObject1, textReleateObject2, textReleateObject3, textReleateObject4, textReleateObject5, textReleateObject6, textReleateObject7, textReleateObject8, textReleateObject9 };
-			PictureBox[] array = picRelatedObjects;
 			// All rows start hidden; ChangeModeofOperation reveals only as many as the current
 			// mode defines.
-			foreach (PictureBox obj in array)
+			foreach (PictureBox pic in picRelatedObjects)
 			{
-				obj.Visible = false;
+				pic.Visible = false;
 			}
-			Label[] array2 = labelRelatedObjects;
-			foreach (Label label in array2)
+			foreach (Label label in labelRelatedObjects)
 			{
 				label.Visible = false;
 			}
-			TextBox[] array3 = textRelatedObjects;
-			foreach (TextBox textBox in array3)
+			foreach (TextBox textBox in textRelatedObjects)
 			{
 				textBox.Visible = false;
 			}
@@ -494,8 +491,7 @@ namespace AlriNo
 			modeofopdp_backup = modedp;
 			string text = null;
 			string text2 = null;
-			DescriptionECATOPMode[] array = m_TargetDevice.SupportedECATModeOPList;
-			foreach (DescriptionECATOPMode eCATOPModes in array)
+			foreach (DescriptionECATOPMode eCATOPModes in m_TargetDevice.SupportedECATModeOPList)
 			{
 				if (mode == eCATOPModes.Mode)
 				{
@@ -534,18 +530,15 @@ namespace AlriNo
 		private void ChangeModeofOperation()
 		{
 			DescriptionECATOPMode currentECATModeOP = m_TargetDevice.CurrentECATModeOP;
-			PictureBox[] array = picRelatedObjects;
-			foreach (PictureBox obj in array)
+			foreach (PictureBox pic in picRelatedObjects)
 			{
-				obj.Visible = false;
+				pic.Visible = false;
 			}
-			Label[] array2 = labelRelatedObjects;
-			foreach (Label label in array2)
+			foreach (Label label in labelRelatedObjects)
 			{
 				label.Visible = false;
 			}
-			TextBox[] array3 = textRelatedObjects;
-			foreach (TextBox textBox in array3)
+			foreach (TextBox textBox in textRelatedObjects)
 			{
 				textBox.Visible = false;
 			}
