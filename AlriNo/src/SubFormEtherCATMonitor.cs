@@ -489,36 +489,36 @@ namespace AlriNo
 			}
 			modeofop_backup = mode;
 			modeofopdp_backup = modedp;
-			string text = null;
-			string text2 = null;
-			foreach (DescriptionECATOPMode eCATOPModes in m_TargetDevice.SupportedECATModeOPList)
+			string modeName = null;
+			string modeDisplayName = null;
+			foreach (DescriptionECATOPMode opMode in m_TargetDevice.SupportedECATModeOPList)
 			{
-				if (mode == eCATOPModes.Mode)
+				if (mode == opMode.Mode)
 				{
-					text = eCATOPModes.Name;
+					modeName = opMode.Name;
 				}
-				if (modedp == eCATOPModes.Mode)
+				if (modedp == opMode.Mode)
 				{
-					text2 = eCATOPModes.Name;
+					modeDisplayName = opMode.Name;
 				}
 			}
-			if (string.IsNullOrEmpty(text))
+			if (string.IsNullOrEmpty(modeName))
 			{
-				text = "Not Supported Mode";
+				modeName = "Not Supported Mode";
 			}
-			if (string.IsNullOrEmpty(text2))
+			if (string.IsNullOrEmpty(modeDisplayName))
 			{
-				text2 = "Not Supported Mode";
+				modeDisplayName = "Not Supported Mode";
 			}
 			if (mode == modedp)
 			{
 				labelMode.Text = mode.ToString();
-				toolTipECAT.SetToolTip(labelMode, text);
+				toolTipECAT.SetToolTip(labelMode, modeName);
 			}
 			else
 			{
 				labelMode.Text = $"{mode} / {modedp}";
-				toolTipECAT.SetToolTip(labelMode, $"{text} / {text2}");
+				toolTipECAT.SetToolTip(labelMode, $"{modeName} / {modeDisplayName}");
 			}
 		}
 
@@ -548,12 +548,12 @@ namespace AlriNo
 			}
 			if (currentECATModeOP.BitObjects.Length != 0)
 			{
-				ECATBitObjectInfo eCATBitObjectInfo = currentECATModeOP.BitObjects[0];
+				ECATBitObjectInfo bitObject = currentECATModeOP.BitObjects[0];
 				// Name, TX flag, RX flag and a 32-bit flag that is true only when exactly 32 bit
 				// names are given; only the full panel receives the bit names.
-				uCBitStatus0.Set(eCATBitObjectInfo.Name, (eCATBitObjectInfo.TxRx == ECAT_TXRX.Tx) ? true : false, (eCATBitObjectInfo.TxRx == ECAT_TXRX.Rx) ? true : false, (eCATBitObjectInfo.Bits.Length == 32) ? true : false);
-				uCBitStatus0.UpdateStatusName(eCATBitObjectInfo.Bits);
-				uCBitStatusMini0.Set(eCATBitObjectInfo.Name, (eCATBitObjectInfo.TxRx == ECAT_TXRX.Tx) ? true : false, (eCATBitObjectInfo.TxRx == ECAT_TXRX.Rx) ? true : false, (eCATBitObjectInfo.Bits.Length == 32) ? true : false);
+				uCBitStatus0.Set(bitObject.Name, (bitObject.TxRx == ECAT_TXRX.Tx) ? true : false, (bitObject.TxRx == ECAT_TXRX.Rx) ? true : false, (bitObject.Bits.Length == 32) ? true : false);
+				uCBitStatus0.UpdateStatusName(bitObject.Bits);
+				uCBitStatusMini0.Set(bitObject.Name, (bitObject.TxRx == ECAT_TXRX.Tx) ? true : false, (bitObject.TxRx == ECAT_TXRX.Rx) ? true : false, (bitObject.Bits.Length == 32) ? true : false);
 				// Visibility follows the user's stored preference rather than resetting to the
 				// defaults.
 				uCBitStatus0.Visible = m_bBitStatusDisplay[0];
@@ -568,10 +568,10 @@ namespace AlriNo
 			}
 			if (currentECATModeOP.BitObjects.Length > 1)
 			{
-				ECATBitObjectInfo eCATBitObjectInfo2 = currentECATModeOP.BitObjects[1];
-				uCBitStatus1.Set(eCATBitObjectInfo2.Name, (eCATBitObjectInfo2.TxRx == ECAT_TXRX.Tx) ? true : false, (eCATBitObjectInfo2.TxRx == ECAT_TXRX.Rx) ? true : false, (eCATBitObjectInfo2.Bits.Length == 32) ? true : false);
-				uCBitStatus1.UpdateStatusName(eCATBitObjectInfo2.Bits);
-				uCBitStatusMini1.Set(eCATBitObjectInfo2.Name, (eCATBitObjectInfo2.TxRx == ECAT_TXRX.Tx) ? true : false, (eCATBitObjectInfo2.TxRx == ECAT_TXRX.Rx) ? true : false, (eCATBitObjectInfo2.Bits.Length == 32) ? true : false);
+				ECATBitObjectInfo bitObject = currentECATModeOP.BitObjects[1];
+				uCBitStatus1.Set(bitObject.Name, (bitObject.TxRx == ECAT_TXRX.Tx) ? true : false, (bitObject.TxRx == ECAT_TXRX.Rx) ? true : false, (bitObject.Bits.Length == 32) ? true : false);
+				uCBitStatus1.UpdateStatusName(bitObject.Bits);
+				uCBitStatusMini1.Set(bitObject.Name, (bitObject.TxRx == ECAT_TXRX.Tx) ? true : false, (bitObject.TxRx == ECAT_TXRX.Rx) ? true : false, (bitObject.Bits.Length == 32) ? true : false);
 				uCBitStatus1.Visible = m_bBitStatusDisplay[1];
 				uCBitStatusMini1.Visible = !m_bBitStatusDisplay[1];
 			}
@@ -582,10 +582,10 @@ namespace AlriNo
 			}
 			if (currentECATModeOP.BitObjects.Length > 2)
 			{
-				ECATBitObjectInfo eCATBitObjectInfo3 = currentECATModeOP.BitObjects[2];
-				uCBitStatus2.Set(eCATBitObjectInfo3.Name, (eCATBitObjectInfo3.TxRx == ECAT_TXRX.Tx) ? true : false, (eCATBitObjectInfo3.TxRx == ECAT_TXRX.Rx) ? true : false, (eCATBitObjectInfo3.Bits.Length == 32) ? true : false);
-				uCBitStatus2.UpdateStatusName(eCATBitObjectInfo3.Bits);
-				uCBitStatusMini2.Set(eCATBitObjectInfo3.Name, (eCATBitObjectInfo3.TxRx == ECAT_TXRX.Tx) ? true : false, (eCATBitObjectInfo3.TxRx == ECAT_TXRX.Rx) ? true : false, (eCATBitObjectInfo3.Bits.Length == 32) ? true : false);
+				ECATBitObjectInfo bitObject = currentECATModeOP.BitObjects[2];
+				uCBitStatus2.Set(bitObject.Name, (bitObject.TxRx == ECAT_TXRX.Tx) ? true : false, (bitObject.TxRx == ECAT_TXRX.Rx) ? true : false, (bitObject.Bits.Length == 32) ? true : false);
+				uCBitStatus2.UpdateStatusName(bitObject.Bits);
+				uCBitStatusMini2.Set(bitObject.Name, (bitObject.TxRx == ECAT_TXRX.Tx) ? true : false, (bitObject.TxRx == ECAT_TXRX.Rx) ? true : false, (bitObject.Bits.Length == 32) ? true : false);
 				uCBitStatus2.Visible = m_bBitStatusDisplay[2];
 				uCBitStatusMini2.Visible = !m_bBitStatusDisplay[2];
 			}
@@ -596,10 +596,10 @@ namespace AlriNo
 			}
 			if (currentECATModeOP.BitObjects.Length > 3)
 			{
-				ECATBitObjectInfo eCATBitObjectInfo4 = currentECATModeOP.BitObjects[3];
-				uCBitStatus3.Set(eCATBitObjectInfo4.Name, (eCATBitObjectInfo4.TxRx == ECAT_TXRX.Tx) ? true : false, (eCATBitObjectInfo4.TxRx == ECAT_TXRX.Rx) ? true : false, (eCATBitObjectInfo4.Bits.Length == 32) ? true : false);
-				uCBitStatus3.UpdateStatusName(eCATBitObjectInfo4.Bits);
-				uCBitStatusMini3.Set(eCATBitObjectInfo4.Name, (eCATBitObjectInfo4.TxRx == ECAT_TXRX.Tx) ? true : false, (eCATBitObjectInfo4.TxRx == ECAT_TXRX.Rx) ? true : false, (eCATBitObjectInfo4.Bits.Length == 32) ? true : false);
+				ECATBitObjectInfo bitObject = currentECATModeOP.BitObjects[3];
+				uCBitStatus3.Set(bitObject.Name, (bitObject.TxRx == ECAT_TXRX.Tx) ? true : false, (bitObject.TxRx == ECAT_TXRX.Rx) ? true : false, (bitObject.Bits.Length == 32) ? true : false);
+				uCBitStatus3.UpdateStatusName(bitObject.Bits);
+				uCBitStatusMini3.Set(bitObject.Name, (bitObject.TxRx == ECAT_TXRX.Tx) ? true : false, (bitObject.TxRx == ECAT_TXRX.Rx) ? true : false, (bitObject.Bits.Length == 32) ? true : false);
 				uCBitStatus3.Visible = m_bBitStatusDisplay[3];
 				uCBitStatusMini3.Visible = !m_bBitStatusDisplay[3];
 			}
@@ -614,24 +614,24 @@ namespace AlriNo
 				return;
 			}
 			// Caps at the ten available rows; extra data objects are not displayed.
-			for (int k = 0; k < dataObjects.Length && k < labelRelatedObjects.Length; k++)
+			for (int i = 0; i < dataObjects.Length && i < labelRelatedObjects.Length; i++)
 			{
-				if (dataObjects[k].TxRx == ECAT_TXRX.Tx)
+				if (dataObjects[i].TxRx == ECAT_TXRX.Tx)
 				{
 					// TX rows get the up arrow, RX rows the down arrow, and any other direction no
 					// icon.
-					picRelatedObjects[k].Image = Resources.UP_16x16;
+					picRelatedObjects[i].Image = Resources.UP_16x16;
 				}
-				else if (dataObjects[k].TxRx == ECAT_TXRX.Rx)
+				else if (dataObjects[i].TxRx == ECAT_TXRX.Rx)
 				{
-					picRelatedObjects[k].Image = Resources.DOWN_16x16;
+					picRelatedObjects[i].Image = Resources.DOWN_16x16;
 				}
 				else
 				{
-					picRelatedObjects[k].Image = null;
+					picRelatedObjects[i].Image = null;
 				}
-				labelRelatedObjects[k].Text = dataObjects[k].Name;
-				picRelatedObjects[k].Visible = (labelRelatedObjects[k].Visible = (textRelatedObjects[k].Visible = true));
+				labelRelatedObjects[i].Text = dataObjects[i].Name;
+				picRelatedObjects[i].Visible = (labelRelatedObjects[i].Visible = (textRelatedObjects[i].Visible = true));
 			}
 		}
 
@@ -669,8 +669,8 @@ namespace AlriNo
 			{
 				return;
 			}
-			int num = Math.Min(objects.Length, textRelatedObjects.Length);
-			for (int i = 0; i < num; i++)
+			int rowCount = Math.Min(objects.Length, textRelatedObjects.Length);
+			for (int i = 0; i < rowCount; i++)
 			{
 				if (valueRelatedObjects_backup[i] != objects[i].Value)
 				{
