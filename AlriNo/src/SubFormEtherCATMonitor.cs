@@ -551,9 +551,9 @@ namespace AlriNo
 				ECATBitObjectInfo bitObject = currentECATModeOP.BitObjects[0];
 				// Name, TX flag, RX flag and a 32-bit flag that is true only when exactly 32 bit
 				// names are given; only the full panel receives the bit names.
-				uCBitStatus0.Set(bitObject.Name, (bitObject.TxRx == ECAT_TXRX.Tx) ? true : false, (bitObject.TxRx == ECAT_TXRX.Rx) ? true : false, (bitObject.Bits.Length == 32) ? true : false);
+				uCBitStatus0.Set(bitObject.Name, bitObject.TxRx == ECAT_TXRX.Tx, bitObject.TxRx == ECAT_TXRX.Rx, bitObject.Bits.Length == 32);
 				uCBitStatus0.UpdateStatusName(bitObject.Bits);
-				uCBitStatusMini0.Set(bitObject.Name, (bitObject.TxRx == ECAT_TXRX.Tx) ? true : false, (bitObject.TxRx == ECAT_TXRX.Rx) ? true : false, (bitObject.Bits.Length == 32) ? true : false);
+				uCBitStatusMini0.Set(bitObject.Name, bitObject.TxRx == ECAT_TXRX.Tx, bitObject.TxRx == ECAT_TXRX.Rx, bitObject.Bits.Length == 32);
 				// Visibility follows the user's stored preference rather than resetting to the
 				// defaults.
 				uCBitStatus0.Visible = m_bBitStatusDisplay[0];
@@ -569,9 +569,9 @@ namespace AlriNo
 			if (currentECATModeOP.BitObjects.Length > 1)
 			{
 				ECATBitObjectInfo bitObject = currentECATModeOP.BitObjects[1];
-				uCBitStatus1.Set(bitObject.Name, (bitObject.TxRx == ECAT_TXRX.Tx) ? true : false, (bitObject.TxRx == ECAT_TXRX.Rx) ? true : false, (bitObject.Bits.Length == 32) ? true : false);
+				uCBitStatus1.Set(bitObject.Name, bitObject.TxRx == ECAT_TXRX.Tx, bitObject.TxRx == ECAT_TXRX.Rx, bitObject.Bits.Length == 32);
 				uCBitStatus1.UpdateStatusName(bitObject.Bits);
-				uCBitStatusMini1.Set(bitObject.Name, (bitObject.TxRx == ECAT_TXRX.Tx) ? true : false, (bitObject.TxRx == ECAT_TXRX.Rx) ? true : false, (bitObject.Bits.Length == 32) ? true : false);
+				uCBitStatusMini1.Set(bitObject.Name, bitObject.TxRx == ECAT_TXRX.Tx, bitObject.TxRx == ECAT_TXRX.Rx, bitObject.Bits.Length == 32);
 				uCBitStatus1.Visible = m_bBitStatusDisplay[1];
 				uCBitStatusMini1.Visible = !m_bBitStatusDisplay[1];
 			}
@@ -583,9 +583,9 @@ namespace AlriNo
 			if (currentECATModeOP.BitObjects.Length > 2)
 			{
 				ECATBitObjectInfo bitObject = currentECATModeOP.BitObjects[2];
-				uCBitStatus2.Set(bitObject.Name, (bitObject.TxRx == ECAT_TXRX.Tx) ? true : false, (bitObject.TxRx == ECAT_TXRX.Rx) ? true : false, (bitObject.Bits.Length == 32) ? true : false);
+				uCBitStatus2.Set(bitObject.Name, bitObject.TxRx == ECAT_TXRX.Tx, bitObject.TxRx == ECAT_TXRX.Rx, bitObject.Bits.Length == 32);
 				uCBitStatus2.UpdateStatusName(bitObject.Bits);
-				uCBitStatusMini2.Set(bitObject.Name, (bitObject.TxRx == ECAT_TXRX.Tx) ? true : false, (bitObject.TxRx == ECAT_TXRX.Rx) ? true : false, (bitObject.Bits.Length == 32) ? true : false);
+				uCBitStatusMini2.Set(bitObject.Name, bitObject.TxRx == ECAT_TXRX.Tx, bitObject.TxRx == ECAT_TXRX.Rx, bitObject.Bits.Length == 32);
 				uCBitStatus2.Visible = m_bBitStatusDisplay[2];
 				uCBitStatusMini2.Visible = !m_bBitStatusDisplay[2];
 			}
@@ -597,9 +597,9 @@ namespace AlriNo
 			if (currentECATModeOP.BitObjects.Length > 3)
 			{
 				ECATBitObjectInfo bitObject = currentECATModeOP.BitObjects[3];
-				uCBitStatus3.Set(bitObject.Name, (bitObject.TxRx == ECAT_TXRX.Tx) ? true : false, (bitObject.TxRx == ECAT_TXRX.Rx) ? true : false, (bitObject.Bits.Length == 32) ? true : false);
+				uCBitStatus3.Set(bitObject.Name, bitObject.TxRx == ECAT_TXRX.Tx, bitObject.TxRx == ECAT_TXRX.Rx, bitObject.Bits.Length == 32);
 				uCBitStatus3.UpdateStatusName(bitObject.Bits);
-				uCBitStatusMini3.Set(bitObject.Name, (bitObject.TxRx == ECAT_TXRX.Tx) ? true : false, (bitObject.TxRx == ECAT_TXRX.Rx) ? true : false, (bitObject.Bits.Length == 32) ? true : false);
+				uCBitStatusMini3.Set(bitObject.Name, bitObject.TxRx == ECAT_TXRX.Tx, bitObject.TxRx == ECAT_TXRX.Rx, bitObject.Bits.Length == 32);
 				uCBitStatus3.Visible = m_bBitStatusDisplay[3];
 				uCBitStatusMini3.Visible = !m_bBitStatusDisplay[3];
 			}
@@ -631,7 +631,7 @@ namespace AlriNo
 					picRelatedObjects[i].Image = null;
 				}
 				labelRelatedObjects[i].Text = dataObjects[i].Name;
-				picRelatedObjects[i].Visible = (labelRelatedObjects[i].Visible = (textRelatedObjects[i].Visible = true));
+				picRelatedObjects[i].Visible = labelRelatedObjects[i].Visible = textRelatedObjects[i].Visible = true;
 			}
 		}
 
