@@ -440,7 +440,7 @@ namespace AlriNo
 				labelStateMachine.BackColor = SystemColors.Control;
 				break;
 			}
-			labelStateMachine.ForeColor = (((byte)(alstatus & 0x10) == 0) ? SystemColors.ControlText : Color.Red);
+			labelStateMachine.ForeColor = (((alstatus & 0x10) == 0) ? SystemColors.ControlText : Color.Red);
 		}
 
 		/// <summary>
