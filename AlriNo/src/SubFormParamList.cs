@@ -209,7 +209,7 @@ namespace AlriNo
             // message. The double-click and Enter handlers make the same check.
             if (m_TargetDevice.IsParamUpdateReady == true)
             {
-                DialogResult dlgResult = MessageBox.Show(Resources.Message_Motor_Busy, Resources.MessageTitle_ParamWrite, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(Resources.Message_Motor_Busy, Resources.MessageTitle_ParamWrite, MessageBoxButtons.OK, MessageBoxIcon.Error);
 
                 return;
             }
@@ -257,7 +257,7 @@ namespace AlriNo
 
             if (m_TargetDevice.IsParamUpdateReady == true)
             {
-                DialogResult dlgResult = MessageBox.Show(Resources.Message_Motor_Busy, Resources.MessageTitle_ParamWrite, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(Resources.Message_Motor_Busy, Resources.MessageTitle_ParamWrite, MessageBoxButtons.OK, MessageBoxIcon.Error);
 
                 return;
             }
@@ -288,7 +288,7 @@ namespace AlriNo
 
             if (m_TargetDevice.IsParamUpdateReady == true)
             {
-                DialogResult dlgResult = MessageBox.Show(Resources.Message_Motor_Busy, Resources.MessageTitle_ParamWrite, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(Resources.Message_Motor_Busy, Resources.MessageTitle_ParamWrite, MessageBoxButtons.OK, MessageBoxIcon.Error);
 
                 return;
             }
