@@ -203,7 +203,7 @@ namespace AlriNo {
                 // Tag holds the boxed code stored by UpdateAlarmHistory; unboxing as ushort works
                 // only while HistoryItemInfo.Code is a ushort, otherwise it throws
                 // InvalidCastException.
-                ushort errorCode = (ushort) (ushort) listViewHistoryAlarm.SelectedItems[0].Tag;
+                ushort errorCode = (ushort) listViewHistoryAlarm.SelectedItems[0].Tag;
 
                 // A null result, or no selected row, falls through to show "-" in both boxes.
                 ErrorCodeInfo info = m_TargetDevice.GetErrorCodeInfo(0, errorCode);
@@ -249,7 +249,7 @@ namespace AlriNo {
         private void listViewHistoryWarning_SelectedIndexChanged(object sender, EventArgs e) {
 
             if (listViewHistoryWarning.SelectedItems.Count > 0) {
-                ushort errorCode = (ushort) (ushort) listViewHistoryWarning.SelectedItems[0].Tag;
+                ushort errorCode = (ushort) listViewHistoryWarning.SelectedItems[0].Tag;
 
                 ErrorCodeInfo info = m_TargetDevice.GetErrorCodeInfo(1, errorCode);
                 if (info != null) {
@@ -290,7 +290,7 @@ namespace AlriNo {
         /// </summary>
         private void listViewHistoryComm_SelectedIndexChanged(object sender, EventArgs e) {
             if (listViewHistoryComm.SelectedItems.Count > 0) {
-                ushort errorCode = (ushort) (ushort) listViewHistoryComm.SelectedItems[0].Tag;
+                ushort errorCode = (ushort) listViewHistoryComm.SelectedItems[0].Tag;
 
                 ErrorCodeInfo info = m_TargetDevice.GetErrorCodeInfo(2, errorCode);
                 if (info != null) {
