@@ -319,7 +319,7 @@ namespace AlriNo {
                 ListViewItem item = new ListViewItem();
                 // A new item already owns subitem 0, its own text. After three empties are added,
                 // indexes 0 to 2 exist for the column enum; COL_NO writes the item text itself.
-                item.SubItems.AddRange(Enumerable.Repeat(string.Empty, 3).ToArray());
+                item.SubItems.AddRange(Enumerable.Repeat(string.Empty, (int) HISTORY_COLUMN.MAX_COLS).ToArray());
                 // Rows are numbered from one: array index 0 shows as "#1".
                 item.SubItems[(int) HISTORY_COLUMN.COL_NO].Text = string.Format("#{0}", (i + 1));
                 item.SubItems[(int) HISTORY_COLUMN.COL_CODE].Text = info.Code.ToString();
@@ -358,7 +358,7 @@ namespace AlriNo {
                 HistoryItemInfo info = m_TargetDevice.WarningHistory[i];
 
                 ListViewItem item = new ListViewItem();
-                item.SubItems.AddRange(Enumerable.Repeat(string.Empty, 3).ToArray());
+                item.SubItems.AddRange(Enumerable.Repeat(string.Empty, (int) HISTORY_COLUMN.MAX_COLS).ToArray());
                 item.SubItems[(int) HISTORY_COLUMN.COL_NO].Text = string.Format("#{0}", (i + 1));
                 item.SubItems[(int) HISTORY_COLUMN.COL_CODE].Text = info.Code.ToString();
                 item.SubItems[(int) HISTORY_COLUMN.COL_DESC].Text = info.Name;
@@ -392,7 +392,7 @@ namespace AlriNo {
                 HistoryItemInfo info = m_TargetDevice.CommErrorHistory[i];
 
                 ListViewItem item = new ListViewItem();
-                item.SubItems.AddRange(Enumerable.Repeat(string.Empty, 3).ToArray());
+                item.SubItems.AddRange(Enumerable.Repeat(string.Empty, (int) HISTORY_COLUMN.MAX_COLS).ToArray());
                 item.SubItems[(int) HISTORY_COLUMN.COL_NO].Text = string.Format("#{0}", (i + 1));
                 item.SubItems[(int) HISTORY_COLUMN.COL_CODE].Text = info.Code.ToString();
                 item.SubItems[(int) HISTORY_COLUMN.COL_DESC].Text = info.Name;
