@@ -73,17 +73,17 @@ namespace AlriNo
 			// resource strings.
 			if (m_TargetDevice.JogNames.Count >= 4)
 			{
-				dataGridViewOpData.Columns[0].HeaderText = m_TargetDevice.JogNames[0];
-				dataGridViewOpData.Columns[1].HeaderText = m_TargetDevice.JogNames[1];
-				dataGridViewOpData.Columns[2].HeaderText = m_TargetDevice.JogNames[2];
-				dataGridViewOpData.Columns[3].HeaderText = m_TargetDevice.JogNames[3];
+				dataGridViewOpData.Columns[(int)VIEWCOL.SPEED].HeaderText = m_TargetDevice.JogNames[0];
+				dataGridViewOpData.Columns[(int)VIEWCOL.TORQUE].HeaderText = m_TargetDevice.JogNames[1];
+				dataGridViewOpData.Columns[(int)VIEWCOL.ACCEL].HeaderText = m_TargetDevice.JogNames[2];
+				dataGridViewOpData.Columns[(int)VIEWCOL.DECEL].HeaderText = m_TargetDevice.JogNames[3];
 			}
 			else
 			{
-				dataGridViewOpData.Columns[0].HeaderText = Properties.Resources.String_Keyword_RotationSpeed;
-				dataGridViewOpData.Columns[1].HeaderText = Properties.Resources.String_Keyword_TorqueLimit;
-				dataGridViewOpData.Columns[2].HeaderText = Properties.Resources.String_Keyword_Acceleration;
-				dataGridViewOpData.Columns[3].HeaderText = Properties.Resources.String_Keyword_Deceleration;
+				dataGridViewOpData.Columns[(int)VIEWCOL.SPEED].HeaderText = Properties.Resources.String_Keyword_RotationSpeed;
+				dataGridViewOpData.Columns[(int)VIEWCOL.TORQUE].HeaderText = Properties.Resources.String_Keyword_TorqueLimit;
+				dataGridViewOpData.Columns[(int)VIEWCOL.ACCEL].HeaderText = Properties.Resources.String_Keyword_Acceleration;
+				dataGridViewOpData.Columns[(int)VIEWCOL.DECEL].HeaderText = Properties.Resources.String_Keyword_Deceleration;
 			}
 			
 			dataGridViewOpData.Columns[(int)VIEWCOL.SPEED].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
