@@ -114,38 +114,38 @@ namespace AlriNo
             //*********** 아래는 Drive의 Position Status를 보여줌 ***************************/
 
             int i;
-            var lstSpecial = m_TargetDevice.DriveStatusInfo;
+            var lstStatusInfo = m_TargetDevice.DriveStatusInfo;
 
-            for (i = 0; i < lstSpecial.Count; i++)
+            for (i = 0; i < lstStatusInfo.Count; i++)
             {
                 // An empty name hides the whole row; for example, Name "" hides that slot's name,
                 // value and unit labels together.
-                bool CanUse = lstSpecial[i].Name.Length > 0;
-                m_lstPositionStatusName[i].Text = lstSpecial[i].Name;
-                m_lstPositionStatusName[i].Visible = CanUse;
+                bool bShown = lstStatusInfo[i].Name.Length > 0;
+                m_lstPositionStatusName[i].Text = lstStatusInfo[i].Name;
+                m_lstPositionStatusName[i].Visible = bShown;
 
-                m_lstPositionStatusValue[i].Visible = CanUse;
+                m_lstPositionStatusValue[i].Visible = bShown;
                 
-                m_lstPositionStatusUnit[i].Text = lstSpecial[i].Unit;
-                m_lstPositionStatusUnit[i].Visible = CanUse;
+                m_lstPositionStatusUnit[i].Text = lstStatusInfo[i].Unit;
+                m_lstPositionStatusUnit[i].Visible = bShown;
             }
 
             // Slots past the info count are hidden. With 6 info entries, slots 6 and 7 (the analog
             // and temperature labels) are hidden.
-            for(i = lstSpecial.Count; i < m_lstPositionStatusName.Length; i ++ )
+            for(i = lstStatusInfo.Count; i < m_lstPositionStatusName.Length; i ++ )
             {
                 m_lstPositionStatusName[i].Visible = false;
                 m_lstPositionStatusValue[i].Visible = false;
                 m_lstPositionStatusUnit[i].Visible = false;
             }
 
-            var lstSpecialValue = m_TargetDevice.DriveStatusValue;
-            for (i = 0; i < lstSpecialValue.Count; i++)
+            var lstStatusValue = m_TargetDevice.DriveStatusValue;
+            for (i = 0; i < lstStatusValue.Count; i++)
             {
-                m_lstPositionStatusValue[i].Text = lstSpecialValue[i].Value;
+                m_lstPositionStatusValue[i].Text = lstStatusValue[i].Value;
                 // Seeding the saved copy here means the first cyclic pass rewrites only values
                 // that changed after this point.
-                m_PositionStatusBackup[i] = lstSpecialValue[i].RawValue;
+                m_PositionStatusBackup[i] = lstStatusValue[i].RawValue;
             }
 
             //*********** 아래는 Direct I/O 값을 Setting ***************************/
@@ -226,16 +226,16 @@ namespace AlriNo
             // While disconnected nothing is written, so the screen keeps the last values shown.
             if (m_TargetDevice.Comm.IsConnected)
             {
-                var lstSpecialValue = m_TargetDevice.DriveStatusValue;
-                for (int i = 0; i < lstSpecialValue.Count; i++)
+                var lstStatusValue = m_TargetDevice.DriveStatusValue;
+                for (int i = 0; i < lstStatusValue.Count; i++)
                 {
                     // The check uses the integer raw value, not the formatted text: with a saved
                     // 100 and a raw 100 nothing happens; a raw 101 updates both the saved copy and
                     // the label.
-                    if (m_PositionStatusBackup[i] != lstSpecialValue[i].RawValue)
+                    if (m_PositionStatusBackup[i] != lstStatusValue[i].RawValue)
                     {
-                        m_PositionStatusBackup[i] = lstSpecialValue[i].RawValue;
-                        m_lstPositionStatusValue[i].Text = lstSpecialValue[i].Value;
+                        m_PositionStatusBackup[i] = lstStatusValue[i].RawValue;
+                        m_lstPositionStatusValue[i].Text = lstStatusValue[i].Value;
                     }
                 }
 
