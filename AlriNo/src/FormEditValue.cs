@@ -152,19 +152,19 @@ namespace AlriNo {
     /// </summary>
     bool GetValue(out int value) {
       string text = comboBoxNewValue.Text;
-      bool flagSuccess1 = true;
-      bool flagSuccess2 = true;
+      bool bParsed = true;
+      bool bInRange = true;
 
       if (comboBoxNewValue.Items.Count > 0 && m_EditableItem.CommentDictionary.Count>0) {
-        int ixSelected = comboBoxNewValue.Items.IndexOf(text);
-        if (ixSelected >= 0) {
-          int ix = 0;
+        int selectedIndex = comboBoxNewValue.Items.IndexOf(text);
+        if (selectedIndex >= 0) {
+          int keyIndex = 0;
           foreach (int key in m_EditableItem.CommentDictionary.Keys) {
-            if (ix == ixSelected) {
+            if (keyIndex == selectedIndex) {
               value = key;
               return true;
             }
-            ix++;
+            keyIndex++;
           }
         }
       }
@@ -174,16 +174,16 @@ namespace AlriNo {
         try {
           value = Convert.ToInt32(text, 16);
         } catch (Exception) {
-          flagSuccess1 = false;
+          bParsed = false;
         }
       } else {
-        flagSuccess1 = Int32.TryParse(text, out value);
+        bParsed = Int32.TryParse(text, out value);
       }
 
       // Checked even when parsing failed, on value 0; the & then still yields false.
-      flagSuccess2 = m_EditableItem.IsInRange(value);
+      bInRange = m_EditableItem.IsInRange(value);
 
-      return flagSuccess1 & flagSuccess2;
+      return bParsed & bInRange;
     }
 
     protected override void Dispose(bool disposing) {
