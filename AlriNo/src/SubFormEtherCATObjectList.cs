@@ -242,11 +242,11 @@ namespace AlriNo
                 {
                     foreach (TreeListNode subNode in mainNode.Nodes)
                     {
-                        var mainSubECATObject = subNode.Tag as ECATObject;
-                        if (mainSubECATObject != null)
+                        var subECATObject = subNode.Tag as ECATObject;
+                        if (subECATObject != null)
                         {
                             subNode.SetValue(treeListEtherCATObjects.Columns[(int)VIEW_COLUMNS.VIEWCOL_VALUE],
-                                             m_bShowValueInHex ? mainSubECATObject.ToHexString() : mainSubECATObject.ToString() );
+                                             m_bShowValueInHex ? subECATObject.ToHexString() : subECATObject.ToString() );
                         }
                     }
                 }
