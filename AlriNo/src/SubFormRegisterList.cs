@@ -179,10 +179,10 @@ namespace AlriNo
 
             // After the values are filled in, each column is first fitted to its content and then
             // resized by the header rule.
-            foreach (ColumnHeader c in listViewRegisters.Columns)
+            foreach (ColumnHeader column in listViewRegisters.Columns)
             {
-                c.AutoResize(ColumnHeaderAutoResizeStyle.ColumnContent);
-                c.AutoResize(ColumnHeaderAutoResizeStyle.HeaderSize);
+                column.AutoResize(ColumnHeaderAutoResizeStyle.ColumnContent);
+                column.AutoResize(ColumnHeaderAutoResizeStyle.HeaderSize);
             }
         }
 
