@@ -138,16 +138,16 @@ namespace NetworkModule
                     return false;
             }
 
-            bool number;
+            bool value;
             // bool.TryParse accepts only true or false, ignoring case and surrounding whitespace,
             // so 1 or yes fail and give false.
-            if (!bool.TryParse(attr.Value, out number))
+            if (!bool.TryParse(attr.Value, out value))
             {
                 output = false;
                 return false;
             }
 
-            output = number;
+            output = value;
             return true;
         }
 
