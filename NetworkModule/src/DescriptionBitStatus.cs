@@ -14,23 +14,23 @@ namespace NetworkModule
 
         public DescriptionBitStatus(XmlNode node, string lang)
         {
-            XmlNodeList nodes = node.SelectNodes("Bit");
-            List<BITITEM_INFO> info = new List<BITITEM_INFO>();
+            XmlNodeList bitNodes = node.SelectNodes("Bit");
+            List<BITITEM_INFO> bits = new List<BITITEM_INFO>();
 
-            foreach (XmlNode node2 in nodes)
+            foreach (XmlNode bitNode in bitNodes)
             {
                 uint no;
                 // A missing or unparsable no attribute gives bit 0.
-                DescriptionBase.GetAttributeUnsignedInteger(node2, "no", false, out no);
-                info.Add(new BITITEM_INFO { BitNo = (Byte)no, Name = node2.InnerText.Trim() });
+                DescriptionBase.GetAttributeUnsignedInteger(bitNode, "no", false, out no);
+                bits.Add(new BITITEM_INFO { BitNo = (Byte)no, Name = bitNode.InnerText.Trim() });
             }
 
-            info.Sort(delegate (BITITEM_INFO a, BITITEM_INFO b)
+            bits.Sort(delegate (BITITEM_INFO a, BITITEM_INFO b)
            {
                return a.BitNo.CompareTo(b.BitNo);
            });
 
-            BitStatus = info;
+            BitStatus = bits;
         }
     }
 }

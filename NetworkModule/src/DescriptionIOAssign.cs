@@ -15,37 +15,37 @@ namespace NetworkModule
 
         public DescriptionIOAssign(XmlNode node, string lang)
         {
-            XmlNodeList nodes = node.SelectNodes("Pin");
-            List<IOPIN_INFO> info = new List<IOPIN_INFO>();
+            XmlNodeList pinNodes = node.SelectNodes("Pin");
+            List<IOPIN_INFO> pins = new List<IOPIN_INFO>();
 
-            foreach (XmlNode node2 in nodes)
+            foreach (XmlNode pinNode in pinNodes)
             {
                 int no;
                 // A missing or unparsable no attribute gives pin number 0.
-                DescriptionBase.GetAttributeInteger(node2, "no", false, out no);
+                DescriptionBase.GetAttributeInteger(pinNode, "no", false, out no);
 
                 string name;
-                DescriptionBase.GetElementStringWithLang(node2, "Name", lang, false, out name);
+                DescriptionBase.GetElementStringWithLang(pinNode, "Name", lang, false, out name);
 
                 string alias;
-                DescriptionBase.GetElementStringWithLang(node2, "NameAlias", lang, true, out alias);
+                DescriptionBase.GetElementStringWithLang(pinNode, "NameAlias", lang, true, out alias);
 
-                Dictionary<int, string> dict = new Dictionary<int, string>();
+                Dictionary<int, string> assign = new Dictionary<int, string>();
 
-                XmlNodeList nodes2 = node2.SelectNodes("Assign");
-                foreach (XmlNode node3 in nodes2)
+                XmlNodeList assignNodes = pinNode.SelectNodes("Assign");
+                foreach (XmlNode assignNode in assignNodes)
                 {
-                    int number;
-                    DescriptionBase.GetAttributeInteger(node3, "value", false, out number);
+                    int value;
+                    DescriptionBase.GetAttributeInteger(assignNode, "value", false, out value);
 
                     // Each Assign maps its value attribute to its trimmed text. Two Assign
                     // elements with the same value make Add throw.
-                    dict.Add(number, node3.InnerText.Trim());
+                    assign.Add(value, assignNode.InnerText.Trim());
                 }
 
-                info.Add(new IOPIN_INFO { BitNo = (Byte)no, Name = name, Alias = alias, Assign = dict });
+                pins.Add(new IOPIN_INFO { BitNo = (Byte)no, Name = name, Alias = alias, Assign = assign });
             }
-            BitStatus = info;
+            BitStatus = pins;
         }
     }
 }

@@ -15,38 +15,38 @@ namespace NetworkModule
         {
             // Without a Jog element the list stays empty, so callers that index it need to check
             // the count.
-            XmlNode node2 = node.SelectSingleNode("Jog");
+            XmlNode jogNode = node.SelectSingleNode("Jog");
             string stringspeed = "";
             string stringtorque = "";
             string stringaccel = "";
             string stringdecel = "";
-            if (node2 != null)
+            if (jogNode != null)
             {
-                XmlNode node3 = node2.SelectSingleNode("Speed");
-                if (node3 != null)
+                XmlNode speedNode = jogNode.SelectSingleNode("Speed");
+                if (speedNode != null)
                 {
                     // A missing child or a missing Name leaves an empty string in that slot. Since
                     // optional lookups always return true, once Jog exists the list always holds
                     // exactly four entries, each at the same position.
-                    if (!DescriptionBase.GetElementStringWithLang(node3, "Name", lang, true, out stringspeed))
+                    if (!DescriptionBase.GetElementStringWithLang(speedNode, "Name", lang, true, out stringspeed))
                         return;
                 }
-                XmlNode node4 = node2.SelectSingleNode("TorqueLimit");
-                if (node4 != null)
+                XmlNode torqueLimitNode = jogNode.SelectSingleNode("TorqueLimit");
+                if (torqueLimitNode != null)
                 {
-                    if (!DescriptionBase.GetElementStringWithLang(node4, "Name", lang, true, out stringtorque))
+                    if (!DescriptionBase.GetElementStringWithLang(torqueLimitNode, "Name", lang, true, out stringtorque))
                         return;
                 }
-                XmlNode node5 = node2.SelectSingleNode("Acceleration");
-                if (node5 != null)
+                XmlNode accelerationNode = jogNode.SelectSingleNode("Acceleration");
+                if (accelerationNode != null)
                 {
-                    if (!DescriptionBase.GetElementStringWithLang(node5, "Name", lang, true, out stringaccel))
+                    if (!DescriptionBase.GetElementStringWithLang(accelerationNode, "Name", lang, true, out stringaccel))
                         return;
                 }
-                XmlNode node6 = node2.SelectSingleNode("Deceleration");
-                if (node6 != null)
+                XmlNode decelerationNode = jogNode.SelectSingleNode("Deceleration");
+                if (decelerationNode != null)
                 {
-                    if (!DescriptionBase.GetElementStringWithLang(node6, "Name", lang, true, out stringdecel))
+                    if (!DescriptionBase.GetElementStringWithLang(decelerationNode, "Name", lang, true, out stringdecel))
                         return;
                 }
 

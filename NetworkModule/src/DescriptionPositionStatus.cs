@@ -14,17 +14,17 @@ namespace NetworkModule
 
         public DescriptionPositionStatus(XmlNode node, string lang)
         {
-            XmlNodeList nodes = node.SelectNodes("PositionStatus");
+            XmlNodeList statusNodes = node.SelectNodes("PositionStatus");
 
-            foreach (XmlNode node2 in nodes)
+            foreach (XmlNode statusNode in statusNodes)
             {
                 uint code;
                 // The code is read as hex when written with a 0x prefix and as decimal otherwise;
                 // when it is missing or unparsable it becomes 0.
-                DescriptionBase.GetAttributeHexValue(node2, "code", false, out code);
+                DescriptionBase.GetAttributeHexValue(statusNode, "code", false, out code);
 
                 String stringValueType;
-                DescriptionBase.GetAttributeString(node2, "datatype", true, out stringValueType);
+                DescriptionBase.GetAttributeString(statusNode, "datatype", true, out stringValueType);
 
                 VALUE_TYPE valueType;
                 // The datatype text maps to a value type, and hex is treated as UINT. A missing
@@ -60,11 +60,11 @@ namespace NetworkModule
                 }
 
                 String stringName;
-                DescriptionBase.GetElementStringWithLang(node2, "Name", lang, false, out stringName);
+                DescriptionBase.GetElementStringWithLang(statusNode, "Name", lang, false, out stringName);
 
                 String stringUnit;
                 // Unit is optional and reads as an empty string when absent.
-                DescriptionBase.GetElementStringWithLang(node2, "Unit", lang, true, out stringUnit);
+                DescriptionBase.GetElementStringWithLang(statusNode, "Unit", lang, true, out stringUnit);
 
                 PositionStatus.Add(new POSITIONITEM_INFO { Code = (int)code, ValueType = valueType, Name = stringName, Unit = stringUnit });
             }
