@@ -177,30 +177,30 @@ namespace NetworkModule
                 // Within the status monitor, each of the five sub-blocks is read only when its
                 // element exists, so any of them can be null on its own.
                 speedStatusMonitorPositionStatus = new DescriptionPositionStatus(node, language);
-                XmlNode node2 = node.SelectSingleNode("InputPin");
-                if (node2 != null)
+                XmlNode inputPinNode = node.SelectSingleNode("InputPin");
+                if (inputPinNode != null)
                 {
-                    speedStatusDirectInput = new DescriptionIOAssign(node2, language);
+                    speedStatusDirectInput = new DescriptionIOAssign(inputPinNode, language);
                 }
-                XmlNode node3 = node.SelectSingleNode("OutputPin");
-                if (node3 != null)
+                XmlNode outputPinNode = node.SelectSingleNode("OutputPin");
+                if (outputPinNode != null)
                 {
-                    speedStatusDirectOutput = new DescriptionIOAssign(node3, language);
+                    speedStatusDirectOutput = new DescriptionIOAssign(outputPinNode, language);
                 }
-                XmlNode node4 = node.SelectSingleNode("NETCommand");
-                if (node4 != null)
+                XmlNode netCommandNode = node.SelectSingleNode("NETCommand");
+                if (netCommandNode != null)
                 {
-                    speedStatusNETCommand = new DescriptionBitStatus(node4, language);
+                    speedStatusNETCommand = new DescriptionBitStatus(netCommandNode, language);
                 }
-                XmlNode node5 = node.SelectSingleNode("NETStatus1");
-                if (node5 != null)
+                XmlNode netStatus1Node = node.SelectSingleNode("NETStatus1");
+                if (netStatus1Node != null)
                 {
-                    speedStatusNETStatus1 = new DescriptionBitStatus(node5, language);
+                    speedStatusNETStatus1 = new DescriptionBitStatus(netStatus1Node, language);
                 }
-                XmlNode node6 = node.SelectSingleNode("NETStatus2");
-                if (node6 != null)
+                XmlNode netStatus2Node = node.SelectSingleNode("NETStatus2");
+                if (netStatus2Node != null)
                 {
-                    speedStatusNETStatus2 = new DescriptionBitStatus(node6, language);
+                    speedStatusNETStatus2 = new DescriptionBitStatus(netStatus2Node, language);
                 }
 
             }
@@ -228,32 +228,32 @@ namespace NetworkModule
         /// </summary>
         bool LoadMotorDB(XmlDocument doc, string language)
         {
-            XmlNodeList nodes = doc.SelectNodes("/ModelDesc/Model/Function/MotorDB/DBTable/Parameter");
-            List<DescriptionMotorDB> list = new List<DescriptionMotorDB>();
-            List<DescriptionMotorDB> list2 = new List<DescriptionMotorDB>();
+            XmlNodeList paramNodes = doc.SelectNodes("/ModelDesc/Model/Function/MotorDB/DBTable/Parameter");
+            List<DescriptionMotorDB> motorDB = new List<DescriptionMotorDB>();
+            List<DescriptionMotorDB> motorDBVisible = new List<DescriptionMotorDB>();
 
             Dictionary<int, string> hashMotorDBCategory = new Dictionary<int, string>();
 
-            if (nodes == null || nodes.Count <= 0)
+            if (paramNodes == null || paramNodes.Count <= 0)
                 return false;
 
-            foreach (XmlNode node in nodes)
+            foreach (XmlNode node in paramNodes)
             {
-                DescriptionMotorDB pair = new DescriptionMotorDB(node, language);
-                list.Add(pair);
+                DescriptionMotorDB param = new DescriptionMotorDB(node, language);
+                motorDB.Add(param);
 
                 // Hidden parameters stay in MotorDB, so positions in MotorDB and MotorDBVisible
                 // differ once any entry is hidden.
-                if (!pair.Hidden)
-                    list2.Add(pair);
+                if (!param.Hidden)
+                    motorDBVisible.Add(param);
             }
 
-            XmlNodeList nodes2 = doc.SelectNodes("/ModelDesc/Model/Function/MotorDB/DBTable/Category");
+            XmlNodeList categoryNodes = doc.SelectNodes("/ModelDesc/Model/Function/MotorDB/DBTable/Category");
 
-            if (nodes2 == null || nodes2.Count <= 0)
+            if (categoryNodes == null || categoryNodes.Count <= 0)
                 return false;
 
-            foreach (XmlNode node in nodes2)
+            foreach (XmlNode node in categoryNodes)
             {
                 // Category numbers must be unique, because Add throws on a repeated no.
                 int no = int.Parse(node.Attributes["no"].Value);
@@ -264,8 +264,8 @@ namespace NetworkModule
                 hashMotorDBCategory.Add(no, name);
             }
 
-            MotorDB = list.ToArray();
-            MotorDBVisible = list2.ToArray();
+            MotorDB = motorDB.ToArray();
+            MotorDBVisible = motorDBVisible.ToArray();
             MotorDBCategory = hashMotorDBCategory;
             return true;
         }
@@ -281,7 +281,7 @@ namespace NetworkModule
 
             Dictionary<uint, ErrorCodeInfo> alarmCodeTable = new Dictionary<uint, ErrorCodeInfo>();
             Dictionary<uint, ErrorCodeInfo> warningCodeTable = new Dictionary<uint, ErrorCodeInfo>();
-            Dictionary<uint, ErrorCodeInfo> dictCommErrCodeTable = new Dictionary<uint, ErrorCodeInfo>();
+            Dictionary<uint, ErrorCodeInfo> commErrorCodeTable = new Dictionary<uint, ErrorCodeInfo>();
 
             uint errorHistoryCount = 0;
 
@@ -298,7 +298,7 @@ namespace NetworkModule
                         ErrorCodeInfo errorcode = new ErrorCodeInfo(node, language);
                         alarmCodeTable.Add(errorcode.Code, errorcode);
                         warningCodeTable.Add(errorcode.Code, errorcode);
-                        dictCommErrCodeTable.Add(errorcode.Code, errorcode);
+                        commErrorCodeTable.Add(errorcode.Code, errorcode);
                     }
                     else if (attrCategory.Value.Equals("1"))
                     {
@@ -316,7 +316,7 @@ namespace NetworkModule
                     else if (attrCategory.Value.Equals("3"))
                     {
                         ErrorCodeInfo errorcode = new ErrorCodeInfo(node, language);
-                        dictCommErrCodeTable.Add(errorcode.Code, errorcode);
+                        commErrorCodeTable.Add(errorcode.Code, errorcode);
                     }
                 }
             }
@@ -330,7 +330,7 @@ namespace NetworkModule
 
             AlarmCodeTable = alarmCodeTable;
             WarningCodeTable = warningCodeTable;
-            CommErrorCodeTable = dictCommErrCodeTable;
+            CommErrorCodeTable = commErrorCodeTable;
             ErrorHistoryCount = errorHistoryCount;
 
             return true;
