@@ -58,8 +58,8 @@ namespace NetworkModule
 
         private bool LoadRegisterTable(XmlDocument doc, string language)
         {
-            List<DescriptionRegister> list = new List<DescriptionRegister>();
-            Dictionary<int, string> dict = new Dictionary<int, string>();
+            List<DescriptionRegister> registers = new List<DescriptionRegister>();
+            Dictionary<int, string> categories = new Dictionary<int, string>();
 
             // Each Parameter element becomes one DescriptionRegister, in document order. An empty
             // table fails the whole load before categories are read.
@@ -69,7 +69,7 @@ namespace NetworkModule
 
             foreach (XmlNode node in registerNodes) {
                 DescriptionRegister dr = new DescriptionRegister(node, language);
-                list.Add(dr);
+                registers.Add(dr);
             }
 
             XmlNodeList categoryNodes = doc.SelectNodes("/ModelDesc/Model/VCP/ModbusRegister/RegisterTable/Category");
@@ -81,34 +81,34 @@ namespace NetworkModule
                 // return false.
                 XmlAttribute noAttr = node.Attributes["no"];
                 int no;
-                if ((noAttr == null) || !int.TryParse(noAttr.Value, out no) || dict.ContainsKey(no))
+                if ((noAttr == null) || !int.TryParse(noAttr.Value, out no) || categories.ContainsKey(no))
                     return false;
                 string name;
                 DescriptionBase.GetElementStringWithLang(node, "Name", language, false, out name);
 
-                dict.Add(no, name);
+                categories.Add(no, name);
             }
 
             // Assigned only after both loops finish, so a failed call leaves the previous values
             // in place. If the parameter list fails later, these new values stay assigned while
             // bLoaded stays unset.
-            Registers       = list;
-            RegisterCategory = dict;
+            Registers       = registers;
+            RegisterCategory = categories;
             return true;
         }
 
         private bool LoadParameterList(XmlDocument doc, string language)
         {
-            List<DescriptionRegister> list = new List<DescriptionRegister>();
-            Dictionary<int, string> dict = new Dictionary<int, string>();
+            List<DescriptionRegister> parameters = new List<DescriptionRegister>();
+            Dictionary<int, string> categories = new Dictionary<int, string>();
 
-            XmlNodeList registerNodes = doc.SelectNodes("/ModelDesc/Model/Function/SPEED/ParameterList/Parameter");
-            if ((registerNodes == null) || (registerNodes.Count <= 0))
+            XmlNodeList parameterNodes = doc.SelectNodes("/ModelDesc/Model/Function/SPEED/ParameterList/Parameter");
+            if ((parameterNodes == null) || (parameterNodes.Count <= 0))
                 return false;
 
-            foreach (XmlNode node in registerNodes) {
+            foreach (XmlNode node in parameterNodes) {
                 DescriptionRegister dr = new DescriptionRegister(node, language);
-                list.Add(dr);
+                parameters.Add(dr);
             }
 
             XmlNodeList categoryNodes = doc.SelectNodes("/ModelDesc/Model/Function/SPEED/ParameterList/Category");
@@ -120,12 +120,12 @@ namespace NetworkModule
                 string name;
                 DescriptionBase.GetElementStringWithLang(node, "Name", language, false, out name);
 
-                dict.Add(no, name);
+                categories.Add(no, name);
             }
 
             // The parameter list is exposed as an array, while the register table stays a List.
-            Parameters      = list.ToArray();
-            ParamCategory   = dict;
+            Parameters      = parameters.ToArray();
+            ParamCategory   = categories;
             return true;
         }
 
