@@ -119,12 +119,12 @@ namespace NetworkModule
 			Dictionary<int, string> dicCategory = new Dictionary<int, string>();
 
 			// <ObjectDictionary> 부분으로 이동
-			XmlNode objectdictionnary = doc.SelectSingleNode("/ModelDesc/Model/Function/EtherCAT/ObjectDictionary");
-			if (objectdictionnary == null)
+			XmlNode objectdictionary = doc.SelectSingleNode("/ModelDesc/Model/Function/EtherCAT/ObjectDictionary");
+			if (objectdictionary == null)
 				return false;
 
 			// <Object> 부분 읽기
-			foreach (XmlNode objectnode in objectdictionnary.SelectNodes("Object"))
+			foreach (XmlNode objectnode in objectdictionary.SelectNodes("Object"))
 			{
 				DescriptionECATObject objinfo = new DescriptionECATObject(objectnode, language);
 				lstObject.Add(objinfo);
@@ -176,8 +176,8 @@ namespace NetworkModule
 				// unique. For example, no="3" maps key 3 to that category's Name in the chosen
 				// language.
 				int no = int.Parse(categorynode.Attributes["no"].Value);
-				GetElementStringWithLang(categorynode, "Name", language, false, out string stringvalue);
-				dicCategory.Add(no, stringvalue);
+				GetElementStringWithLang(categorynode, "Name", language, false, out string categoryname);
+				dicCategory.Add(no, categoryname);
 			}
 
 			// 객체 정보 목록 저장
@@ -300,12 +300,12 @@ namespace NetworkModule
 			this.ValueCommentDictionary = null;
 
 			// Value_comments 노드 읽기
-			if ((node.SelectSingleNode("Value_comments")) is XmlNode value_commnets)
+			if ((node.SelectSingleNode("Value_comments")) is XmlNode value_comments)
 			{
 				// Value and Bit children are both read; when both exist, the Bit block runs last
 				// and replaces the dictionary and type, so bit comments win.
-				XmlNodeList commentnodelist_value = value_commnets.SelectNodes("Value");
-				XmlNodeList commentnodelist_bit = value_commnets.SelectNodes("Bit");
+				XmlNodeList commentnodelist_value = value_comments.SelectNodes("Value");
+				XmlNodeList commentnodelist_bit = value_comments.SelectNodes("Bit");
 
 				// 오브젝트값을 코멘트로 변환하는 딕셔너리 생성
 				if (commentnodelist_value.Count > 0)
@@ -704,7 +704,7 @@ namespace NetworkModule
 			GetAttributeString(node, "name", false, out string name);
 			this.Name = name;
 
-			List<ECATDataObjectInfo> lstjson = new List<ECATDataObjectInfo>();
+			List<ECATDataObjectInfo> lstwatchobjects = new List<ECATDataObjectInfo>();
 
 			// WatchObject, BitObject and DataObject entries are each read in document order into
 			// their own array; index and sub are parsed as hex and then truncated to 16 and 8
@@ -726,7 +726,7 @@ namespace NetworkModule
 					_txrx = ECAT_TXRX.Rx;
 				}
 				GetElementStringWithLang(objectnode, "Name", lang, false, out string valuename);
-				lstjson.Add(new ECATDataObjectInfo
+				lstwatchobjects.Add(new ECATDataObjectInfo
 				{
 					Index = (UInt16)index,
 					Sub = (byte)sub,
@@ -735,7 +735,7 @@ namespace NetworkModule
 				});
 			}
 
-			this.WatchObjects = lstjson.ToArray();
+			this.WatchObjects = lstwatchobjects.ToArray();
 
 			List<ECATBitObjectInfo> lstbits = new List<ECATBitObjectInfo>();
 			foreach (XmlNode objectnode in node.SelectNodes("BitObject"))
@@ -786,13 +786,13 @@ namespace NetworkModule
 				{
 					bits = new string[32];
 				}
-				foreach (BITITEM_INFO val in bititeminfolist)
+				foreach (BITITEM_INFO bititem in bititeminfolist)
 				{
 					// Bit numbers of 32 or more, and negative ones that wrap to large byte values
 					// (-1 becomes 255), fall outside the array and are dropped.
-					if (val.BitNo < bits.Length)
+					if (bititem.BitNo < bits.Length)
 					{
-						bits[val.BitNo] = val.Name;
+						bits[bititem.BitNo] = bititem.Name;
 					}
 				}
 				lstbits.Add(new ECATBitObjectInfo
