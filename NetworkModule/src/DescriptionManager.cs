@@ -44,7 +44,7 @@ namespace NetworkModule
 
         public static Stream FindDeviceDescription(DEVICE_IDENTITY device_id, out string descfilename)
         {
-            List<MODELDESCSTREAM>   list     = new List<MODELDESCSTREAM>();
+            List<MODELDESCSTREAM>   candidates = new List<MODELDESCSTREAM>();
             descfilename = "";
 
             // Searching Resource
@@ -60,7 +60,7 @@ namespace NetworkModule
                         // Resource names are stored without the namespace prefix.
                         // "NetworkModule.modeldesc.model_A_Ver1.2.xml" becomes
                         // "model_A_Ver1.2.xml", the form FindResourceFile accepts.
-                        list.Add( new MODELDESCSTREAM(){ identity=desc_id, name=rcName.Substring( "NetworkModule.modeldesc.".Length ), filestream=stream });
+                        candidates.Add( new MODELDESCSTREAM(){ identity=desc_id, name=rcName.Substring( "NetworkModule.modeldesc.".Length ), filestream=stream });
                     }
                     else {
                         stream.Dispose();
@@ -83,7 +83,7 @@ namespace NetworkModule
                         DescDevice_Identity desc_id = ReadModelIdentity(stream, file);
 
                         if (desc_id != null && desc_id.Verify(device_id)) {
-                            list.Add(new MODELDESCSTREAM() { identity = desc_id, name = file, filestream = stream });
+                            candidates.Add(new MODELDESCSTREAM() { identity = desc_id, name = file, filestream = stream });
                         }
                         else {
                             stream.Close();
@@ -92,16 +92,16 @@ namespace NetworkModule
                 }
             }
 
-            if (list.Count == 1) {
-                descfilename = list[0].name;
-                return list[0].filestream;
+            if (candidates.Count == 1) {
+                descfilename = candidates[0].name;
+                return candidates[0].filestream;
             }
-            else if (list.Count > 1) {
+            else if (candidates.Count > 1) {
                 // Descending order. An empty FWVersion goes after any non-empty one. Otherwise
                 // elements are compared in order, and the larger element wins at the first
                 // difference. When all of a's elements match and b is shorter, a goes first. When
                 // a is shorter, a goes after b; equal versions compare as 0.
-                list.Sort((MODELDESCSTREAM a, MODELDESCSTREAM b) => {
+                candidates.Sort((MODELDESCSTREAM a, MODELDESCSTREAM b) => {
                     if (a.identity.FWVersion.Length == 0) return (b.identity.FWVersion.Length == 0) ? 0 : 1;
                     if (b.identity.FWVersion.Length == 0) return -1;
 
@@ -115,9 +115,9 @@ namespace NetworkModule
                 } );
 
                 // The candidates not chosen are closed, so a later lookup can open them again.
-                for (int i = 1; i < list.Count; i++) list[i].filestream.Close();
-                descfilename = list[0].name;
-                return list[0].filestream;
+                for (int i = 1; i < candidates.Count; i++) candidates[i].filestream.Close();
+                descfilename = candidates[0].name;
+                return candidates[0].filestream;
             }
 
             // Reached only with no verified candidate. descfilename is then still "".
