@@ -11,33 +11,33 @@ namespace NetworkModule
     {
         public DescriptionMotorDB(XmlNode node, string lang)
         {
-            uint value;
+            uint index;
             // index is read as hex with a 0x prefix and as decimal otherwise, then narrowed to 16
             // bits for Address. When it is missing or unparsable it gives 0.
-            DescriptionBase.GetAttributeHexValue(node, "index", false, out value);
-            this.address = (ushort)value;
+            DescriptionBase.GetAttributeHexValue(node, "index", false, out index);
+            this.address = (ushort)index;
 
             DescriptionBase.GetElementStringWithLang(node, "Name", lang, false, out this.name);
 
-            string valueString;
+            string datatype;
             // Only int, uint, bool and hex are recognised: hex is read as UINT and any other text
             // as INT. When the datatype attribute is absent, no branch assigns valuetype, so it
             // keeps the enum's default value.
-            if (DescriptionBase.GetAttributeString(node, "datatype", true, out valueString))
+            if (DescriptionBase.GetAttributeString(node, "datatype", true, out datatype))
             {
-                if (valueString.Equals("int"))
+                if (datatype.Equals("int"))
                 {
                     this.valuetype = VALUE_TYPE.INT;
                 }
-                else if (valueString.Equals("uint"))
+                else if (datatype.Equals("uint"))
                 {
                     this.valuetype = VALUE_TYPE.UINT;
                 }
-                else if (valueString.Equals("bool"))
+                else if (datatype.Equals("bool"))
                 {
                     this.valuetype = VALUE_TYPE.BOOL;
                 }
-                else if (valueString.Equals("hex"))
+                else if (datatype.Equals("hex"))
                 {
                     this.valuetype = VALUE_TYPE.UINT;
                 }
@@ -58,10 +58,10 @@ namespace NetworkModule
             // MULTIPLY, / gives DIVIDE, and anything else or no attribute gives NONE. The factor
             // comes from the integer text, so a Scale with operator / and text 10 gives DIVIDE and
             // 10.
-            XmlNode nodeNotation = node.SelectSingleNode("Scale");
-            if (nodeNotation != null && !string.IsNullOrWhiteSpace(nodeNotation.InnerText))
+            XmlNode nodeScale = node.SelectSingleNode("Scale");
+            if (nodeScale != null && !string.IsNullOrWhiteSpace(nodeScale.InnerText))
             {
-                XmlAttribute attrOperator = nodeNotation.Attributes["operator"];
+                XmlAttribute attrOperator = nodeScale.Attributes["operator"];
                 SCALEOPERATOR op = SCALEOPERATOR.NONE;
                 if (attrOperator != null)
                 {
@@ -71,11 +71,11 @@ namespace NetworkModule
                         op = SCALEOPERATOR.DIVIDE;
                 }
 
-                int value2;
-                if (int.TryParse(nodeNotation.InnerText, out value2))
+                int scale;
+                if (int.TryParse(nodeScale.InnerText, out scale))
                 {
                     this.scaleoperator = op;
-                    this.scalevalue = value2;
+                    this.scalevalue = scale;
                 }
                 else
                 {

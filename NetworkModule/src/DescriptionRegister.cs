@@ -45,36 +45,36 @@ namespace NetworkModule
 
         public DescriptionRegister(XmlNode node, String lang)
         {
-            UInt32 tmpaddr;
-            DescriptionBase.GetAttributeHexValue(node, "index", false, out tmpaddr);
+            UInt32 index;
+            DescriptionBase.GetAttributeHexValue(node, "index", false, out index);
             // The hex "index" is read as 32 bits and cast to 16. In C#'s default unchecked
             // context, the upper bits are dropped: 0x10005 becomes 0x0005.
-            Address = (UInt16)tmpaddr;
+            Address = (UInt16)index;
 
-            int tmpvalue;
-            DescriptionBase.GetAttributeInteger(node, "category", false,  out tmpvalue);
-            Category = tmpvalue;
+            int category;
+            DescriptionBase.GetAttributeInteger(node, "category", false,  out category);
+            Category = category;
 
-            bool tmpbool;
-            DescriptionBase.GetAttributeBool(node, "readonly", true, out tmpbool);
-            IsReadonly = tmpbool;
+            bool isReadonly;
+            DescriptionBase.GetAttributeBool(node, "readonly", true, out isReadonly);
+            IsReadonly = isReadonly;
 
-            string constraintstr;
+            string datatype;
             // A missing or unrecognised datatype falls back to INT. "hex" maps to UINT just like
             // "uint", so the two cannot be told apart afterwards.
-            if (DescriptionBase.GetAttributeString(node, "datatype", true, out constraintstr) == false)
+            if (DescriptionBase.GetAttributeString(node, "datatype", true, out datatype) == false)
                 ValueType = VALUE_TYPE.INT;
-            else if (constraintstr.Equals("int") == true)
+            else if (datatype.Equals("int") == true)
                 ValueType = VALUE_TYPE.INT;
-            else if (constraintstr.Equals("uint") == true)
+            else if (datatype.Equals("uint") == true)
                 ValueType = VALUE_TYPE.UINT;
-            else if (constraintstr.Equals("bool") == true)
+            else if (datatype.Equals("bool") == true)
                 ValueType = VALUE_TYPE.BOOL;
-            else if (constraintstr.Equals("hex") == true)
+            else if (datatype.Equals("hex") == true)
                 ValueType = VALUE_TYPE.UINT;
-            else if (constraintstr.Equals("float10") == true)
+            else if (datatype.Equals("float10") == true)
                 ValueType = VALUE_TYPE.FLOAT10;
-            else if (constraintstr.Equals("float100") == true)
+            else if (datatype.Equals("float100") == true)
                 ValueType = VALUE_TYPE.FLOAT100;
             else
                 ValueType = VALUE_TYPE.INT;
@@ -125,9 +125,9 @@ namespace NetworkModule
                 MaxValue = 0;
             }
 
-            string commentStr;
-            DescriptionBase.GetElementString(node, "RangeComment", true, out commentStr);
-            RangeComment = commentStr;
+            string rangeComment;
+            DescriptionBase.GetElementString(node, "RangeComment", true, out rangeComment);
+            RangeComment = rangeComment;
 
             int defaultValue;
             DescriptionBase.GetElementInteger(node, "Default", true, out defaultValue);
