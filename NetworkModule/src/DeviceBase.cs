@@ -378,10 +378,10 @@ namespace NetworkModule
             ret = Comm.Command_GetDeviceInfo(PACKET_V2_COMM.INFO_TYPE.ID_VALUE, out value);
             m_UILogger.DebugFormat("GetDeviceInfo(ID_VALUE, {0}/0x{0:X8}); return {1}", value, ret);
             // ID falls back to 0 when the query fails.
-            IDValue = (uint)(ret ? value : 0);
+            IDValue = ret ? value : 0;
             ret = Comm.Command_GetDeviceInfo(PACKET_V2_COMM.INFO_TYPE.MOTOR_NO, out value);
             m_UILogger.DebugFormat("GetDeviceInfo(MOTOR_NO, {0}/0x{0:X8}); return {1}", value, ret);
-            MotorNo = (uint)(ret ? value : 0);
+            MotorNo = ret ? value : 0;
 
             // Done last so that a derived GetModelLongName can use the values read above.
             ModelName = GetModelLongName();
@@ -681,7 +681,7 @@ namespace NetworkModule
                 // Read block from file.
                 try
                 {
-                    countRead = fs.Read(data, 0, (int)Comm.FirmwareBlockSize);
+                    countRead = fs.Read(data, 0, Comm.FirmwareBlockSize);
                     readSize = (uint)(countRead >= 0 ? countRead : 0);
                 }
                 catch (Exception)
@@ -810,7 +810,7 @@ namespace NetworkModule
                 // Read block from file.
                 try
                 {
-                    countRead = fs.Read(data, 0, (int)Comm.FirmwareBlockSize);
+                    countRead = fs.Read(data, 0, Comm.FirmwareBlockSize);
                     readSize = (uint)(countRead >= 0 ? countRead : 0);
                 }
                 catch (Exception)
