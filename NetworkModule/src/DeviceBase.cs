@@ -314,7 +314,7 @@ namespace NetworkModule
         public uint[] FW2ndVersion { get; protected set; }
         public uint[] HW2ndVersion { get; protected set; }
         public byte ROMType { get; protected set; }
-        public bool IsRUNROM { get { return ROMType == 0x01; } }
+        public bool IsRUNROM { get { return ROMType == (byte)VCP_ROM_TYPE.RUNROM; } }
         public uint IDValue { get; protected set; }
         public uint MotorNo { get; protected set; }
 
