@@ -22,16 +22,16 @@ namespace NetworkModule
 		/// Constructor.
 		/// </summary>
 		/// <param name="communication">Communication method string</param>
-		/// <param name="netowrk">Network method string</param>
+		/// <param name="network">Network method string</param>
 		/// <param name="productcode">Product code value</param>
 		/// <param name="fwver">Firmware version value array</param>
 		/// <param name="hwver">Hardware version value array</param>
-		public DEVICE_IDENTITY(string communication, string netowrk, uint productcode, uint[] fwver, uint[] hwver)
+		public DEVICE_IDENTITY(string communication, string network, uint productcode, uint[] fwver, uint[] hwver)
 		{
 			// Copies of this struct share the FWVersion and HWVersion arrays, because only the
 			// array references are stored.
 			this.Communication = communication;
-			Network = netowrk;
+			Network = network;
 			ProductCode = productcode;
 			FWVersion = fwver;
 			HWVersion = hwver;
@@ -297,7 +297,7 @@ namespace NetworkModule
 		public static DescDevice_Identity ReadIdentity(XmlDocument doc, string filepathname)
 		{
 			string communication, network;
-			uint proudctcode;
+			uint productcode;
 			uint[] fwverarray, hwverarray;
 
 			// Each mandatory piece, the Model node, its communication attribute, the Identity
@@ -321,7 +321,7 @@ namespace NetworkModule
 				return null;
 
 			// ProductCode 정보 읽기
-			if (GetElementHexValue(identitynode, "ProductCode", true, out proudctcode) == false)
+			if (GetElementHexValue(identitynode, "ProductCode", true, out productcode) == false)
 				return null;
 
 			// FWVersion 정보 읽기
@@ -382,7 +382,7 @@ namespace NetworkModule
 
 			
 
-			return new DescDevice_Identity(filepathname, communication, network, proudctcode, fwverarray, hwverarray);
+			return new DescDevice_Identity(filepathname, communication, network, productcode, fwverarray, hwverarray);
 		}
 	}
 
