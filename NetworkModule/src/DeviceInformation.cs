@@ -312,7 +312,7 @@ namespace NetworkModule
 				return null;
 
 			// Identity 노드 읽기
-			XmlNode identitynode = (modelnode as XmlNode).SelectSingleNode("Identity");
+			XmlNode identitynode = modelnode.SelectSingleNode("Identity");
 			if (identitynode == null)
 				return null;
 
