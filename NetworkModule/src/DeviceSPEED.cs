@@ -180,9 +180,9 @@ namespace NetworkModule
                     HISTORY_ITEM item = new HISTORY_ITEM();
                     Comm.Command_GetErrorCodeHistory(0, i, ref item);
 
-                    if (DeviceDescription.AlarmCodeTable.ContainsKey((uint)item.Code))
+                    if (DeviceDescription.AlarmCodeTable.ContainsKey(item.Code))
                     {
-                        AlarmHistory[i] = new HistoryItemInfo(item, DeviceDescription.AlarmCodeTable[(uint)item.Code]);                        
+                        AlarmHistory[i] = new HistoryItemInfo(item, DeviceDescription.AlarmCodeTable[item.Code]);                        
                     }
                     else
                     {
@@ -206,9 +206,9 @@ namespace NetworkModule
                     HISTORY_ITEM item = new HISTORY_ITEM();
                     Comm.Command_GetErrorCodeHistory(1, i, ref item);
 
-                    if (DeviceDescription.WarningCodeTable.ContainsKey((uint)item.Code))
+                    if (DeviceDescription.WarningCodeTable.ContainsKey(item.Code))
                     {
-                        WarningHistory[i] = new HistoryItemInfo(item, DeviceDescription.WarningCodeTable[(uint)item.Code]);
+                        WarningHistory[i] = new HistoryItemInfo(item, DeviceDescription.WarningCodeTable[item.Code]);
                     }
                     else
                     {
@@ -233,9 +233,9 @@ namespace NetworkModule
                     HISTORY_ITEM item = new HISTORY_ITEM();
                     Comm.Command_GetErrorCodeHistory(2, i, ref item);
 
-                    if (DeviceDescription.CommErrorCodeTable.ContainsKey((uint)item.Code))
+                    if (DeviceDescription.CommErrorCodeTable.ContainsKey(item.Code))
                     {
-                        CommErrorHistory[i] = new HistoryItemInfo(item, DeviceDescription.CommErrorCodeTable[(uint)item.Code]);
+                        CommErrorHistory[i] = new HistoryItemInfo(item, DeviceDescription.CommErrorCodeTable[item.Code]);
                     }
                     else
                     {
@@ -637,7 +637,7 @@ namespace NetworkModule
         public int AssignValue {
             set
             {
-                if(assignvalue != (int)value)
+                if(assignvalue != value)
                 {
                     assignvalue = value;
                     if (this.Info.Assign.ContainsKey(value))
