@@ -809,7 +809,7 @@ namespace NetworkModule
             ushort result = 0;
             // Writes the 4-byte "save" signature to subindex 1 of the store-parameters object with
             // a 100 timeout. The effective flags are re-read whether or not the write worked.
-            bool bret = Comm.Command_ECAT_WriteObjectBuffer(0x1010, 1, data, 4, out result, 100);
+            bool bret = Comm.Command_ECAT_WriteObjectBuffer(ECATOBJID_STOREPARAMETER, 1, data, 4, out result, 100);
             ReadParameterEffective();
             return bret && result == 0;
         }
