@@ -551,7 +551,7 @@ namespace NetworkModule
             UInt16 raw_result;
             // The int is turned into 4 little-endian bytes, and obj.Size of them are sent, with a
             // 50 timeout. The cached value is updated only after a zero result code.
-            if ( !Comm.Command_ECAT_WriteObjectBuffer(obj.Index, obj.Subindex, BitConverter.GetBytes(newvalue), (UInt16)obj.Size, out raw_result, 50) )
+            if ( !Comm.Command_ECAT_WriteObjectBuffer(obj.Index, obj.Subindex, BitConverter.GetBytes(newvalue), obj.Size, out raw_result, 50) )
             {
                 return false;
             }
