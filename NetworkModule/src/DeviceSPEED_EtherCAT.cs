@@ -307,24 +307,24 @@ namespace NetworkModule
             dictDeviceInfo.Add(NetworkModule.Properties.Resources.String_Keyword_BrandName, DeviceName);
             dictDeviceInfo.Add(NetworkModule.Properties.Resources.String_Keyword_ModelName, ModelName);
 
-            string strTemp = FWVersionString;
+            string versionText = FWVersionString;
             // A second firmware version is appended after a slash. For example, "1.02" and "2.01"
             // become "1.02 / 2.01".
             if (FW2ndVersionString.Length > 0)
             {
-                strTemp += String.Format(" / {0}", FW2ndVersionString);
+                versionText += String.Format(" / {0}", FW2ndVersionString);
             }
-            dictDeviceInfo.Add(NetworkModule.Properties.Resources.String_Keyword_Firmware, strTemp);
+            dictDeviceInfo.Add(NetworkModule.Properties.Resources.String_Keyword_Firmware, versionText);
 
             // Called right before the hardware strings are read below.
             ReadNetbaseHWVersion();
 
-            strTemp = HWVersionString;
+            versionText = HWVersionString;
             if (HW2ndVersionString.Length > 0)
             {
-                strTemp += String.Format(" / {0}", HW2ndVersionString);
+                versionText += String.Format(" / {0}", HW2ndVersionString);
             }
-            dictDeviceInfo.Add(NetworkModule.Properties.Resources.String_Keyword_Hardware, strTemp);
+            dictDeviceInfo.Add(NetworkModule.Properties.Resources.String_Keyword_Hardware, versionText);
             dictDeviceInfo.Add(NetworkModule.Properties.Resources.String_Keyword_Motor, MotorName);
 
             ReadMotorWattIndicator();
@@ -413,7 +413,7 @@ namespace NetworkModule
         private void LoadEtherCATObjectInfo()
         {
             List<ECATObject> objlist = new List<ECATObject>();
-            ECATObject lastpObj = null;
+            ECATObject lastParent = null;
             // Relies on description order. An entry becomes a child of the previous top-level
             // object when it has the same index and a subindex above 0. For example, (0x1018,0),
             // (0x1018,1), (0x1018,2) form one object with two children. A subindexed entry without
@@ -421,14 +421,14 @@ namespace NetworkModule
             foreach ( var objdesc in m_DeviceDescription.ECATObjects)
             {
                 ECATObject obj = new ECATObject(objdesc);
-                if (lastpObj != null && lastpObj.Index == obj.Index && obj.Subindex > 0)
+                if (lastParent != null && lastParent.Index == obj.Index && obj.Subindex > 0)
                 {
-                    lastpObj.SubObjects.Add(obj);
+                    lastParent.SubObjects.Add(obj);
                 }
                 else
                 {
                     objlist.Add(obj);
-                    lastpObj = obj;
+                    lastParent = obj;
                 }
             }
             ECATObjectList = objlist;
@@ -655,18 +655,18 @@ namespace NetworkModule
             // second ahead after every attempt, whether or not the register reads succeeded.
             if (bUpdateECATNetworkStatus && m_timeNetworkStatusUpdate <= DateTime.Now)
             {
-                byte[] port_error_counters;
-                if (Comm.Command_ECAT_ReadECATRegister(0x110, 2, out port_error_counters))
+                byte[] dlStatus;
+                if (Comm.Command_ECAT_ReadECATRegister(0x110, 2, out dlStatus))
                 {
-                    byte[] AL;
-                    if (Comm.Command_ECAT_ReadECATRegister(0x300, 20, out AL))
+                    byte[] errorCounters;
+                    if (Comm.Command_ECAT_ReadECATRegister(0x300, 20, out errorCounters))
                     {
                         // Bytes 12 and 13 of the 20-byte block at 0x300 are stored as the EPU and
                         // PDI error values. The whole block is handed to each port's Update.
-                        PUEStatus_EPUError = AL[12];
-                        PUEStatus_PDIError = AL[13];
-                        Port0Status.Update(0, port_error_counters[0], port_error_counters[1], AL);
-                        Port1Status.Update(1, port_error_counters[0], port_error_counters[1], AL);
+                        PUEStatus_EPUError = errorCounters[12];
+                        PUEStatus_PDIError = errorCounters[13];
+                        Port0Status.Update(0, dlStatus[0], dlStatus[1], errorCounters);
+                        Port1Status.Update(1, dlStatus[0], dlStatus[1], errorCounters);
                     }
                 }
                 m_timeNetworkStatusUpdate = DateTime.Now.AddSeconds(1);
