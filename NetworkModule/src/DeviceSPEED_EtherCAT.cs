@@ -403,8 +403,8 @@ namespace NetworkModule
 
         public ECATObject FindECATObject (UInt32 address )
         {
-            // The address packs the index in the upper 16 bits and the subindex in the low byte.
-            // For example, 0x302B01 gives index 0x302B and subindex 1.
+            // The address packs the index in the 16 bits above the low byte and the subindex in
+            // the low byte. For example, 0x302B01 gives index 0x302B and subindex 1.
             UInt16 index = (UInt16)(address >> 8);
             Byte subindex = (Byte)address;
             return FindECATObject(index, subindex);
