@@ -206,12 +206,12 @@ namespace NetworkModule
         {
             if (Valuetype == VALUE_TYPE.STRING || Valuetype == VALUE_TYPE.STRUCT)
             {
-                string str = "";
+                string hex = "";
                 for (int i = 0; i < BufferValue.Length; i++)
                 {
-                    str += BufferValue[i].ToString("X2");
+                    hex += BufferValue[i].ToString("X2");
                 }
-                return str;
+                return hex;
             }
 
             switch (Size)
@@ -275,15 +275,15 @@ namespace NetworkModule
         /// </summary>
         public List<string> GetBitCommentsList()
         {
-            var lst = new List<string>();
+            var comments = new List<string>();
             if (m_Description.CommentType == COMMENT_TYPE.BITS)
             {
-                foreach (var k in m_Description.ValueCommentDictionary.Keys)
+                foreach (var key in m_Description.ValueCommentDictionary.Keys)
                 {
-                    lst.Add(m_Description.ValueCommentDictionary[k]);
+                    comments.Add(m_Description.ValueCommentDictionary[key]);
                 }
             }
-            return lst;
+            return comments;
         }
 
         /// <summary>

@@ -157,15 +157,15 @@ namespace NetworkModule
         /// </summary>
         public List<string> GetBitCommentsList()
         {
-            List<string> lst = new List<string>();
+            List<string> comments = new List<string>();
             if (CommentType == COMMENT_TYPE.BITS)
             {
-                foreach (int k in m_Description.ValueCommentDictionary.Keys)
+                foreach (int key in m_Description.ValueCommentDictionary.Keys)
                 {
-                    lst.Add(m_Description.ValueCommentDictionary[k]);
+                    comments.Add(m_Description.ValueCommentDictionary[key]);
                 }
             }
-            return lst;
+            return comments;
         }
 
         /// <summary>
