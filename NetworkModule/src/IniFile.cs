@@ -69,15 +69,15 @@ public class IniFile
     /// </summary>
     public int GetValue(string section, string key)
     {
-        StringBuilder temp = new StringBuilder(255);
+        StringBuilder buffer = new StringBuilder(255);
 
-        int i = GetPrivateProfileString(section, key, "", temp, 255, _filepath);
+        int length = GetPrivateProfileString(section, key, "", buffer, 255, _filepath);
         var value = 0;
-        if (i > 0)
+        if (length > 0)
         {
             // A failed parse leaves value at 0, so text such as 12a and a missing key both read as
             // 0.
-            int.TryParse(temp.ToString(), out value);
+            int.TryParse(buffer.ToString(), out value);
         }
         return value;
     }
@@ -87,11 +87,11 @@ public class IniFile
     /// </summary>
     public string GetString(string section, string key)
     {
-        StringBuilder temp = new StringBuilder(255);
+        StringBuilder buffer = new StringBuilder(255);
 
-        GetPrivateProfileString(section, key, "", temp, 255, _filepath);
+        GetPrivateProfileString(section, key, "", buffer, 255, _filepath);
 
-        return temp.ToString();
+        return buffer.ToString();
     }
 
     /// <summary>
