@@ -29,8 +29,8 @@ namespace NetworkModule
             if (!System.IO.File.Exists(sfilepathname))
                 return false;
 
-            IniFile f = new IniFile(sfilepathname);
-            string model = f.GetString(SECTION_INFO, KEY_MODEL);
+            IniFile ini = new IniFile(sfilepathname);
+            string model = ini.GetString(SECTION_INFO, KEY_MODEL);
 
             // The file stores the long model name, so a prefix match against the short name
             // accepts it.
@@ -46,13 +46,13 @@ namespace NetworkModule
         /// </summary>
         public static bool LoadFile(string sfilepathname, DeviceSPEED_Modbus device)
         {
-            IniFile f = new IniFile(sfilepathname);
-            string str;
+            IniFile ini = new IniFile(sfilepathname);
+            string valueText;
             int value;
             foreach (IEditableItem reg in device.ParameterList)
             {
-                str = f.GetString(SECTION_PARAM, reg.Address.ToString("X4"));
-                if (str.Length > 0 && int.TryParse(str, out value))
+                valueText = ini.GetString(SECTION_PARAM, reg.Address.ToString("X4"));
+                if (valueText.Length > 0 && int.TryParse(valueText, out value))
                 {
                     // Stops at the first failed write, leaving earlier registers already
                     // changed on the device.
@@ -66,15 +66,15 @@ namespace NetworkModule
 
         public static bool SavetoFile(string sfilepathname, DeviceSPEED_Modbus device)
         {
-            IniFile f = new IniFile(sfilepathname);
-            f.SetString(SECTION_INFO, KEY_MODEL, device.GetModelLongName());
-            f.SetString(SECTION_INFO, KEY_VERSION, device.GetVersionString());
-            f.SetString(SECTION_INFO, KEY_DATE, DateTime.Now.ToString());
+            IniFile ini = new IniFile(sfilepathname);
+            ini.SetString(SECTION_INFO, KEY_MODEL, device.GetModelLongName());
+            ini.SetString(SECTION_INFO, KEY_VERSION, device.GetVersionString());
+            ini.SetString(SECTION_INFO, KEY_DATE, DateTime.Now.ToString());
 
             foreach (IEditableItem reg in device.ParameterList)
             {
                 // Saves the cached value, so registers never read are written as 0.
-                f.SetValue(SECTION_PARAM, reg.Address.ToString("X4"), reg.Value);
+                ini.SetValue(SECTION_PARAM, reg.Address.ToString("X4"), reg.Value);
             }
             return true;
         }
