@@ -486,33 +486,33 @@ namespace NetworkModule
             // The analog input object is shown divided by 1000, so a raw 2500 appears as 2.50.
             AnalogVoltage = new PositionItemMotionObjectValue(FindMotionObject("OBJ_AIN0_VOLT"), SCALEOPERATOR.DIVIDE, 1000);
 
-            List<PositionItemInfo> lstInfo = new List<PositionItemInfo>();
-            List<PositionItemValue> lstValue = new List<PositionItemValue>();
+            List<PositionItemInfo> lstTestInfo = new List<PositionItemInfo>();
+            List<PositionItemValue> lstTestValue = new List<PositionItemValue>();
             // Builds the speed-test status table. Well-known codes reuse the shared value holders
             // created above, so the same holder appears in both tables and updates both.
             foreach (var item in m_DeviceDescription.SpeedTestPositionStatus.PositionStatus)
             {
-                lstInfo.Add(new PositionItemInfo(item));
-                PositionItemValue msg = null;
+                lstTestInfo.Add(new PositionItemInfo(item));
+                PositionItemValue valueHolder = null;
                 switch (item.Code)
                 {
                     case (int)POSITION_STATUS_IDX.COMMAND_SPEED:
-                        msg = CommandSpeed;
+                        valueHolder = CommandSpeed;
                         break;
                     case (int)POSITION_STATUS_IDX.FEEDBACK_SPEED:
-                        msg = FeedbackSpeed;
+                        valueHolder = FeedbackSpeed;
                         break;
                     case (int)POSITION_STATUS_IDX.LOAD_FACTOR:
-                        msg = LoadFactor;
+                        valueHolder = LoadFactor;
                         break;
                     case (int)POSITION_STATUS_IDX.TEMPERATURE:
-                        msg = Temperature;
+                        valueHolder = Temperature;
                         break;
                     case (int)POSITION_STATUS_IDX.OPERATION_NUMBER:
-                        msg = OperationNo;
+                        valueHolder = OperationNo;
                         break;
                     case (int)POSITION_STATUS_IDX.ANALOG_VOLTAGE:
-                        msg = AnalogVoltage;
+                        valueHolder = AnalogVoltage;
                         break;
                     default:
                         // Any other code below 0xFFFF is taken as an object address. When that
@@ -523,23 +523,23 @@ namespace NetworkModule
                         {
                             var obj = FindMotionObject((UInt16)item.Code);
                             if (obj != null)
-                                msg = new PositionItemMotionObjectValue(obj);
+                                valueHolder = new PositionItemMotionObjectValue(obj);
                         }
-                        if (msg == null)
+                        if (valueHolder == null)
                         {
                             if (item.ValueType == VALUE_TYPE.FLOAT10)
-                                msg = new PositionItemFloatValue(1);
+                                valueHolder = new PositionItemFloatValue(1);
                             else if (item.ValueType == VALUE_TYPE.FLOAT100)
-                                msg = new PositionItemFloatValue(2);
+                                valueHolder = new PositionItemFloatValue(2);
                             else
-                                msg = new PositionItemIntValue();
+                                valueHolder = new PositionItemIntValue();
                         }
                         break;
                 }
-                lstValue.Add(msg);
+                lstTestValue.Add(valueHolder);
             }
-            PositionStatusInfo = lstInfo;
-            PositionStatusValue = lstValue;
+            PositionStatusInfo = lstTestInfo;
+            PositionStatusValue = lstTestValue;
 
             List<BitItemStatus> lstBitItem = new List<BitItemStatus>();
             foreach (var item in m_DeviceDescription.SpeedTestAxisStatus.BitStatus)
@@ -553,55 +553,55 @@ namespace NetworkModule
             if (m_DeviceDescription.SpeedTestJog.JogNames.Count >= 4)
                 JogNames = m_DeviceDescription.SpeedTestJog.JogNames;
 
-            List<PositionItemInfo> lstInfo2 = new List<PositionItemInfo>();
-            List<PositionItemValue> lstValue2 = new List<PositionItemValue>();
+            List<PositionItemInfo> lstDriveInfo = new List<PositionItemInfo>();
+            List<PositionItemValue> lstDriveValue = new List<PositionItemValue>();
             // Builds the drive status table in the same way as the speed-test table above.
             foreach (var item in m_DeviceDescription.SpeedStatusPositionStatus.PositionStatus)
             {
-                lstInfo2.Add(new PositionItemInfo(item));
-                PositionItemValue msg = null;
+                lstDriveInfo.Add(new PositionItemInfo(item));
+                PositionItemValue valueHolder = null;
                 switch (item.Code)
                 {
                     case (int)POSITION_STATUS_IDX.COMMAND_SPEED:
-                        msg = CommandSpeed;
+                        valueHolder = CommandSpeed;
                         break;
                     case (int)POSITION_STATUS_IDX.FEEDBACK_SPEED:
-                        msg = FeedbackSpeed;
+                        valueHolder = FeedbackSpeed;
                         break;
                     case (int)POSITION_STATUS_IDX.LOAD_FACTOR:
-                        msg = LoadFactor;
+                        valueHolder = LoadFactor;
                         break;
                     case (int)POSITION_STATUS_IDX.TEMPERATURE:
-                        msg = Temperature;
+                        valueHolder = Temperature;
                         break;
                     case (int)POSITION_STATUS_IDX.OPERATION_NUMBER:
-                        msg = OperationNo;
+                        valueHolder = OperationNo;
                         break;
                     case (int)POSITION_STATUS_IDX.ANALOG_VOLTAGE:
-                        msg = AnalogVoltage;
+                        valueHolder = AnalogVoltage;
                         break;
                     default:
                         if (item.Code < 0xFFFF)
                         {
                             var obj = FindMotionObject((UInt16)item.Code);
                             if (obj != null)
-                                msg = new PositionItemMotionObjectValue(obj);
+                                valueHolder = new PositionItemMotionObjectValue(obj);
                         }
-                        if (msg == null)
+                        if (valueHolder == null)
                         {
                             if (item.ValueType == VALUE_TYPE.FLOAT10)
-                                msg = new PositionItemFloatValue(1);
+                                valueHolder = new PositionItemFloatValue(1);
                             else if (item.ValueType == VALUE_TYPE.FLOAT100)
-                                msg = new PositionItemFloatValue(2);
+                                valueHolder = new PositionItemFloatValue(2);
                             else
-                                msg = new PositionItemIntValue();
+                                valueHolder = new PositionItemIntValue();
                         }
                         break;
                 }
-                lstValue2.Add(msg);
+                lstDriveValue.Add(valueHolder);
             }
-            DriveStatusInfo = lstInfo2;
-            DriveStatusValue = lstValue2;
+            DriveStatusInfo = lstDriveInfo;
+            DriveStatusValue = lstDriveValue;
 
             // The pin and bit tables below are refreshed on every poll from the packed I/O,
             // command and status words.
