@@ -386,7 +386,7 @@ namespace NetworkModule
         /// </summary>
         private void LoadMotionObjects(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
-            var _worker = sender as System.ComponentModel.BackgroundWorker;
+            var worker = sender as System.ComponentModel.BackgroundWorker;
             bool bRes = true;
             int progress = 0;
             if (Comm == null || !Comm.IsConnected)
@@ -411,8 +411,8 @@ namespace NetworkModule
                     }
 
                     progress++;
-                    if (_worker != null && _worker.WorkerReportsProgress)
-                        _worker.ReportProgress(100 * progress / m_DeviceDescription.MotionObjects.Count, "LoadMotionObjects");
+                    if (worker != null && worker.WorkerReportsProgress)
+                        worker.ReportProgress(100 * progress / m_DeviceDescription.MotionObjects.Count, "LoadMotionObjects");
                 }
                 // The limit fields point to the same instances kept in NewObjs, so they stay valid
                 // after the list below is replaced.
@@ -752,18 +752,18 @@ namespace NetworkModule
         /// </summary>
         protected void CyclicUpdateRUNROM()
         {
-            int[] val = new int[30];
+            int[] values = new int[30];
             if (Comm.IsConnected)
             {
                 if (m_bUseWatchCommand)
                 {
                     // The watch reply holds the values in the same order as m_lstWatchAddress.
                     // When the request fails, no cached value changes during this cycle.
-                    if (Comm.Command_WatchObjects(m_lstWatchAddress, ref val))
+                    if (Comm.Command_WatchObjects(m_lstWatchAddress, ref values))
                     {
                         for (int i = 0; i < m_lstMonitoringObjects.Length; i++)
                         {
-                            m_lstMonitoringObjects[i].UpdateValue(val[i], true);
+                            m_lstMonitoringObjects[i].UpdateValue(values[i], true);
                         }
                     }
                 }
@@ -861,8 +861,8 @@ namespace NetworkModule
                 m_lstWatchAddress[i] = m_lstMonitoringObjects[i].ObjectIndex;
             }
 
-            int[] value = new int[30];
-            if (!Comm.Command_WatchObjects(m_lstWatchAddress, ref value))
+            int[] values = new int[30];
+            if (!Comm.Command_WatchObjects(m_lstWatchAddress, ref values))
                 m_bUseWatchCommand = false;
 
             m_bMotionObjectsMonitoringReady = true;
