@@ -263,7 +263,7 @@ namespace NetworkModule
         /// </summary>
         private UInt16[] m_lstWatchAddress = new UInt16[30];
         /// <summary>
-        /// Set once InitializaMonitoring has run, so objects are resolved and the watch command is
+        /// Set once InitializeMonitoring has run, so objects are resolved and the watch command is
         /// probed only once.
         /// </summary>
         private bool m_bMotionObjectsMonitoringReady = false;
@@ -831,7 +831,7 @@ namespace NetworkModule
         /// watch request. If that request fails, polling uses single reads for the rest of the
         /// session.
         /// </summary>
-        private void InitializaMonitoring()
+        private void InitializeMonitoring()
         {
             m_objDirectInput = FindMotionObject("OBJ_GINPUT");
             m_objDirectOutput = FindMotionObject("OBJ_GOUTPUT");
@@ -880,7 +880,7 @@ namespace NetworkModule
                 {
                     if (!m_bMotionObjectsMonitoringReady)
                     {
-                        InitializaMonitoring();
+                        InitializeMonitoring();
                     }
                     CyclicUpdateRUNROM();
                 }
