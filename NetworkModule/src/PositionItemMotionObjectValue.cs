@@ -26,12 +26,12 @@ namespace NetworkModule
             m_nScaleValue = 1;
         }
 
-        public PositionItemMotionObjectValue(MotionObject obj, SCALEOPERATOR scale, int nScaleValue)
+        public PositionItemMotionObjectValue(MotionObject obj, SCALEOPERATOR scaleOperator, int nScaleValue)
         {
             m_object = obj;
             m_object.MotionObjectValueUpdated += OnObjectValueUpdated;
 
-            m_ScaleOperator = scale;
+            m_ScaleOperator = scaleOperator;
             m_nScaleValue = nScaleValue;
 
             m_value = m_object.Value;
