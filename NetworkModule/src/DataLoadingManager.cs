@@ -85,7 +85,7 @@ namespace NetworkModule
 
         public void ExecuteQueue()
         {
-            DataLoader tempLoader = null;
+            DataLoader nextLoader = null;
 
             Monitor.Enter(m_QueueLocker);
             try
@@ -98,38 +98,38 @@ namespace NetworkModule
                 while (0 < m_LoadingQueue.Count)
                 {
                     // Loaders whose Activated flag is false are discarded here. The loop stops at
-                    // the first active loader, or leaves tempLoader null once the queue is empty.
-                    tempLoader = m_LoadingQueue.Peek();
+                    // the first active loader, or leaves nextLoader null once the queue is empty.
+                    nextLoader = m_LoadingQueue.Peek();
                     m_LoadingQueue.Dequeue();
 
-                    if (tempLoader != null)
+                    if (nextLoader != null)
                     {
-                        if (tempLoader.Activated == true)
+                        if (nextLoader.Activated == true)
                             break;
                         else
-                            tempLoader = null;
+                            nextLoader = null;
                     }
                 }
 
                 // m_CurrentLoader is set even when it is null, so the next call can go ahead
                 // without waiting.
-                m_CurrentLoader = tempLoader;
+                m_CurrentLoader = nextLoader;
 
-                if (tempLoader == null)
+                if (nextLoader == null)
                     return;
 
                 // The loader's WorkLoading runs as DoWork, so its work delegate receives this
                 // worker as sender and can use it to report progress or to see a cancel request.
                 m_bgworker = new BackgroundWorker() { WorkerSupportsCancellation = true, WorkerReportsProgress = true };
-                m_bgworker.DoWork += new DoWorkEventHandler(tempLoader.WorkLoading);
+                m_bgworker.DoWork += new DoWorkEventHandler(nextLoader.WorkLoading);
                 m_bgworker.ProgressChanged += new ProgressChangedEventHandler(dataloader_ProgressChanged);
                 // The loader that ran on this worker is captured here, so its OnCompleted is called
                 // even if another loader has become current by the time the worker completes.
                 m_bgworker.RunWorkerCompleted += (s, args) =>
                 {
-                    if (tempLoader.OnCompleted != null)
+                    if (nextLoader.OnCompleted != null)
                     {
-                        tempLoader.OnCompleted();
+                        nextLoader.OnCompleted();
                     }
                 };
                 m_bgworker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(dataloader_RunWorkerCompleted);
