@@ -45,11 +45,11 @@ namespace NetworkModule
         /// </summary>
         MODBUS_TCP,
 
+        USB_V1,
+
         /// <summary>
         /// Items are read and written through the device over the version-2 USB link (USB_V2).
         /// </summary>
-        USB_V1,
-
         USB_V2
     }
 
