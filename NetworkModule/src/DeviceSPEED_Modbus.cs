@@ -22,13 +22,13 @@ namespace NetworkModule
     public class DeviceSPEED_Modbus : DeviceSPEED, IModbusRegisterDevice, IDevice
     {
         /// <summary>
-        /// Set once InitializaMonitoring has filled the watch list. It stays set even when the
+        /// Set once InitializeMonitoring has filled the watch list. It stays set even when the
         /// watch command is refused, because the cyclic update can then fall back to reading
         /// registers one by one.
         /// </summary>
         private bool m_bModbusRegisterMonitoringReady;
         /// <summary>
-        /// Register fields cached by InitializaMonitoring. They are null until monitoring starts,
+        /// Register fields cached by InitializeMonitoring. They are null until monitoring starts,
         /// and CyclicUpdateRUNROM reads their Value after every refresh to fill the display items.
         /// </summary>
         private Register m_regFeedbackSpd;
@@ -138,7 +138,7 @@ namespace NetworkModule
                     // finishes.
                     if (!this.m_bModbusRegisterMonitoringReady)
                     {
-                        this.InitializaMonitoring();
+                        this.InitializeMonitoring();
                     }
                     this.CyclicUpdateRUNROM();
                 }
@@ -149,7 +149,7 @@ namespace NetworkModule
             }
         }
 
-        private void InitializaMonitoring()
+        private void InitializeMonitoring()
         {
             // If the link is down nothing is cached and the ready flag stays clear, so the next
             // ReadStatus tries again.
@@ -309,7 +309,7 @@ namespace NetworkModule
         public PositionItemFloatValue ConveyerSpeed { get; protected set; }
 
         /// <summary>
-        /// 18 monitor slots, filled in a fixed order by InitializaMonitoring.
+        /// 18 monitor slots, filled in a fixed order by InitializeMonitoring.
         /// </summary>
         private Register[] m_lstMonitoringRegisters = new Register[0x12];
         private ushort[] m_lstWatchAddress = new ushort[30];
