@@ -243,7 +243,7 @@ namespace AlriNo.Tests
 
                 // While the motor runs an edit is refused before the dialog opens.
                 Jog(device);
-                Ui.Until(() => device.IsParamUpdateReady);
+                Ui.Until(() => device.IsParamUpdateBlocked);
                 Assert.Null(Edit(dialogs, screen, "listViewParam", row, "6", true));
                 Assert.Equal(Ui.Text("Message_Motor_Busy"), dialogs.Last);
             }

@@ -205,9 +205,9 @@ namespace AlriNo
                 return;
             }
 
-            // While the device reports IsParamUpdateReady as true, editing is refused with a busy
+            // While the device reports IsParamUpdateBlocked as true, editing is refused with a busy
             // message. The double-click and Enter handlers make the same check.
-            if (m_TargetDevice.IsParamUpdateReady == true)
+            if (m_TargetDevice.IsParamUpdateBlocked == true)
             {
                 MessageBox.Show(Resources.Message_Motor_Busy, Resources.MessageTitle_ParamWrite, MessageBoxButtons.OK, MessageBoxIcon.Error);
 
@@ -255,7 +255,7 @@ namespace AlriNo
                 return;
             }
 
-            if (m_TargetDevice.IsParamUpdateReady == true)
+            if (m_TargetDevice.IsParamUpdateBlocked == true)
             {
                 MessageBox.Show(Resources.Message_Motor_Busy, Resources.MessageTitle_ParamWrite, MessageBoxButtons.OK, MessageBoxIcon.Error);
 
@@ -286,7 +286,7 @@ namespace AlriNo
                 return;
             }
 
-            if (m_TargetDevice.IsParamUpdateReady == true)
+            if (m_TargetDevice.IsParamUpdateBlocked == true)
             {
                 MessageBox.Show(Resources.Message_Motor_Busy, Resources.MessageTitle_ParamWrite, MessageBoxButtons.OK, MessageBoxIcon.Error);
 

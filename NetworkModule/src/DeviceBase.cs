@@ -52,7 +52,7 @@ namespace NetworkModule
 
         public abstract string GetParameterCategoryName(int category);
 
-        public abstract bool IsParamUpdateReady { get; }
+        public abstract bool IsParamUpdateBlocked { get; }
         public abstract bool EffectiveC_Item_Modified { get; }
         public abstract bool EffectiveD_Item_Modified { get; }
 

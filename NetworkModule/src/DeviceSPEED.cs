@@ -327,7 +327,7 @@ namespace NetworkModule
         /// <summary>
         /// Returns the result of IsMotorBusy as it stands.
         /// </summary>
-        public bool IsMotorDBUpdateReady { get { return IsMotorBusy(); } }
+        public bool IsMotorDBUpdateBlocked { get { return IsMotorBusy(); } }
 
         /// <summary>
         /// Builds a new list and assigns it in one step, so readers never see a half-filled table.

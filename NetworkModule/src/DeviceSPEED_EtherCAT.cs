@@ -696,7 +696,7 @@ namespace NetworkModule
         }
         public override event EventHandler ParameterLoadingComplete;
 
-        public override bool IsParamUpdateReady
+        public override bool IsParamUpdateBlocked
         {
             get
             {

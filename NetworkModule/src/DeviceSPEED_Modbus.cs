@@ -1135,7 +1135,7 @@ namespace NetworkModule
         /// Follows the same NET status bit test as IsMotorBusy, so it is false until both status
         /// registers have been loaded.
         /// </summary>
-        public override bool IsParamUpdateReady =>
+        public override bool IsParamUpdateBlocked =>
             this.IsMotorBusy();
 
         public override bool EffectiveC_Item_Modified

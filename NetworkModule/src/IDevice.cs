@@ -17,7 +17,7 @@ namespace NetworkModule
     {
         List<IEditableItem> ParameterList { get; }
         event EventHandler ParameterLoadingComplete;
-        bool IsParamUpdateReady { get; }
+        bool IsParamUpdateBlocked { get; }
 
         void StartLoadParameter(Action actionAlreadyLoaded = null, bool bReload = false);
         int[] GetParameterCategoryList();
