@@ -37,15 +37,15 @@ namespace USB_VCP_V2
 
 
         /// <summary>
-        /// Value i is read at byte 4 + 17 + 4 × i, so index 0 starts at byte 21 and index 2 at byte
-        /// 29; an index of 15 or more returns 0.
+        /// Value i is read at byte 4 + 4 × i, so index 0 starts at byte 4 and index 14 at byte 60;
+        /// an index of 15 or more returns 0.
         /// </summary>
         public Int32 GetWatchData(UInt32 index)
         {
             if (index >= MAX_DATA_COUNT)
                 return 0;
 
-            return (Int32)ReadFrameDataUint32(OFFSET_TIMINGDATA + 17 + ((int)index * 4));
+            return (Int32)ReadFrameDataUint32(OFFSET_TIMINGDATA + ((int)index * 4));
         }
 
         #endregion
