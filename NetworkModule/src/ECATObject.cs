@@ -333,6 +333,8 @@ namespace NetworkModule
                 BufferValue = buffer;
             }
 
+            Loaded = true;
+
             // The event depends only on the numeric Value, so a new buffer by itself does not
             // raise it.
             if (Value != oldvalue)
